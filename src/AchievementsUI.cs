@@ -1,0 +1,41 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class AchievementsUI : MonoBehaviour
+{
+    public GameObject myPanel;
+
+    public Text[] infoTexts;
+
+    /// <summary>
+    /// Text i shows achievement index i, so infoTexts must be ordered to match. achievementOn stays
+    /// true until Close.
+    /// </summary>
+    void OnEnable()
+    {
+        CareerControl.instance.achievementOn = true;
+
+        bool achieved;
+
+        for (int i = 0; i < infoTexts.Length; i++)
+        {
+            achieved = SaveLoad.Instance.AchievementsCompleted(i);
+
+            if (achieved)
+            {
+                infoTexts[i].text = "Completed";
+            }
+            else
+            {
+                infoTexts[i].text = "Not Completed";                
+            }
+        }
+    }
+
+    public void Close()
+    {
+        CareerControl.instance.achievementOn = false;
+        ButtonClickSounds.instance.PlayButtonLight();
+        myPanel.SetActive(false);
+    }
+}

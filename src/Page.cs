@@ -1,0 +1,10 @@
+/// <summary>
+/// Main is zero and so is the default Page for unassigned fields.
+/// </summary>
+internal enum Page
+{
+	Main,
+	CarSelection,
+	Career,
+	InGame
+}

@@ -1,0 +1,240 @@
+using GunGrades;
+using UnityEngine;
+
+/// <summary>
+/// Three-barrel enemy turret. All barrels fire as one shot from a single raycast, shown by six
+/// tracer lines, two lights and six particle systems. Needs an AudioSource here and a CarAmmo on
+/// this object or a parent.
+/// </summary>
+public class ThreeBarAIGun : MonoBehaviour
+{
+    public EnemyDetect m_EnemyDetect;
+    public Transform rayStartPoint;
+    public Transform m_LineShot1, m_LineShot2, m_LineShot3, m_LineShot4, m_LineShot5, m_LineShot6;
+    public LineRenderer m_GunLine1, m_GunLine2, m_GunLine3, m_GunLine4, m_GunLine5, m_GunLine6;
+
+    public Light m_Light1;
+    public Light m_Light2;
+
+    public ParticleSystem m_Particles1, m_Particles2, m_Particles3, m_Particles4, m_Particles5, m_Particles6;
+
+    [SerializeField] private Primary m_Primary = Primary.POC;
+
+    private float timeBetweenBullets;
+    public float hitDamage;
+
+    public float FireRateA;
+    public float FireRateB;
+    public float FireRateC;
+    public float FireRateD;
+    public float FireRateE;
+    public float FireRateF;
+    public float RangeA;
+    public float RangeB;
+    public float RangeC;
+
+    public float noOfBarrels;
+
+    private int shootableMask;
+    private Ray shotRay;
+    private RaycastHit shotHit;
+    private CarAmmo m_CarAmmo;
+    private AudioSource m_GunAudio;
+    private float range;
+    private float timer;
+    private float effectsDisplayTime = 0.2f;
+
+
+    void Start()
+    {
+        // Only colliders on the "Shootable" layer can block or take a shot.
+        shootableMask = LayerMask.GetMask("Shootable");
+        m_GunAudio = GetComponent<AudioSource>();
+        m_CarAmmo = GetComponentInParent<CarAmmo>();
+
+        // Damage is the grade factor times barrel count, e.g. POC with 3 barrels gives .5 × 3 =
+        // 1.5. PT grades reuse RangeA to RangeC but have their own fire rates. Any other grade
+        // leaves range and interval at 0.
+        if (m_Primary == Primary.POA)
+        {
+            hitDamage = 1 * noOfBarrels;
+            range = RangeA;
+            timeBetweenBullets = FireRateA;
+        }
+        else if (m_Primary == Primary.POB)
+        {
+            hitDamage = .75f * noOfBarrels;
+            range = RangeB;
+            timeBetweenBullets = FireRateB;
+        }
+        else if (m_Primary == Primary.POC)
+        {
+            hitDamage = .5f * noOfBarrels;
+            range = RangeC;
+            timeBetweenBullets = FireRateC;
+        }
+        else if (m_Primary == Primary.PTA)
+        {
+            hitDamage = 1.6f * noOfBarrels;
+            range = RangeA;
+            timeBetweenBullets = FireRateD;
+        }
+        else if (m_Primary == Primary.PTB)
+        {
+            hitDamage = 1.4f * noOfBarrels;
+            range = RangeB;
+            timeBetweenBullets = FireRateE;
+        }
+        else if (m_Primary == Primary.PTC)
+        {
+            hitDamage = 1.2f * noOfBarrels;
+            range = RangeC;
+            timeBetweenBullets = FireRateF;
+        }
+    }
+
+
+    void Update()
+    {
+        // The timer stands still while no target is detected.
+        if (m_EnemyDetect.canFire == true)
+        {
+            timer += Time.deltaTime;
+            // Needs a round left, the interval exceeded, and the game not paused.
+            if (m_CarAmmo.NoOfAmmo() > 0 && timer > timeBetweenBullets && Time.timeScale != 0)
+            {
+                Shoot();
+                // A shot deducts (int)noOfBarrels rounds, e.g. 3.
+                m_CarAmmo.DeductBullets((int)noOfBarrels);
+            }
+        }
+        // Flash and tracers turn off once a fifth of the interval has passed, e.g. 0.08 s of 0.4
+        // s.
+        if (timer >= timeBetweenBullets * effectsDisplayTime)
+        {
+            DisableEffects();
+        }
+    }
+
+    private void EnableLights()
+    {
+        m_Light1.enabled = true;
+        m_Light2.enabled = true;
+
+    }
+
+    private void DisableLights()
+    {
+        m_Light1.enabled = false;
+        m_Light2.enabled = false;
+    }
+
+    private void PlayParticles()
+    {
+        m_Particles1.Play();
+        m_Particles2.Play();
+        m_Particles3.Play();
+        m_Particles4.Play();
+        m_Particles5.Play();
+        m_Particles6.Play();
+    }
+
+    private void StopParticles()
+    {
+        m_Particles1.Stop();
+        m_Particles2.Stop();
+        m_Particles3.Stop();
+        m_Particles4.Stop();
+        m_Particles5.Stop();
+        m_Particles6.Stop();
+    }
+
+    void SetLineInitialPosition()
+    {
+        m_GunLine1.enabled = true;
+        m_GunLine1.SetPosition(0, m_LineShot1.position);
+        m_GunLine2.enabled = true;
+        m_GunLine2.SetPosition(0, m_LineShot2.position);
+        m_GunLine3.enabled = true;
+        m_GunLine3.SetPosition(0, m_LineShot3.position);
+        m_GunLine4.enabled = true;
+        m_GunLine4.SetPosition(0, m_LineShot4.position);
+        m_GunLine5.enabled = true;
+        m_GunLine5.SetPosition(0, m_LineShot5.position);
+        m_GunLine6.enabled = true;
+        m_GunLine6.SetPosition(0, m_LineShot6.position);
+    }
+
+    void SetLineEndPosition()
+    {
+        m_GunLine1.SetPosition(1, shotHit.point);
+        m_GunLine2.SetPosition(1, shotHit.point);
+        m_GunLine3.SetPosition(1, shotHit.point);
+        m_GunLine4.SetPosition(1, shotHit.point);
+        m_GunLine5.SetPosition(1, shotHit.point);
+        m_GunLine6.SetPosition(1, shotHit.point);
+    }
+
+    void DisableShotLine()
+    {
+        m_GunLine1.enabled = false;
+        m_GunLine2.enabled = false;
+        m_GunLine3.enabled = false;
+        m_GunLine4.enabled = false;
+        m_GunLine5.enabled = false;
+        m_GunLine6.enabled = false;
+    }
+
+    private void DisableEffects()
+    {
+        DisableLights();
+        DisableShotLine();
+    }
+
+
+    void Shoot()
+    {
+        // Reset first so the cooldown and the effect window start at this shot.
+        timer = 0f;
+        // Restarts the clip instead of layering sounds.
+        m_GunAudio.Stop();
+        m_GunAudio.Play();
+
+        EnableLights();
+
+        // Restarts the bursts even if still playing.
+        StopParticles();
+        PlayParticles();
+
+        SetLineInitialPosition();
+
+        // A single ray stands for every barrel, so all six tracers meet at one hit point.
+        shotRay.origin = rayStartPoint.position;
+        shotRay.direction = rayStartPoint.forward;
+
+        if (Physics.Raycast(shotRay, out shotHit, range, shootableMask))
+        {
+            // Drawn in the Scene view only.
+            Debug.DrawLine(rayStartPoint.position, shotHit.point);
+            IShootable shootableObject = shotHit.collider.GetComponent<IShootable>();
+            PowerUps shieldEnabled = shotHit.collider.GetComponent<PowerUps>();
+            // Only IShootable targets whose PowerUps shield is off take damage.
+            if (shootableObject != null && !shieldEnabled.isShield)
+                shootableObject.TakeHit(hitDamage, shotHit.point);
+
+            // Reads shotHit, so it must follow the raycast.
+            SetLineEndPosition();
+        }
+        else
+        {
+            // On a miss, each tracer runs full range along its own muzzle's forward.
+            m_GunLine1.SetPosition(1, m_LineShot1.position + m_LineShot1.forward * range);
+            m_GunLine2.SetPosition(1, m_LineShot2.position + m_LineShot2.forward * range);
+            m_GunLine3.SetPosition(1, m_LineShot3.position + m_LineShot3.forward * range);
+            m_GunLine4.SetPosition(1, m_LineShot4.position + m_LineShot4.forward * range);
+            m_GunLine5.SetPosition(1, m_LineShot5.position + m_LineShot5.forward * range);
+            m_GunLine6.SetPosition(1, m_LineShot6.position + m_LineShot6.forward * range);
+        }
+    }
+
+}
