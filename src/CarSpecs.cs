@@ -178,7 +178,7 @@ public class CarSpecs : MonoBehaviour
 	/// <summary>
 	/// In Career, the base enemy set is used only when m_OOO is false and the event is competition
 	/// 1 for grade C, 3 for B or 5 for A. Every other Career case gets the max set. In QuickRace,
-	/// Enthusiast gets the base set and Pro the max. Any other grade, race state or game state
+	/// Easy gets the base set and Pro the max. Any other grade, race state or game state
 	/// keeps the inspector values.
 	/// </summary>
 	private void SetEnemySpecValues()
@@ -278,7 +278,7 @@ public class CarSpecs : MonoBehaviour
 			}
 			break;
 		case GameStates.GameState.QuickRace:
-			if (QuickRace.m_Instance.m_RaceState == QuickRaceStates.RaceState.Enthusiast)
+			if (QuickRace.m_Instance.m_RaceState == QuickRaceStates.RaceState.Easy)
 			{
 				maxSteerAngle		= m_EnemySteerAngle;
 				highSpeedSteerAngle = m_EnemyHSSA;

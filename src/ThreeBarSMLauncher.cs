@@ -41,7 +41,7 @@ public class ThreeBarSMLauncher : MonoBehaviour, IMissileLaunch {
 		{
 			missileOne.transform.position = launch1.transform.position;
         	missileOne.transform.rotation = launch1.rotation;
-        	missileOne.GetComponent<HomMis> ().myTarget = target;
+        	missileOne.GetComponent<CarMissile> ().target = target;
         	// Calling Stop before Play restarts the clip even if the last launch sound is still
         	// playing.
         	missileLaunch1.Stop ();
@@ -58,7 +58,7 @@ public class ThreeBarSMLauncher : MonoBehaviour, IMissileLaunch {
 		{
 			missileTwo.transform.position = launch2.transform.position;
         	missileTwo.transform.rotation = launch2.rotation;
-        	missileTwo.GetComponent<HomMis> ().myTarget = target;
+        	missileTwo.GetComponent<CarMissile> ().target = target;
         	missileLaunch2.Stop ();
         	missileLaunch2.Play ();
 			missileTwo.SetActive(true);
@@ -76,7 +76,7 @@ public class ThreeBarSMLauncher : MonoBehaviour, IMissileLaunch {
 		{
 			missileOne.transform.position = launch1.transform.position;
         	missileOne.transform.rotation = launch1.rotation;
-        	missileOne.GetComponent<HomMis> ().myTarget = target;
+        	missileOne.GetComponent<CarMissile> ().target = target;
         	missileLaunch1.Stop ();
         	missileLaunch1.Play ();
 			missileOne.SetActive(true);
@@ -92,7 +92,7 @@ public class ThreeBarSMLauncher : MonoBehaviour, IMissileLaunch {
 		{
 			missileTwo.transform.position = launch2.transform.position;
         	missileTwo.transform.rotation = launch2.rotation;
-        	missileTwo.GetComponent<HomMis> ().myTarget = target;
+        	missileTwo.GetComponent<CarMissile> ().target = target;
         	missileLaunch2.Stop ();
         	missileLaunch2.Play ();
 			missileTwo.SetActive(true);
@@ -107,7 +107,7 @@ public class ThreeBarSMLauncher : MonoBehaviour, IMissileLaunch {
 		{
 			missileThree.transform.position = launch3.transform.position;
         	missileThree.transform.rotation = launch3.rotation;
-        	missileThree.GetComponent<HomMis> ().myTarget = target;
+        	missileThree.GetComponent<CarMissile> ().target = target;
         	missileLaunch1.Stop ();
         	missileLaunch1.Play ();
 			missileThree.SetActive(true);

@@ -37,7 +37,7 @@ public class TwoBarSMLauncher : MonoBehaviour, IMissileLaunch {
 		{
 			missileOne.transform.position = launch1.transform.position;
         	missileOne.transform.rotation = launch1.rotation;
-        	missileOne.GetComponent<HomMis> ().myTarget = target;
+        	missileOne.GetComponent<CarMissile> ().target = target;
         	// Calling Stop before Play restarts the clip if it is still sounding.
         	missileLaunch1.Stop ();
         	missileLaunch1.Play ();
@@ -55,7 +55,7 @@ public class TwoBarSMLauncher : MonoBehaviour, IMissileLaunch {
 		{
 			missileTwo.transform.position = launch2.transform.position;
         	missileTwo.transform.rotation = launch2.rotation;
-        	missileTwo.GetComponent<HomMis> ().myTarget = target;
+        	missileTwo.GetComponent<CarMissile> ().target = target;
         	missileLaunch2.Stop ();
         	missileLaunch2.Play ();
 			missileTwo.SetActive(true);
@@ -73,7 +73,7 @@ public class TwoBarSMLauncher : MonoBehaviour, IMissileLaunch {
 		{
 			missileOne.transform.position = launch1.transform.position;
         	missileOne.transform.rotation = launch1.rotation;
-        	missileOne.GetComponent<HomMis> ().myTarget = target;
+        	missileOne.GetComponent<CarMissile> ().target = target;
         	missileLaunch1.Stop ();
         	missileLaunch1.Play ();
 			missileOne.SetActive(true);
@@ -88,7 +88,7 @@ public class TwoBarSMLauncher : MonoBehaviour, IMissileLaunch {
 		{
 			missileTwo.transform.position = launch2.transform.position;
         	missileTwo.transform.rotation = launch2.rotation;
-        	missileTwo.GetComponent<HomMis> ().myTarget = target;
+        	missileTwo.GetComponent<CarMissile> ().target = target;
         	missileLaunch2.Stop ();
         	missileLaunch2.Play ();
 			missileTwo.SetActive(true);

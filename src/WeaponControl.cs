@@ -12,13 +12,13 @@ public class WeaponControl : MonoBehaviour {
     [SerializeField]
     BarsNo m_BarsNo;
 
-    PlayerGunOne[] m_PlayerGunOne;
-    PlayerGunTwo[] m_PlayerGunTwo;
-    PlayerGunThree[] m_PlayerGunThree;
+    OneBarPGun[] m_PlayerGunOne;
+    TwoBarPGun[] m_PlayerGunTwo;
+    ThreeBarPGun[] m_PlayerGunThree;
 
     AIGunOne[] m_AIGunOne;
-    AIGunTwo[] m_AIGunTwo;
-    AIGunThree[] m_AIGunThree;
+    TwoBarAIGun[] m_AIGunTwo;
+    ThreeBarAIGun[] m_AIGunThree;
 
     public bool isPlayer;
 
@@ -31,7 +31,7 @@ public class WeaponControl : MonoBehaviour {
             // A BarsNo outside these three values leaves every gun script in its prefab state.
             if (m_BarsNo == BarsNo.OneBar)
             {
-                m_PlayerGunOne = GetComponentsInChildren<PlayerGunOne>();
+                m_PlayerGunOne = GetComponentsInChildren<OneBarPGun>();
                 m_AIGunOne = GetComponentsInChildren<AIGunOne>();
                 // The AI array is indexed with the player array's length. Each barrel needs one
                 // player gun and one AI gun, found in the same child order.
@@ -43,8 +43,8 @@ public class WeaponControl : MonoBehaviour {
             }
             else if (m_BarsNo == BarsNo.TwoBar)
             {
-                m_PlayerGunTwo = GetComponentsInChildren<PlayerGunTwo>();
-                m_AIGunTwo = GetComponentsInChildren<AIGunTwo>();
+                m_PlayerGunTwo = GetComponentsInChildren<TwoBarPGun>();
+                m_AIGunTwo = GetComponentsInChildren<TwoBarAIGun>();
                 for (int i = 0; i < m_PlayerGunTwo.Length; i++)
                 {
                     m_PlayerGunTwo[i].enabled = true;
@@ -53,8 +53,8 @@ public class WeaponControl : MonoBehaviour {
             }
             else if (m_BarsNo == BarsNo.ThreeBar)
             {
-                m_PlayerGunThree = GetComponentsInChildren<PlayerGunThree>();
-                m_AIGunThree = GetComponentsInChildren<AIGunThree>();
+                m_PlayerGunThree = GetComponentsInChildren<ThreeBarPGun>();
+                m_AIGunThree = GetComponentsInChildren<ThreeBarAIGun>();
                 for (int i = 0; i < m_PlayerGunThree.Length; i++)
                 {
                     m_PlayerGunThree[i].enabled = true;
@@ -68,7 +68,7 @@ public class WeaponControl : MonoBehaviour {
 
             if (m_BarsNo == BarsNo.OneBar)
             {
-                m_PlayerGunOne = GetComponentsInChildren<PlayerGunOne>();
+                m_PlayerGunOne = GetComponentsInChildren<OneBarPGun>();
                 m_AIGunOne = GetComponentsInChildren<AIGunOne>();
                 for (int i = 0; i < m_PlayerGunOne.Length; i++)
                 {
@@ -78,8 +78,8 @@ public class WeaponControl : MonoBehaviour {
             }
             else if (m_BarsNo == BarsNo.TwoBar)
             {
-                m_PlayerGunTwo = GetComponentsInChildren<PlayerGunTwo>();
-                m_AIGunTwo = GetComponentsInChildren<AIGunTwo>();
+                m_PlayerGunTwo = GetComponentsInChildren<TwoBarPGun>();
+                m_AIGunTwo = GetComponentsInChildren<TwoBarAIGun>();
                 for (int i = 0; i < m_PlayerGunTwo.Length; i++)
                 {
                     m_PlayerGunTwo[i].enabled = false;
@@ -88,8 +88,8 @@ public class WeaponControl : MonoBehaviour {
             }
             else if (m_BarsNo == BarsNo.ThreeBar)
             {
-                m_PlayerGunThree = GetComponentsInChildren<PlayerGunThree>();
-                m_AIGunThree = GetComponentsInChildren<AIGunThree>();
+                m_PlayerGunThree = GetComponentsInChildren<ThreeBarPGun>();
+                m_AIGunThree = GetComponentsInChildren<ThreeBarAIGun>();
                 for (int i = 0; i < m_PlayerGunThree.Length; i++)
                 {
                     m_PlayerGunThree[i].enabled = false;

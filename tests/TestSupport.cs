@@ -1,0 +1,29 @@
+using System;
+using System.IO;
+using StandIn;
+using Xunit;
+
+// The game's singletons are static, so the tests run one at a time.
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts with no objects, a clean stand-in engine and a fresh data folder.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+	protected readonly string dataDir;
+
+	protected GameTest ()
+	{
+		dataDir = Path.Combine (Path.GetTempPath (), "game-test-" + Guid.NewGuid ().ToString ("N"));
+		Directory.CreateDirectory (dataDir);
+		Environment.SetEnvironmentVariable ("GAME_DATA_DIR", dataDir);
+		Host.Reset ();
+	}
+
+	public virtual void Dispose ()
+	{
+		Host.Reset ();
+		try { Directory.Delete (dataDir, true); } catch (IOException) { }
+	}
+}
