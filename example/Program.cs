@@ -1,12 +1,77 @@
-// The start: does the engine's part of starting the game. For now it only proves that the game's
-// scripts load; the scenes and the player's taps come with the start's own issue.
+// The start: does the engine's part of starting the game. It loads scene 1, the main menu, builds each
+// scene as it loads (GameScenes) and keeps the player loop going. Typed lines are the player's taps:
+//   ClassName.Method [args]   calls that public method on the live component, as a button would
+//   wait SECONDS              lets the game run
+//   quit                      ends
+// Every Text change on an active object is printed as "[object] text".
 using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using StandIn;
 
 public static class Program
 {
+	const float Frame = 0.05f;
+
 	public static int Main (string[] args)
 	{
-		Console.WriteLine ("Game scripts loaded: " + typeof(SceneLoader).Assembly.GetName ().Name);
+		Host.TextChanged += text => Console.WriteLine ("[" + text.gameObject.name + "] " + text.text);
+		GameScenes.Boot ();
+		Host.Run (1f, Frame);
+		string line;
+		while (!Host.QuitRequested && (line = Console.ReadLine ()) != null) {
+			line = line.Trim ();
+			if (line.Length == 0 || line.StartsWith ("#"))
+				continue;
+			if (line == "quit")
+				break;
+			try {
+				Do (line);
+			} catch (Exception e) {
+				Console.WriteLine ("! " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException : e).Message);
+			}
+		}
+		Console.WriteLine ("Bye.");
 		return 0;
+	}
+
+	/// <summary>Carries out one typed line.</summary>
+	public static void Do (string line)
+	{
+		string[] words = line.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		if (words [0] == "wait") {
+			Host.Run (float.Parse (words [1], CultureInfo.InvariantCulture), Frame);
+			return;
+		}
+		Tap (words [0], words.Skip (1).ToArray ());
+		Host.Run (Frame, Frame);
+	}
+
+	/// <summary>Calls a public method on the live component of that class, as a button would.</summary>
+	public static object Tap (string classAndMethod, params string[] args)
+	{
+		int dot = classAndMethod.LastIndexOf ('.');
+		if (dot < 0)
+			throw new ArgumentException ("Type Class.Method [args], wait SECONDS or quit.");
+		Type type = typeof(SceneLoader).Assembly.GetType (classAndMethod.Substring (0, dot));
+		if (type == null)
+			throw new ArgumentException ("No class " + classAndMethod.Substring (0, dot) + ".");
+		var target = UnityEngine.Object.FindObjectOfType (type);
+		if (target == null)
+			throw new InvalidOperationException ("No " + type.Name + " on screen.");
+		string name = classAndMethod.Substring (dot + 1);
+		MethodInfo method = type.GetMethods (BindingFlags.Public | BindingFlags.Instance)
+			.FirstOrDefault (m => m.Name == name && m.GetParameters ().Length == args.Length);
+		if (method == null)
+			throw new ArgumentException ("No " + type.Name + "." + name + " taking " + args.Length + " argument(s).");
+		object[] values = method.GetParameters ()
+			.Select ((p, i) => Convert.ChangeType (args [i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray ();
+		object result = method.Invoke (target, values);
+		if (result is System.Collections.Generic.IEnumerator<float> mec)
+			MovementEffects.Timing.RunCoroutine (mec);
+		else if (result is System.Collections.IEnumerator routine)
+			((UnityEngine.MonoBehaviour)target).StartCoroutine (routine);
+		return result;
 	}
 }

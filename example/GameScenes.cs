@@ -1,0 +1,87 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// What the game's scene files would hold: each scene's objects, their components and the inspector
+/// values that the code needs. Scene numbers come from the code: 1 main menu, 2 car selection, 3 the
+/// career hub, and the race tracks of SceneLoader's list.
+/// </summary>
+public static class GameScenes
+{
+	public const int MainMenu = 1, CarSelection = 2, CareerHub = 3;
+	public static readonly int[] RaceTracks = { 4, 5, 6, 7, 8 };
+
+	/// <summary>Builds each scene as it loads, then loads the main menu.</summary>
+	public static void Boot ()
+	{
+		SceneManager.sceneLoaded += (scene, mode) => Build (scene.buildIndex);
+		SceneManager.LoadScene (MainMenu);
+	}
+
+	static void Build (int index)
+	{
+		var b = new SceneBuilder ();
+		if (index == MainMenu) {
+			Kept (b);
+			MainMenuScene (b);
+		}
+		SceneServices (b);
+		b.Activate ();
+	}
+
+	// The objects kept across scenes. They stand in scene 1, so a return to the menu builds them again
+	// and the copies remove themselves, as in the game.
+	static void Kept (SceneBuilder b)
+	{
+		b.One<PlayerData> ();
+		b.One<PlayerGifts> ();
+		b.One<GameController> ();
+		b.One<Bank> ();
+		b.One<BettingFraternity> ();
+		b.One<Sponsors> ();
+		b.One<CareerManager> ();
+		b.One<DisciplinaryCommittee> ();
+		var quickRace = b.One<QuickRace> ();
+		float[] prizes = { 4000, 3000, 2000, 1000, 8000, 6000, 4000, 2000 };
+		string[] prizeFields = { "easyPos1", "easyPos2", "easyPos3", "easyPos4", "proPos1", "proPos2", "proPos3", "proPos4" };
+		for (int i = 0; i < prizes.Length; i++)
+			SceneBuilder.Set (quickRace, prizeFields [i], prizes [i]);
+		b.One<RaceAdvantage> ();
+		b.Add<AudioSource> (b.Obj ("MusicManager"));
+		b.One<MusicManager> ();
+		b.One<Advertising> ();
+		b.One<TimeMachine> ();
+		b.One<SaveLoad> ();
+	}
+
+	// Every scene has its own loader, loading screen, click sounds and car levels.
+	static void SceneServices (SceneBuilder b)
+	{
+		var carsProp = b.One<CarsProp> ();
+		foreach (var f in typeof(CarsProp).GetFields ())
+			if (f.FieldType == typeof(int[]))
+				f.SetValue (carsProp, new int[8]);
+		var loader = b.One<SceneLoader> ();
+		loader.m_DefAds = b.Add<DefaultAds> (loader.gameObject);
+		loader.sceneNumbersList = new List<int> (RaceTracks);
+		b.One<LoadingScreen> ();
+		b.One<ButtonClickSounds> ();
+		b.One<Purchaser> ();
+		b.One<UnityAdsInitializer> ();
+	}
+
+	static void MainMenuScene (SceneBuilder b)
+	{
+		var canvas = b.Obj ("MainMenu");
+		var menu = b.Add<MenuMain> (canvas);
+		b.Add<SetiingsEnable> (canvas);
+		var shopPanel = b.Obj ("Shop", canvas);
+		var shop = b.Add<ShopController> (shopPanel);
+		shop.myPanel = shopPanel;
+		shopPanel.SetActive (false);
+		menu.shop = shopPanel;
+		var info = b.Add<InfoPanel> (b.Obj ("InfoPanel", canvas));
+		info.shopControl = shop;
+	}
+}
