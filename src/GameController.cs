@@ -1,6 +1,10 @@
 using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The game's state across scenes: the mode and the line-up of the next race, the chosen cars and
+/// their upgrade levels, and the career flags and counters that SaveLoad keeps. Kept across scenes.
+/// </summary>
 public class GameController : MonoBehaviour
 {
 	private static GameController s_GameController;
@@ -16,7 +20,13 @@ public class GameController : MonoBehaviour
 
 	void Awake ()
 	{
-		s_GameController = this;
+		// The first one survives scene loads. Any later copy destroys its GameObject.
+		if (s_GameController == null) {
+			DontDestroyOnLoad (gameObject);
+			s_GameController = this;
+		} else if (s_GameController != this) {
+			Destroy (gameObject);
+		}
 	}
 
 	public GameStates.GameState m_GameState;
@@ -43,268 +53,455 @@ public class GameController : MonoBehaviour
 	public bool rated;
 	public bool watchedAd;
 
+	// Kept by SaveLoad under SaveLoadData's names. Sponsors writes the sponsor's name, PlayerGifts
+	// adds free upgrades and turns on the double prize.
+	public string sponsorName;
+	public int freeUpgradeNo;
+	public int noOfVaultEnt;
+	public bool doubleMoney;
+	/// <summary>
+	/// Ids of the championship cars, so savedChampCars can be found again after a restart.
+	/// </summary>
+	public int[] savedCarIds;
+	/// <summary>
+	/// Gold bars won in a requested one-on-one (Predator or Chaos), set in the inspector.
+	/// </summary>
+	public int req1on1Fee;
+
+	bool hasLawyer;
+	int currentLawyer;
+	int currentScout;
+	int playerOpponentID;
+	bool repeat;
+	bool shouldUpdate;
+	bool quit;
+	bool warriorUpdated;
+	bool conquerorUpdated;
+	bool takingOnPredator;
+	bool takingOnChaos;
+	bool notStartingGame;
+	bool financialReport;
+	bool completedCareer;
+	bool canSet;
+
 	public void SetHasLawyer(bool value)
 	{
-		throw new System.NotImplementedException();
+		hasLawyer = value;
 	}
 
 	public bool HasLawyerF()
 	{
-		throw new System.NotImplementedException();
+		return hasLawyer;
 	}
 
 	public void SetLawyer(int lawyer)
 	{
-		throw new System.NotImplementedException();
+		currentLawyer = lawyer;
 	}
 
 	public int CurrentLawyerF()
 	{
-		throw new System.NotImplementedException();
+		return currentLawyer;
 	}
 
 	public bool FreeUpgrade()
 	{
-		throw new System.NotImplementedException();
+		return freeUpgradeNo > 0;
 	}
 
 	public int FreeUpgradeNoF()
 	{
-		throw new System.NotImplementedException();
+		return freeUpgradeNo;
 	}
 
 	public void TakeFromFreeUpgradeNo()
 	{
-		throw new System.NotImplementedException();
+		freeUpgradeNo--;
 	}
 
+	/// <summary>
+	/// The hired scout's cut as a fraction, by the ids Scouts hires them with: Dogo Yaro 0.25, Yaa
+	/// Baby 0.2, Atuguba 0.15, Sampana 0.1, Yaa Siriboe 0.05. No scout takes nothing.
+	/// </summary>
 	public float ScoutPercentageCut()
 	{
-		throw new System.NotImplementedException();
+		switch (currentScout) {
+		case 1:
+			return 0.25f;
+		case 2:
+			return 0.2f;
+		case 3:
+			return 0.15f;
+		case 4:
+			return 0.1f;
+		case 5:
+			return 0.05f;
+		}
+		return 0f;
 	}
 
 	public void SetCurrentScout(int scout)
 	{
-		throw new System.NotImplementedException();
+		currentScout = scout;
 	}
 
 	public int CurrentScoutF()
 	{
-		throw new System.NotImplementedException();
+		return currentScout;
 	}
 
+	/// <summary>
+	/// A cup race: the cars picked at car selection, a racers and b laps. After a restart only their
+	/// ids are left, and CarsHolder finds the cars again.
+	/// </summary>
 	public void InitialiseChampCars(int a, int b)
 	{
-		throw new System.NotImplementedException();
+		if (savedChampCars.Length == 0) {
+			savedChampCars = new GameObject[savedCarIds.Length];
+			for (int i = 0; i < savedCarIds.Length; i++) {
+				savedChampCars [i] = CarsHolder.Instance.FindCarByID (savedCarIds [i]);
+			}
+		}
+
+		cars = new GameObject[savedChampCars.Length];
+		for (int i = 0; i < savedChampCars.Length; i++) {
+			cars [i] = savedChampCars [i];
+		}
+
+		noOfRacers = a;
+		totalLaps = b;
 	}
 
+	/// <summary>
+	/// CarsHolder.AddOneOnOneCars has filled cars; a racers and b laps.
+	/// </summary>
 	public void InitialiseOneOnOne(int a, int b)
 	{
-		throw new System.NotImplementedException();
+		noOfRacers = a;
+		totalLaps = b;
 	}
 
+	/// <summary>
+	/// CarsHolder.AddSponsorCars has filled cars; a racers and b laps.
+	/// </summary>
 	public void InitialiseSponsorRace(int a, int b)
 	{
-		throw new System.NotImplementedException();
+		noOfRacers = a;
+		totalLaps = b;
 	}
 
 	public void SetRepeat(bool value)
 	{
-		throw new System.NotImplementedException();
+		repeat = value;
 	}
 
 	public bool RepeatF()
 	{
-		throw new System.NotImplementedException();
+		return repeat;
 	}
 
 	public void SetShouldUpdate(bool value)
 	{
-		throw new System.NotImplementedException();
+		shouldUpdate = value;
 	}
 
+	/// <summary>
+	/// A career never set up yet (canSet still false) needs its first update as well.
+	/// </summary>
 	public bool ShouldUpdate()
 	{
-		throw new System.NotImplementedException();
+		return shouldUpdate || !canSet;
 	}
 
 	public void SetQuit(bool value)
 	{
-		throw new System.NotImplementedException();
+		quit = value;
 	}
 
 	public bool Quit()
 	{
-		throw new System.NotImplementedException();
+		return quit;
 	}
 
 	public void SetPlayerID(int id)
 	{
-		throw new System.NotImplementedException();
+		PlayerID = id;
 	}
 
 	public int PlayerIDF()
 	{
-		throw new System.NotImplementedException();
+		return PlayerID;
 	}
 
 	public void SetPlayerOpponentID(int id)
 	{
-		throw new System.NotImplementedException();
+		playerOpponentID = id;
 	}
 
 	public int PlayerOpponentIDF()
 	{
-		throw new System.NotImplementedException();
+		return playerOpponentID;
 	}
 
+	/// <summary>
+	/// The first car of the line-up is driven by the player, the others by the computer.
+	/// </summary>
 	public void SetPlayer()
 	{
-		throw new System.NotImplementedException();
+		for (int i = 0; i < cars.Length; i++) {
+			cars [i].GetComponent<PlayerHandle> ().SetPlayer (i == 0);
+		}
 	}
 
+	/// <summary>
+	/// The championship car, found by PlayerID in the career's CarsHolder.
+	/// </summary>
 	public GameObject Player()
 	{
-		throw new System.NotImplementedException();
+		return CarsHolder.Instance.FindCarByID (PlayerID);
 	}
 
+	/// <summary>
+	/// Marks the car at carIndex (PlayerID is one higher) as the championship car and takes its
+	/// upgrade levels from CarsProp: top speed, acceleration, brake, handling, then P1 and P2 damage
+	/// and range.
+	/// </summary>
 	public void SetCarChampCarInUse(int carIndex)
 	{
-		throw new System.NotImplementedException();
+		PlayerID = carIndex + 1;
+		champCarInUse = CarLevels (carIndex);
+		champWepInUse = WeaponLevels (carIndex);
 	}
 
 	public void SetQrCarInUse(int carIndex)
 	{
-		throw new System.NotImplementedException();
+		qrCarInUse = CarLevels (carIndex);
+		qrWepInUse = WeaponLevels (carIndex);
 	}
 
+	int[] CarLevels(int carIndex)
+	{
+		CarsProp cp = CarsProp.instance;
+		return new int[] { cp.TS (carIndex), cp.AC (carIndex), cp.BK (carIndex), cp.HD (carIndex) };
+	}
+
+	int[] WeaponLevels(int carIndex)
+	{
+		CarsProp cp = CarsProp.instance;
+		return new int[] { cp.P1D (carIndex), cp.P2D (carIndex), cp.P1R (carIndex), cp.P2R (carIndex) };
+	}
+
+	/// <summary>
+	/// Keeps the line-up just picked as the championship's cars, for every cup race and the
+	/// standings.
+	/// </summary>
 	public void SaveChampCars()
 	{
-		throw new System.NotImplementedException();
+		savedChampCars = new GameObject[cars.Length];
+		savedCarIds = new int[cars.Length];
+		for (int i = 0; i < cars.Length; i++) {
+			savedChampCars [i] = cars [i];
+			savedCarIds [i] = cars [i].GetComponent<CarData> ().CarID ();
+		}
 	}
 
+	/// <summary>
+	/// After a race: no car stays marked as the player's, and the line-up is emptied.
+	/// </summary>
 	public void ResetCars()
 	{
-		throw new System.NotImplementedException();
+		for (int i = 0; i < cars.Length; i++) {
+			cars [i].GetComponent<PlayerHandle> ().SetPlayer (false);
+		}
+		cars = new GameObject[0];
 	}
 
 	public bool DoubleMoneyF()
 	{
-		throw new System.NotImplementedException();
+		return doubleMoney;
 	}
 
+	/// <summary>
+	/// After a career race: the double prize gift is used up by a cup or sponsor race, then the
+	/// career, the disciplinary committee and the mechanic move on. A completed championship opens
+	/// the financial report again.
+	/// </summary>
 	public void UpdateState()
 	{
-		throw new System.NotImplementedException();
+		if (CareerManager.m_Instance.m_CR || CareerManager.m_Instance.m_SR) {
+			doubleMoney = false;
+		}
+
+		CareerManager.m_Instance.UpdateState ();
+		DisciplinaryCommittee.m_Instance.UpdateDC ();
+		Mechanic.m_Instance.UpdateMechanic ();
+
+		if (CareerManager.m_Instance.currentChampCompleted) {
+			financialReport = false;
+		}
 	}
 
+	/// <summary>
+	/// At the start of a race, a held advantage (other than the torque, which CarSpecs adds) is fed
+	/// to the player every 30 seconds through the event RaceEventsListener waits for.
+	/// </summary>
 	public void TriggerAdvantages()
 	{
-		throw new System.NotImplementedException();
+		CancelInvoke ("FeedAdvantage");
+		if (RaceAdvantage.instance.HasAdvantage () || RaceAdvantage.instance.HasQuickRaceAdvantage ()) {
+			InvokeRepeating ("FeedAdvantage", 30f, 30f);
+		}
 	}
 
+	void FeedAdvantage()
+	{
+		if (!gameRunning) {
+			CancelInvoke ("FeedAdvantage");
+			return;
+		}
+
+		switch (RaceAdvantage.instance.AdvantageNumber ()) {
+		case 1:
+			EventManager.TriggerEvent (GameEvents.FIRE_HIT);
+			break;
+		case 2:
+			EventManager.TriggerEvent (GameEvents.GAIN_POINT);
+			break;
+		case 3:
+			EventManager.TriggerEvent (GameEvents.RACE_POINT);
+			break;
+		}
+	}
+
+	/// <summary>
+	/// A quick race takes every car of the line-up over two laps, as the career races do, on a track
+	/// drawn from SceneLoader's list. In career the championship's next race is loaded.
+	/// </summary>
 	public void StartRace()
 	{
-		throw new System.NotImplementedException();
+		if (m_GameState == GameStates.GameState.QuickRace) {
+			noOfRacers = cars.Length;
+			totalLaps = 2;
+			StartCoroutine (SceneLoader.m_Instance.LoadSceneInBackGround (SceneLoader.m_Instance.GenerateOneScene ()));
+		} else {
+			CareerManager.m_Instance.LoadRace ();
+		}
 	}
 
 	public string SponsorNameF()
 	{
-		throw new System.NotImplementedException();
+		return sponsorName;
 	}
 
 	public string CurrentVehicleName()
 	{
-		throw new System.NotImplementedException();
+		return Player ().name;
 	}
 
 	public void SetWarriorUpdated(bool value)
 	{
-		throw new System.NotImplementedException();
+		warriorUpdated = value;
 	}
 
 	public bool WarriorUpdatedF()
 	{
-		throw new System.NotImplementedException();
+		return warriorUpdated;
 	}
 
 	public void SetConquerorUpdated(bool value)
 	{
-		throw new System.NotImplementedException();
+		conquerorUpdated = value;
 	}
 
 	public bool ConquerorUpdatedF()
 	{
-		throw new System.NotImplementedException();
+		return conquerorUpdated;
 	}
 
 	public void SetTakingOnPredator(bool value)
 	{
-		throw new System.NotImplementedException();
+		takingOnPredator = value;
 	}
 
 	public void SetTakingOnChaos(bool value)
 	{
-		throw new System.NotImplementedException();
+		takingOnChaos = value;
 	}
 
 	public void SetNotStartingGame(bool value)
 	{
-		throw new System.NotImplementedException();
+		notStartingGame = value;
 	}
 
 	public bool NotStartingGame()
 	{
-		throw new System.NotImplementedException();
+		return notStartingGame;
 	}
 
 	public void SetFinancialReportMsg(bool value)
 	{
-		throw new System.NotImplementedException();
+		financialReport = value;
 	}
 
 	public bool FinancialReportMsg()
 	{
-		throw new System.NotImplementedException();
+		return financialReport;
 	}
 
 	public void SetCompletedCareer(bool value)
 	{
-		throw new System.NotImplementedException();
+		completedCareer = value;
 	}
 
 	public bool CompletedCareerF()
 	{
-		throw new System.NotImplementedException();
+		return completedCareer;
 	}
 
 	public void SetCanSet(bool value)
 	{
-		throw new System.NotImplementedException();
+		canSet = value;
 	}
 
 	public bool CanSetF()
 	{
-		throw new System.NotImplementedException();
+		return canSet;
 	}
 
 	public int Req11Fee()
 	{
-		throw new System.NotImplementedException();
+		return req1on1Fee;
 	}
 
 	public int NoOfVaultEntries()
 	{
-		throw new System.NotImplementedException();
+		return noOfVaultEnt;
 	}
 
 	public void IncNoOfEntries()
 	{
-		throw new System.NotImplementedException();
+		noOfVaultEnt++;
 	}
 
+	/// <summary>
+	/// After a requested one-on-one: beating Predator or Chaos completes its achievement, and the
+	/// next career update pays its prize (Achievements.UpdateState). Win or lose, the challenge is
+	/// over.
+	/// </summary>
 	public void CheckSuperOneOnOne(int pos)
 	{
-		throw new System.NotImplementedException();
+		if (pos == 1) {
+			if (takingOnPredator) {
+				SaveLoad.Instance.SetAchievements ((int)EAchievements.Predator);
+				canUpdateAchievements = true;
+			}
+			if (takingOnChaos) {
+				SaveLoad.Instance.SetAchievements ((int)EAchievements.Chaos);
+				canUpdateAchievements = true;
+			}
+		}
+
+		takingOnPredator = false;
+		takingOnChaos = false;
 	}
 }

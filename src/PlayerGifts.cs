@@ -1,5 +1,9 @@
 using UnityEngine;
 
+/// <summary>
+/// The vault gifts the player holds, counted per kind. TheVault adds them, PowerBankUI and DCUI use
+/// them. Free upgrades are counted by GameController. Kept across scenes.
+/// </summary>
 public class PlayerGifts : MonoBehaviour
 {
 	private static PlayerGifts s_PlayerGifts;
@@ -15,172 +19,247 @@ public class PlayerGifts : MonoBehaviour
 
 	void Awake ()
 	{
-		s_PlayerGifts = this;
+		// The first one survives scene loads. Any later copy destroys its GameObject.
+		if (s_PlayerGifts == null) {
+			DontDestroyOnLoad (gameObject);
+			s_PlayerGifts = this;
+		} else if (s_PlayerGifts != this) {
+			Destroy (gameObject);
+		}
 	}
 
+	/// <summary>
+	/// Races added to the bank loan's time limit by an Extend Deadline gift.
+	/// </summary>
+	[SerializeField]
+	int loanExtension = 2;
+
+	int doubleMoneyNo;
+	int eraseDebtNo;
+	int extendLoanNo;
+	int fifthCreditNo;
+	int freeLawyerNo;
+	int halfCreditNo;
+	int investigationNo;
+	int wipeRecordsNo;
 
 	public void AddToDoubleMoney()
 	{
-		throw new System.NotImplementedException();
+		doubleMoneyNo++;
 	}
 
 	public void AddToEraseDebt()
 	{
-		throw new System.NotImplementedException();
+		eraseDebtNo++;
 	}
 
 	public void AddToExtendBankLoan()
 	{
-		throw new System.NotImplementedException();
+		extendLoanNo++;
 	}
 
 	public void AddToFifthCredit()
 	{
-		throw new System.NotImplementedException();
+		fifthCreditNo++;
 	}
 
 	public void AddToFreeLawyer()
 	{
-		throw new System.NotImplementedException();
+		freeLawyerNo++;
 	}
 
 	public void AddToFreeUpgradeNo()
 	{
-		throw new System.NotImplementedException();
+		GameController.instance.freeUpgradeNo++;
 	}
 
 	public void AddToHalfLoanNo()
 	{
-		throw new System.NotImplementedException();
+		halfCreditNo++;
 	}
 
 	public void AddToInvestigationPass()
 	{
-		throw new System.NotImplementedException();
+		investigationNo++;
 	}
 
 	public void AddToWipeRecords()
 	{
-		throw new System.NotImplementedException();
+		wipeRecordsNo++;
 	}
 
 	public bool DoubleMoney()
 	{
-		throw new System.NotImplementedException();
+		return doubleMoneyNo > 0;
 	}
 
 	public bool EraseDebt()
 	{
-		throw new System.NotImplementedException();
+		return eraseDebtNo > 0;
 	}
 
 	public bool ExtendBankLoan()
 	{
-		throw new System.NotImplementedException();
+		return extendLoanNo > 0;
 	}
 
 	public bool FifthCredit()
 	{
-		throw new System.NotImplementedException();
+		return fifthCreditNo > 0;
 	}
 
 	public bool FreeLawyer()
 	{
-		throw new System.NotImplementedException();
+		return freeLawyerNo > 0;
 	}
 
 	public bool HalfCredit()
 	{
-		throw new System.NotImplementedException();
+		return halfCreditNo > 0;
 	}
 
 	public bool InvestigationPass()
 	{
-		throw new System.NotImplementedException();
+		return investigationNo > 0;
 	}
 
 	public bool WipeRecords()
 	{
-		throw new System.NotImplementedException();
+		return wipeRecordsNo > 0;
 	}
 
 	public int DPrizeMoneyNo()
 	{
-		throw new System.NotImplementedException();
+		return doubleMoneyNo;
 	}
 
 	public int EraseDebtNo()
 	{
-		throw new System.NotImplementedException();
+		return eraseDebtNo;
 	}
 
 	public int ExtendLoanNo()
 	{
-		throw new System.NotImplementedException();
+		return extendLoanNo;
 	}
 
 	public int FifthCreditNo()
 	{
-		throw new System.NotImplementedException();
+		return fifthCreditNo;
 	}
 
 	public int FreeLawyerNo()
 	{
-		throw new System.NotImplementedException();
+		return freeLawyerNo;
 	}
 
 	public int HalfCreditNo()
 	{
-		throw new System.NotImplementedException();
+		return halfCreditNo;
 	}
 
 	public int InvestigationNo()
 	{
-		throw new System.NotImplementedException();
+		return investigationNo;
 	}
 
 	public int WipeRecordsNo()
 	{
-		throw new System.NotImplementedException();
+		return wipeRecordsNo;
 	}
 
+	// Each Use spends one held gift. PowerBankUI keeps its buttons up after a use, so a gift that is
+	// no longer held does nothing.
+
+	/// <summary>
+	/// Doubles the prize of the next cup or sponsor race (CareerManager reads DoubleMoneyF).
+	/// </summary>
 	public void UseDoublePrizeMoney()
 	{
-		throw new System.NotImplementedException();
+		if (doubleMoneyNo > 0) {
+			doubleMoneyNo--;
+			GameController.instance.doubleMoney = true;
+		}
 	}
 
+	/// <summary>
+	/// Clears the bank debt, and with it the bank's embargo. The player's embargo stays while the
+	/// disciplinary committee's does.
+	/// </summary>
 	public void UseEraseDebt()
 	{
-		throw new System.NotImplementedException();
+		if (eraseDebtNo > 0) {
+			eraseDebtNo--;
+			Bank.m_Instance.amountToBePaid = 0;
+			Bank.m_Instance.hasTakenLoan = false;
+			Bank.m_Instance.bankEmbargo = false;
+			if (!DisciplinaryCommittee.m_Instance.DCEmbargo ()) {
+				PlayerData.Instance.SetEmbargo (false);
+			}
+		}
 	}
 
 	public void UseExtendBankLoan()
 	{
-		throw new System.NotImplementedException();
+		if (extendLoanNo > 0) {
+			extendLoanNo--;
+			Bank.m_Instance.loanTimeLimit += loanExtension;
+		}
 	}
 
+	/// <summary>
+	/// 20% bail-out: the debt owed to the bank drops by a fifth.
+	/// </summary>
 	public void UseFifthCredit()
 	{
-		throw new System.NotImplementedException();
+		if (fifthCreditNo > 0) {
+			fifthCreditNo--;
+			Bank.m_Instance.amountToBePaid *= 0.8f;
+		}
 	}
 
+	/// <summary>
+	/// A lawyer for the disciplinary committee's charge, at no cost.
+	/// </summary>
 	public void UseFreeLawyer()
 	{
-		throw new System.NotImplementedException();
+		if (freeLawyerNo > 0) {
+			freeLawyerNo--;
+			Lawyers.m_Instance.FreeLegalService ();
+		}
 	}
 
+	/// <summary>
+	/// 50% bail-out: the debt owed to the bank is halved.
+	/// </summary>
 	public void UseHalfCredit()
 	{
-		throw new System.NotImplementedException();
+		if (halfCreditNo > 0) {
+			halfCreditNo--;
+			Bank.m_Instance.amountToBePaid *= 0.5f;
+		}
 	}
 
+	/// <summary>
+	/// The next investigation finds nothing (DisciplinaryCommittee uses the pass up).
+	/// </summary>
 	public void UseInvestigationPass()
 	{
-		throw new System.NotImplementedException();
+		if (investigationNo > 0) {
+			investigationNo--;
+			DisciplinaryCommittee.m_Instance.SetPass (true);
+		}
 	}
 
+	/// <summary>
+	/// Wipes the dealings with the betting fraternity, so an investigation has nothing to charge.
+	/// </summary>
 	public void UseWipeRecords()
 	{
-		throw new System.NotImplementedException();
+		if (wipeRecordsNo > 0) {
+			wipeRecordsNo--;
+			BettingFraternity.m_Instance.overallPenalty = 0;
+			BettingFraternity.m_Instance.totalAmountOfMoneyGiven = 0;
+		}
 	}
 }
