@@ -1,5 +1,11 @@
 using UnityEngine;
+using UnityEngine.Advertisements;
 
+/// <summary>
+/// Rewarded videos. The caller first says what the ad is for with SetAdIssueNumber; a finished ad
+/// gives that reward once: 1 and 2 open the vault's locks, 3 the career race advantage, 5 the quick
+/// race advantage. A skipped or failed ad gives nothing.
+/// </summary>
 public class Advertising : MonoBehaviour
 {
 	private static Advertising s_Advertising;
@@ -15,17 +21,60 @@ public class Advertising : MonoBehaviour
 
 	void Awake ()
 	{
-		s_Advertising = this;
+		// The first ad object survives scene loads. Any later copy destroys its GameObject.
+		if (s_Advertising == null) {
+			DontDestroyOnLoad (gameObject);
+			s_Advertising = this;
+		} else if (s_Advertising != this) {
+			Destroy (gameObject);
+		}
 	}
 
+	[SerializeField]
+	private string rewardedPlacement = "rewardedVideo";
+	int adIssueNumber;
 
 	public void SetAdIssueNumber(int issueNumber)
 	{
-		throw new System.NotImplementedException();
+		adIssueNumber = issueNumber;
 	}
 
 	public void ShowRewardedVId()
 	{
-		throw new System.NotImplementedException();
+		if (Advertisement.IsReady (rewardedPlacement)) {
+			ShowOptions options = new ShowOptions { resultCallback = HandleShowResult };
+			Advertisement.Show (rewardedPlacement, options);
+		}
+	}
+
+	void HandleShowResult (ShowResult result)
+	{
+		if (result != ShowResult.Finished) {
+			Debug.Log ("Rewarded video not finished: " + result);
+			return;
+		}
+
+		// The issue is used up, so a reward goes with one ad only.
+		int issue = adIssueNumber;
+		adIssueNumber = 0;
+		switch (issue) {
+		case 1:
+			TheVault.instance.OpenLockOne ();
+			break;
+		case 2:
+			TheVault.instance.OpenLockTwo ();
+			break;
+		case 3:
+			RaceAdvantage.instance.EnableAdvantage ();
+			break;
+		case 5:
+			RaceAdvantage.instance.GiveQuickRaceAdvantage ();
+			break;
+		default:
+			return;
+		}
+
+		// The career's next race is not counted towards the next interstitial.
+		GameController.instance.watchedAd = true;
 	}
 }

@@ -208,9 +208,17 @@ public class GameController : MonoBehaviour
 		throw new System.NotImplementedException();
 	}
 
+	// The current sponsor's name, set by Sponsors when a contract is signed.
+	string sponsorName;
+
+	public void SetSponsorName(string name)
+	{
+		sponsorName = name;
+	}
+
 	public string SponsorNameF()
 	{
-		throw new System.NotImplementedException();
+		return sponsorName;
 	}
 
 	public string CurrentVehicleName()

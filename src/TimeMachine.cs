@@ -1,5 +1,9 @@
 using UnityEngine;
 
+/// <summary>
+/// A real-time timer for the mechanic's repair: GetTime is the seconds since StartTimer, and 0
+/// while the timer is stopped.
+/// </summary>
 public class TimeMachine : MonoBehaviour
 {
 	private static TimeMachine s_TimeMachine;
@@ -15,22 +19,34 @@ public class TimeMachine : MonoBehaviour
 
 	void Awake ()
 	{
-		s_TimeMachine = this;
+		// The first timer survives scene loads. Any later copy destroys its GameObject.
+		if (s_TimeMachine == null) {
+			DontDestroyOnLoad (gameObject);
+			s_TimeMachine = this;
+		} else if (s_TimeMachine != this) {
+			Destroy (gameObject);
+		}
 	}
 
+	float startTime;
+	bool running;
 
 	public void StartTimer()
 	{
-		throw new System.NotImplementedException();
+		startTime = Time.realtimeSinceStartup;
+		running = true;
 	}
 
 	public void StopTimer()
 	{
-		throw new System.NotImplementedException();
+		running = false;
 	}
 
 	public float GetTime()
 	{
-		throw new System.NotImplementedException();
+		if (!running) {
+			return 0;
+		}
+		return Time.realtimeSinceStartup - startTime;
 	}
 }
