@@ -388,14 +388,6 @@ public class GameController : MonoBehaviour
 		}
 	}
 
-	// The current sponsor's name, set by Sponsors when a contract is signed.
-	string sponsorName;
-
-	public void SetSponsorName(string name)
-	{
-		sponsorName = name;
-	}
-
 	public string SponsorNameF()
 	{
 		return sponsorName;

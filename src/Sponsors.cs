@@ -179,11 +179,11 @@ public class Sponsors : MonoBehaviour
 		dealMade = true;
 
 		if (m_CurrentSponsor == m_Adei) {
-			GameController.instance.SetSponsorName (adeiName);
+			GameController.instance.sponsorName = adeiName;
 		} else if (m_CurrentSponsor == m_Adofo) {
-			GameController.instance.SetSponsorName (adofoName);
+			GameController.instance.sponsorName = adofoName;
 		} else {
-			GameController.instance.SetSponsorName (enoAmaName);
+			GameController.instance.sponsorName = enoAmaName;
 		}
 	}
 }
