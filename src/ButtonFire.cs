@@ -1,5 +1,9 @@
 using UnityEngine;
 
+/// <summary>
+/// The player's fire button. It is switched on when the race's weapons are activated
+/// (BaseWeaponBtnOn); from then on the player's guns fire while it is held ("Fire1").
+/// </summary>
 public class ButtonFire : MonoBehaviour
 {
 	private static ButtonFire s_ButtonFire;
@@ -13,14 +17,30 @@ public class ButtonFire : MonoBehaviour
 		}
 	}
 
+	private bool isOn;
+
 	void Awake ()
 	{
 		s_ButtonFire = this;
 	}
 
+	void OnEnable()
+	{
+		EventManager.StartListening(EventTypes.EventType.BaseWeaponBtnOn, SwitchOn);
+	}
+
+	void OnDisable()
+	{
+		EventManager.StopListening(EventTypes.EventType.BaseWeaponBtnOn, SwitchOn);
+	}
+
+	private void SwitchOn()
+	{
+		isOn = true;
+	}
 
 	public bool CanFire()
 	{
-		throw new System.NotImplementedException();
+		return isOn && Input.GetButton("Fire1");
 	}
 }

@@ -1,10 +1,26 @@
 using UnityEngine;
 
+/// <summary>
+/// The race camera: it stays behind and above its target and looks at it.
+/// </summary>
 public class Cam : MonoBehaviour
 {
+	public float distance = 8f;
+	public float height = 3f;
+
+	private Transform target;
 
 	public void SetTarget(Transform target)
 	{
-		throw new System.NotImplementedException();
+		this.target = target;
+	}
+
+	void LateUpdate()
+	{
+		if (target == null)
+			return;
+
+		transform.position = target.position - target.forward * distance + Vector3.up * height;
+		transform.LookAt(target);
 	}
 }

@@ -1,55 +1,63 @@
 using UnityEngine;
 
+/// <summary>
+/// A car's ammunition: bullets for the primary guns and missiles for the secondary weapon, each kept
+/// between zero and its capacity.
+/// </summary>
 public class CarAmmo : MonoBehaviour
 {
+	[SerializeField] private int bullets;
+	[SerializeField] private int bulletCapacity = 500;
+	[SerializeField] private int missiles;
+	[SerializeField] private int missileCapacity = 6;
 
 	public int NoOfAmmo()
 	{
-		throw new System.NotImplementedException();
+		return bullets;
 	}
 
 	public int BulletCapacity()
 	{
-		throw new System.NotImplementedException();
+		return bulletCapacity;
 	}
 
 	public void AddBullets(int amount)
 	{
-		throw new System.NotImplementedException();
+		SetBullets(bullets + amount);
 	}
 
 	public void SetBullets(int amount)
 	{
-		throw new System.NotImplementedException();
+		bullets = Mathf.Clamp(amount, 0, bulletCapacity);
 	}
 
 	public void DeductBullets(int amount)
 	{
-		throw new System.NotImplementedException();
+		SetBullets(bullets - amount);
 	}
 
 	public int NoOfSecAmmo()
 	{
-		throw new System.NotImplementedException();
+		return missiles;
 	}
 
 	public int MissileCapacity()
 	{
-		throw new System.NotImplementedException();
+		return missileCapacity;
 	}
 
 	public void AddMissiles(int amount)
 	{
-		throw new System.NotImplementedException();
+		SetMissiles(missiles + amount);
 	}
 
 	public void SetMissiles(int amount)
 	{
-		throw new System.NotImplementedException();
+		missiles = Mathf.Clamp(amount, 0, missileCapacity);
 	}
 
 	public void DeductMissiles(int amount)
 	{
-		throw new System.NotImplementedException();
+		SetMissiles(missiles - amount);
 	}
 }

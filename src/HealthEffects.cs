@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// A car's damage effects and its health grade, which sets its starting health.
+/// </summary>
 public class HealthEffects : MonoBehaviour
 {
 	public ParticleSystem explosionParticles;

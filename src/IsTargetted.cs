@@ -1,5 +1,9 @@
 using UnityEngine;
 
+/// <summary>
+/// A racer's target flags: claimed by a missile detector, locked by a launcher, or marked by a
+/// Salvolga power-up.
+/// </summary>
 public class IsTargetted : MonoBehaviour
 {
 	public bool isTargetted;

@@ -1,5 +1,9 @@
 using UnityEngine;
 
+/// <summary>
+/// Joins the player's car to the race HUD once PlayerHandle has made it the player's: its power-ups
+/// get the player's health, and the HUD's use button uses the banked power-up.
+/// </summary>
 public class PlayerAccess : MonoBehaviour
 {
 	private static PlayerAccess s_PlayerAccess;
@@ -18,9 +22,10 @@ public class PlayerAccess : MonoBehaviour
 		s_PlayerAccess = this;
 	}
 
-
 	public void InitPlayer(GameObject player)
 	{
-		throw new System.NotImplementedException();
+		PowerUps powerUps = player.GetComponent<PowerUps>();
+		powerUps.InitPlayerHealth();
+		RaceUI.Instance.useButton.onClick.AddListener(powerUps.UseNeutralPowerUp);
 	}
 }

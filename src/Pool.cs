@@ -1,5 +1,9 @@
+using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The scene's homing missiles, made inactive up front; a launcher takes one that is not flying.
+/// </summary>
 public class Pool : MonoBehaviour
 {
 	private static Pool s_Pool;
@@ -13,14 +17,36 @@ public class Pool : MonoBehaviour
 		}
 	}
 
+	public GameObject missileOne;
+	public int missileOneAmount = 10;
+
+	private List<GameObject> missileOnes = new List<GameObject>();
+
 	void Awake ()
 	{
 		s_Pool = this;
 	}
 
+	void Start ()
+	{
+		for (int i = 0; i < missileOneAmount; i++)
+		{
+			GameObject missile = (GameObject)Instantiate(missileOne);
+			missile.SetActive(false);
+			missileOnes.Add(missile);
+		}
+	}
 
+	/// <summary>
+	/// An inactive missile, or null when every one is in flight.
+	/// </summary>
 	public GameObject GetMissileOneObject()
 	{
-		throw new System.NotImplementedException();
+		for (int i = 0; i < missileOnes.Count; i++)
+		{
+			if (!missileOnes[i].activeInHierarchy)
+				return missileOnes[i];
+		}
+		return null;
 	}
 }

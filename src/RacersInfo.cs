@@ -1,5 +1,9 @@
 using UnityEngine;
 
+/// <summary>
+/// Every racer in the scene, in the order they registered. The missile launchers pick their targets
+/// from it.
+/// </summary>
 public class RacersInfo : MonoBehaviour
 {
 	private static RacersInfo s_RacersInfo;
@@ -22,6 +26,7 @@ public class RacersInfo : MonoBehaviour
 
 	public void AssignRacers(GameObject racer)
 	{
-		throw new System.NotImplementedException();
+		System.Array.Resize(ref racers, racers.Length + 1);
+		racers[racers.Length - 1] = racer;
 	}
 }

@@ -1,6 +1,10 @@
 using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// Puts the racers on the grid: one car from each prefab, in order, on the matching start point.
+/// Racer 0 is the player's car.
+/// </summary>
 public class SpawnController : MonoBehaviour
 {
 	private static SpawnController s_SpawnController;
@@ -14,24 +18,34 @@ public class SpawnController : MonoBehaviour
 		}
 	}
 
+	private List<Transform> playerTransforms = new List<Transform>();
+	private List<GameObject> playerGameObjects = new List<GameObject>();
+
 	void Awake ()
 	{
 		s_SpawnController = this;
 	}
 
-
 	public void SetUpPlayers(GameObject[] playerPrefabs, Vector3[] positions, Quaternion[] rotations, Transform parent, int numberOfRacers)
 	{
-		throw new System.NotImplementedException();
+		playerTransforms = new List<Transform>();
+		playerGameObjects = new List<GameObject>();
+
+		for (int i = 0; i < numberOfRacers; i++)
+		{
+			GameObject racer = (GameObject)Instantiate(playerPrefabs[i], positions[i], rotations[i], parent);
+			playerGameObjects.Add(racer);
+			playerTransforms.Add(racer.transform);
+		}
 	}
 
 	public GameObject GetPlayerGO(int index)
 	{
-		throw new System.NotImplementedException();
+		return playerGameObjects[index];
 	}
 
 	public List<Transform> GetAllSpawnedPlayers()
 	{
-		throw new System.NotImplementedException();
+		return playerTransforms;
 	}
 }

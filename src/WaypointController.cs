@@ -1,15 +1,18 @@
 using UnityEngine;
 
+/// <summary>
+/// One path round the track: its child objects are the waypoints, in their order.
+/// </summary>
 public class WaypointController : MonoBehaviour
 {
 
 	public Transform GetWaypoint(int index)
 	{
-		throw new System.NotImplementedException();
+		return transform.GetChild(index);
 	}
 
 	public int GetTotal()
 	{
-		throw new System.NotImplementedException();
+		return transform.childCount;
 	}
 }
