@@ -14,6 +14,8 @@ public class CarEngine : MonoBehaviour
 	private const float torqueToAcceleration = 0.01f;
 	// km/h lost per second with neither throttle nor brake.
 	private const float rollingDrag = 5f;
+	// Metres between the axles: a car turns on a circle of wheelBase / tan(steer angle).
+	private const float wheelBase = 2.5f;
 
 	private CarSpecs m_Specs;
 	private Rigidbody m_RBody;
@@ -49,11 +51,11 @@ public class CarEngine : MonoBehaviour
 			speed -= rollingDrag * dt;
 		speed = Mathf.Clamp(speed, 0f, m_Specs.topspeed);
 
-		// The car turns only while it rolls, and turns fully from 10 km/h up.
-		float turn = steerInput * steerAngle * Mathf.Clamp01(speed / 10f);
-		transform.Rotate(0f, turn * dt, 0f);
+		float metresPerSecond = speed / 3.6f;
+		float turnRate = metresPerSecond / wheelBase * (float)System.Math.Tan(steerInput * steerAngle * Mathf.Deg2Rad);
+		transform.Rotate(0f, turnRate * Mathf.Rad2Deg * dt, 0f);
 
-		m_RBody.velocity = transform.forward * (speed / 3.6f);
+		m_RBody.velocity = transform.forward * metresPerSecond;
 	}
 
 	public void MobileControl(float accel, float brake, float steer)
