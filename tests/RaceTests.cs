@@ -205,13 +205,6 @@ public class RaceTests : GameTest
 		}
 	}
 
-	// Until the integrator merges them, GameController, MusicManager and CarData throw
-	// NotImplementedException (Init's TriggerAdvantages, RaceComplete's music, PlayerWepCon.Start).
-	static void AssertNoErrorsButGaps ()
-	{
-		Assert.All (Host.Errors, e => Assert.IsType<NotImplementedException> (e));
-	}
-
 	[Fact]
 	public void RaceWithAIRacersRunsFromInitToRaceComplete ()
 	{
@@ -242,10 +235,10 @@ public class RaceTests : GameTest
 		Assert.True (ButtonFire.m_Instance.CanFire ());
 		Host.Run (0.5f);
 		Assert.Equal ("1/1", race.lapText.text);
-		AssertNoErrorsButGaps ();
+		Assert.Empty (Host.Errors);
 	}
 
-	[Fact (Skip = "needs MusicManager.PlayMusic (RaceComplete) from the other issues")]
+	[Fact]
 	public void QuickRaceResultsShowPlaceThenPrizeThenNext ()
 	{
 		BuildRace (1);
@@ -286,7 +279,7 @@ public class RaceTests : GameTest
 		Assert.True ((rival.position - back).magnitude < 1f);
 		Assert.Equal (health.startingHealth, health.currentHealth);
 		Assert.Equal (1, health.DeathPenalty ());
-		AssertNoErrorsButGaps ();
+		Assert.Empty (Host.Errors);
 	}
 
 	[Fact]
@@ -309,7 +302,7 @@ public class RaceTests : GameTest
 		float left = health.currentHealth;
 		Host.Run (1f);
 		Assert.Equal (left, health.currentHealth);
-		AssertNoErrorsButGaps ();
+		Assert.Empty (Host.Errors);
 	}
 
 	[Fact]
@@ -331,7 +324,7 @@ public class RaceTests : GameTest
 		Assert.Equal (0, shooter.GetComponent<CarAmmo> ().NoOfSecAmmo ());
 		Assert.True (target.GetComponent<IsTargetted> ().isMissileTargetted);
 		Assert.Equal (health.startingHealth - 15f, health.currentHealth);
-		AssertNoErrorsButGaps ();
+		Assert.Empty (Host.Errors);
 	}
 }
 
