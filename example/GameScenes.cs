@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 /// values that the code needs. Scene numbers come from the code: 1 main menu, 2 car selection, 3 the
 /// career hub, and the race tracks of SceneLoader's list.
 /// </summary>
-public static class GameScenes
+public static partial class GameScenes
 {
 	public const int MainMenu = 1, CarSelection = 2, CareerHub = 3;
 	public static readonly int[] RaceTracks = { 4, 5, 6, 7, 8 };
@@ -25,7 +25,12 @@ public static class GameScenes
 		if (index == MainMenu) {
 			Kept (b);
 			MainMenuScene (b);
-		}
+		} else if (index == CarSelection)
+			CarSelectionScene (b);
+		else if (index == CareerHub)
+			CareerHubScene (b);
+		else if (System.Array.IndexOf (RaceTracks, index) >= 0)
+			RaceScene (b, index);
 		SceneServices (b);
 		b.Activate ();
 	}
