@@ -7,6 +7,10 @@ using UnityEngine;
 /// </summary>
 public static partial class GameScenes
 {
+	// Layers: the cars are Shootable (8); the cars' detection spheres and the missiles have their own,
+	// which the project's collision matrix keeps apart (see Boot).
+	const int DetectLayer = 9, MissileLayer = 10, HitAreaLayer = 11;
+
 	public static readonly string[] CarNames = {
 		"Unforgiven", "Rage", "Razor", "Tiger", "Savage", "Fury", "Elite", "MonsterW",
 		"ZB", "AP", "PinkyV", "Punisher", "Gladiator", "Beast", "Predator", "Chaos"
@@ -80,18 +84,21 @@ public static partial class GameScenes
 		var detect = Child ("EnemyDetect", car, Vector3.zero);
 		var plWep = Child ("PlayerWeapons", car, Vector3.zero);
 		var hitArea = Child ("HitArea", car, Vector3.zero);
-		hitArea.layer = 11;
+		hitArea.layer = HitAreaLayer;
+		detect.layer = DetectLayer;
 		var explosion = Child ("Explosion", car, Vector3.zero);
 		var hit = Child ("Hit", car, Vector3.zero);
 		var gun = Child ("Gun", weapon, new Vector3 (0, 0, 2));
 		var flash = Child ("Flash", gun, Vector3.zero);
 		var launcher = Child ("Launcher", car, Vector3.zero);
+		launcher.layer = DetectLayer;
 		var launch1 = Child ("Launch1", launcher, new Vector3 (0, 0, 4));
 		var launch2 = Child ("Launch2", launcher, new Vector3 (0, 0, 4));
 
 		var carWeapon = weapon.AddComponent<CarWeapon> ();
 		var enemyDetect = Sphere<Collider> (detect, 25f, true).gameObject.AddComponent<EnemyDetect> ();
 		Sphere<Collider> (hitArea, 3f, false);
+		gun.AddComponent<AudioSource> ();
 		var control = gun.AddComponent<WeaponControl> ();
 		var aiGun = gun.AddComponent<AIGunOne> ();
 		aiGun.m_EnemyDetect = enemyDetect;
@@ -125,7 +132,8 @@ public static partial class GameScenes
 		specs.topspeed = 80f + 10f * grade;
 		specs.maxSteerAngle = specs.highSpeedSteerAngle = 30f;
 		specs.highSpeedSteerAngleAtSpeed = 150f;
-		foreach (var f in new[] { "maxTopspeed", "m_EnemyTopspeed", "m_EnemyMaxTopspeed" })
+		SceneBuilder.Set (specs, "m_EnemyTopspeed", specs.topspeed);
+		foreach (var f in new[] { "maxTopspeed", "m_EnemyMaxTopspeed" })
 			SceneBuilder.Set (specs, f, specs.topspeed + 20f);
 		foreach (var f in new[] { "m_MaxLowTurnSteerAngle", "m_EnemySteerAngle", "m_EnemyHSSA", "m_EnemyMaxSteerAngle", "m_EnemyMaxHSSA" })
 			SceneBuilder.Set (specs, f, 30f);
@@ -201,6 +209,8 @@ public static partial class GameScenes
 		homing.targetDetector = carDetector.myCollider = detector.GetComponent<Collider> ();
 		homing.missleSpeed = 1f;
 		SceneBuilder.Set (homing, "missileBody", body);
+		foreach (var t in missile.GetComponentsInChildren<Transform> (true))
+			t.gameObject.layer = MissileLayer;
 		carDetector.m_CarMissile = homing;
 		return s_Missile = missile;
 	}

@@ -15,6 +15,8 @@ public static partial class GameScenes
 	/// <summary>Builds each scene as it loads, then loads the main menu.</summary>
 	public static void Boot ()
 	{
+		// The project's settings: missiles fly through the cars' detection spheres.
+		Physics.IgnoreLayerCollision (DetectLayer, MissileLayer);
 		SceneManager.sceneLoaded += (scene, mode) => Build (scene.buildIndex);
 		SceneManager.LoadScene (MainMenu);
 	}
@@ -22,16 +24,17 @@ public static partial class GameScenes
 	static void Build (int index)
 	{
 		var b = new SceneBuilder ();
-		if (index == MainMenu) {
+		if (index == MainMenu)
 			Kept (b);
+		SceneServices (b);
+		if (index == MainMenu)
 			MainMenuScene (b);
-		} else if (index == CarSelection)
+		else if (index == CarSelection)
 			CarSelectionScene (b);
 		else if (index == CareerHub)
 			CareerHubScene (b);
 		else if (System.Array.IndexOf (RaceTracks, index) >= 0)
 			RaceScene (b, index);
-		SceneServices (b);
 		b.Activate ();
 	}
 

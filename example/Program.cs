@@ -2,6 +2,7 @@
 // scene as it loads (GameScenes) and keeps the player loop going. Typed lines are the player's taps:
 //   ClassName.Method [args]   calls that public method on the live component, as a button would
 //   wait SECONDS              lets the game run
+//   input NAME VALUE          holds an axis or button (Vertical 1 is full throttle, Fire1 1 fires)
 //   quit                      ends
 // Every Text change on an active object is printed as "[object] text".
 using System;
@@ -42,6 +43,12 @@ public static class Program
 		string[] words = line.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		if (words [0] == "wait") {
 			Host.Run (float.Parse (words [1], CultureInfo.InvariantCulture), Frame);
+			return;
+		}
+		if (words [0] == "input") {
+			float value = float.Parse (words [2], CultureInfo.InvariantCulture);
+			UnityEngine.Input.SetAxis (words [1], value);
+			UnityEngine.Input.SetButton (words [1], value != 0);
 			return;
 		}
 		Tap (words [0], words.Skip (1).ToArray ());

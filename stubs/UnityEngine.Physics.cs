@@ -155,7 +155,17 @@ namespace UnityEngine
             return hit.collider != null;
         }
 
-        internal static void ClearPairs() { pairs.Clear(); }
+        // The project's layer collision matrix: pairs of layers whose colliders never meet.
+        static readonly HashSet<(int, int)> ignoredLayers = new HashSet<(int, int)>();
+        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
+        {
+            var key = layer1 < layer2 ? (layer1, layer2) : (layer2, layer1);
+            if (ignore) ignoredLayers.Add(key); else ignoredLayers.Remove(key);
+        }
+        public static bool GetIgnoreLayerCollision(int layer1, int layer2) =>
+            ignoredLayers.Contains(layer1 < layer2 ? (layer1, layer2) : (layer2, layer1));
+
+        internal static void ClearPairs() { pairs.Clear(); ignoredLayers.Clear(); }
 
         // One fixed step: bodies move, then trigger messages go out.
         internal static void Simulate(float dt)
@@ -179,6 +189,7 @@ namespace UnityEngine
                     Collider a = live[i], b = live[j];
                     if (!a.isTrigger && !b.isTrigger) continue;
                     if (ReferenceEquals(a.gameObject, b.gameObject)) continue;
+                    if (GetIgnoreLayerCollision(a.gameObject.layer, b.gameObject.layer)) continue;
                     var ra = a.attachedRigidbody;
                     if (ra != null && ReferenceEquals(ra, b.attachedRigidbody)) continue;  // parts of one body
                     float r = a.radius + b.radius;
