@@ -22,12 +22,9 @@ public class GlobalRaceManger : MonoBehaviour
 
 	// A waypoint counts as reached within this distance, height ignored.
 	public float waypointDistance = 10f;
-	// The race's advantage fills (bullets, health, missiles) come this often.
-	public float pointInterval = 30f;
 
 	private int totalLaps;
 	private bool raceRunning;
-	private float pointTimer;
 	private int finishedCount;
 
 	private List<Transform> racers;
@@ -46,7 +43,6 @@ public class GlobalRaceManger : MonoBehaviour
 		this.totalLaps = totalLaps;
 		raceRunning = false;
 		finishedCount = 0;
-		pointTimer = 0f;
 		racers = null;
 	}
 
@@ -88,15 +84,6 @@ public class GlobalRaceManger : MonoBehaviour
 		{
 			if (finishPositions[i] == 0)
 				UpdateProgress(i);
-		}
-
-		pointTimer += Time.deltaTime;
-		if (pointTimer >= pointInterval)
-		{
-			pointTimer = 0f;
-			EventManager.TriggerEvent(GameEvents.FIRE_HIT);
-			EventManager.TriggerEvent(GameEvents.GAIN_POINT);
-			EventManager.TriggerEvent(GameEvents.RACE_POINT);
 		}
 	}
 
