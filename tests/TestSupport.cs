@@ -21,6 +21,24 @@ public abstract class GameTest : IDisposable
 		Host.Reset ();
 	}
 
+	/// <summary>Starts the game as the example does and lets it reach the main menu.</summary>
+	protected static void Boot ()
+	{
+		GameScenes.Boot ();
+		Wait (1f);
+	}
+
+	/// <summary>A typed line of the example ("Class.Method args", "wait S", "input NAME V"), then a frame.</summary>
+	protected static void Tap (string line)
+	{
+		Program.Do (line);
+	}
+
+	protected static void Wait (float seconds)
+	{
+		Host.Run (seconds, 0.05f);
+	}
+
 	public virtual void Dispose ()
 	{
 		Host.Reset ();
