@@ -56,8 +56,8 @@ public static partial class GameScenes
 		for (int i = 0; i < prizes.Length; i++)
 			SceneBuilder.Set (quickRace, prizeFields [i], prizes [i]);
 		b.One<RaceAdvantage> ();
-		b.Add<AudioSource> (b.Obj ("MusicManager"));
-		b.One<MusicManager> ();
+		var music = b.Obj ("MusicManager");
+		SceneBuilder.Set (b.Add<MusicManager> (music), "musicSource", b.Add<AudioSource> (music));
 		b.One<Advertising> ();
 		b.One<TimeMachine> ();
 		b.One<SaveLoad> ();
