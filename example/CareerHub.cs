@@ -9,6 +9,16 @@ public static partial class GameScenes
 {
 	static void CareerHubScene (SceneBuilder b)
 	{
+		// CarsHolder holds the car lists and nothing else: playerOpponent stays None until the career
+		// draws one (AddOneOnOneCars finds it by id after a restart), so Activate must not blank it.
+		// It comes first: the hub's OnEnable already finds the championship car in it.
+		var holder = b.Obj ("CarsHolder").AddComponent<CarsHolder> ();
+		SetCarLists (holder);
+		holder.predator = CarPrefabs () [14];
+		holder.chaos = CarPrefabs () [15];
+		holder.temporary = new List<GameObject> ();
+		holder.raceCars = new List<GameObject> ();
+
 		var canvas = b.Obj ("CareerHub");
 		// A hidden panel under the canvas carrying the screen that shows on it; a screen that stays up;
 		// a row of hidden images.
@@ -70,14 +80,5 @@ public static partial class GameScenes
 		foreach (var f in new[] { "ach1Prize", "ach2Prize", "ach3Prize", "ach4Prize", "ach5Prize", "ach6Prize", "ach7Prize", "ach8Prize" })
 			SceneBuilder.Set (achievements, f, 10);  // gold bars
 		b.One<Mechanic> ().fixAmount = 500f;
-
-		// CarsHolder holds the car lists and nothing else: playerOpponent stays None until the career
-		// draws one (AddOneOnOneCars finds it by id after a restart), so Activate must not blank it.
-		var holder = b.Obj ("CarsHolder").AddComponent<CarsHolder> ();
-		SetCarLists (holder);
-		holder.predator = CarPrefabs () [14];
-		holder.chaos = CarPrefabs () [15];
-		holder.temporary = new List<GameObject> ();
-		holder.raceCars = new List<GameObject> ();
 	}
 }

@@ -104,8 +104,8 @@ public class Achievements : MonoBehaviour
 
 	public void UpdateCompAchievements()
 	{
-		// Only competitions 1 to 6 are handled. Each one checks score slot and achievement slot
-		// competitionNo - 1. Any other number does nothing.
+		// Only competitions 1 to 6 are handled. Each one checks the player's score (slot 0) and
+		// achievement slot competitionNo - 1. Any other number does nothing.
 		switch (CareerManager.m_Instance.competitionNo)
 		{
 			case 1:
@@ -118,35 +118,35 @@ public class Achievements : MonoBehaviour
 				}
 				break;
 			case 2:
-				if (CareerManager.m_Instance.overallChampScores[1] == pointsMax && !SaveLoad.Instance.AchievementsCompleted(1))
+				if (CareerManager.m_Instance.overallChampScores[0] == pointsMax && !SaveLoad.Instance.AchievementsCompleted(1))
 				{
 					SaveLoad.Instance.SetAchievements(1);
 					PlayerData.Instance.AddToGoldBar(ach1Prize);
 				}
 				break;
 			case 3:
-				if (CareerManager.m_Instance.overallChampScores[2] == pointsMax && !SaveLoad.Instance.AchievementsCompleted(2))
+				if (CareerManager.m_Instance.overallChampScores[0] == pointsMax && !SaveLoad.Instance.AchievementsCompleted(2))
 				{
 					SaveLoad.Instance.SetAchievements(2);
 					PlayerData.Instance.AddToGoldBar(ach3Prize);
 				}
 				break;
 			case 4:
-				if (CareerManager.m_Instance.overallChampScores[3] == pointsMax && !SaveLoad.Instance.AchievementsCompleted(3))
+				if (CareerManager.m_Instance.overallChampScores[0] == pointsMax && !SaveLoad.Instance.AchievementsCompleted(3))
 				{
 					SaveLoad.Instance.SetAchievements(3);
 					PlayerData.Instance.AddToGoldBar(ach4Prize);
 				}
 				break;
 			case 5:
-				if (CareerManager.m_Instance.overallChampScores[4] == pointsMax && !SaveLoad.Instance.AchievementsCompleted(4))
+				if (CareerManager.m_Instance.overallChampScores[0] == pointsMax && !SaveLoad.Instance.AchievementsCompleted(4))
 				{
 					SaveLoad.Instance.SetAchievements(4);
 					PlayerData.Instance.AddToGoldBar(ach5Prize);
 				}
 				break;
 			case 6:
-				if (CareerManager.m_Instance.overallChampScores[5] == pointsMax && !SaveLoad.Instance.AchievementsCompleted(5))
+				if (CareerManager.m_Instance.overallChampScores[0] == pointsMax && !SaveLoad.Instance.AchievementsCompleted(5))
 				{
 					SaveLoad.Instance.SetAchievements(5);
 					PlayerData.Instance.AddToGoldBar(ach6Prize);

@@ -34,6 +34,11 @@ public class BankUI : MonoBehaviour
         bank = this;
     }
 
+    void OnEnable()
+    {
+        UpdateBankInfo();
+    }
+
     public void UpdateBankInfo()
     {
         loanedAmountText.text = "Amount Owed : " + Bank.m_Instance.AmountTobePaid().ToString();

@@ -58,12 +58,12 @@ public class Mechanic : MonoBehaviour
         if (TimeMachine.m_Instance.GetTime() >= fixTime)
         {
             Fix();
-        }
 
         fixInProgress = false;
         needsFix = false;
         TimeMachine.m_Instance.StopTimer();
         CancelInvoke();
+        }
     }
 
     public void PayFix()

@@ -55,6 +55,11 @@ public class PowerBankUI : MonoBehaviour
         powerBank = this;
     }
 
+    private void OnEnable()
+    {
+        SetProperties();
+    }
+
     //set powerbank properties
     public void SetProperties()
     {

@@ -229,7 +229,7 @@ public class TheVault : MonoBehaviour
             case 11:
                 if (hasFreeLawyer)
                 {
-                    PlayerGifts.instance.DoubleMoney();
+                    PlayerGifts.instance.AddToDoubleMoney();
                     itemNo = 2;
                 }
                 else
