@@ -59,10 +59,10 @@ public class Mechanic : MonoBehaviour
         {
             Fix();
 
-        fixInProgress = false;
-        needsFix = false;
-        TimeMachine.m_Instance.StopTimer();
-        CancelInvoke();
+            fixInProgress = false;
+            needsFix = false;
+            TimeMachine.m_Instance.StopTimer();
+            CancelInvoke();
         }
     }
 
