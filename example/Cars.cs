@@ -7,9 +7,9 @@ using UnityEngine;
 /// </summary>
 public static partial class GameScenes
 {
-	// Layers: the cars are Shootable (8); the cars' detection spheres and the missiles have their own,
-	// which the project's collision matrix keeps apart (see Boot).
-	const int DetectLayer = 9, MissileLayer = 10, HitAreaLayer = 11;
+	// Layers: the cars are Shootable (8); the cars' detection spheres, the missiles and the track's
+	// power-ups have their own, which the project's collision matrix keeps apart (see Boot).
+	const int DetectLayer = 9, MissileLayer = 10, HitAreaLayer = 11, PowerUpLayer = 13;
 
 	public static readonly string[] CarNames = {
 		"Unforgiven", "Rage", "Razor", "Tiger", "Savage", "Fury", "Elite", "MonsterW",

@@ -15,8 +15,11 @@ public static partial class GameScenes
 	/// <summary>Builds each scene as it loads, then loads the main menu.</summary>
 	public static void Boot ()
 	{
-		// The project's settings: missiles fly through the cars' detection spheres.
+		// The project's settings: missiles fly through the cars' detection spheres; a power-up meets
+		// only a car's body.
 		Physics.IgnoreLayerCollision (DetectLayer, MissileLayer);
+		foreach (int layer in new[] { DetectLayer, MissileLayer, HitAreaLayer })
+			Physics.IgnoreLayerCollision (layer, PowerUpLayer);
 		SceneManager.sceneLoaded += (scene, mode) => Build (scene.buildIndex);
 		SceneManager.LoadScene (MainMenu);
 	}

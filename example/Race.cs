@@ -4,7 +4,7 @@ using UnityEngine.UI;
 /// <summary>
 /// A race track: a square lap of four waypoints (the last one on the finish line) with a second,
 /// wider path for the AI, four start points behind the line, the race's managers, the HUD and
-/// results (RaceUI), the missile pool and the camera.
+/// results (RaceUI), the missile pool, the camera and two power-ups on the first straight.
 /// </summary>
 public static partial class GameScenes
 {
@@ -38,5 +38,15 @@ public static partial class GameScenes
 		}
 		// The racers stand at the top of the hierarchy: the launchers take a car's root as the racer.
 		b.LeaveEmpty (race, "playerParent");
+
+		// Power-ups on the first straight, which PowerUps picks up by tag: bullets, then a neutral one
+		// (bullets, missiles, shield, health, bomb or Salvolga).
+		foreach (var (tag, z) in new[] { ("Primary", 30f), ("Neutral", 60f) }) {
+			var powerUp = b.Obj (tag + "PowerUp");
+			powerUp.tag = tag;
+			powerUp.layer = PowerUpLayer;
+			powerUp.transform.position = new Vector3 (-2, 0, z);
+			Sphere<Collider> (powerUp, 4f, true);
+		}
 	}
 }

@@ -329,6 +329,7 @@ public class BaseAIController : MonoBehaviour
 					{
 						this.curWaypointNum = 0;
 						this.reachedLastWaypoint = false;
+						this.currentWaypointTransform = this.myWayControl.GetWaypoint(this.curWaypointNum);
 					}
 					return;
 				}

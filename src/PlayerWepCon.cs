@@ -55,6 +55,7 @@ public class PlayerWepCon : MonoBehaviour
         }
         else
         {
+            CalculatePlayerValues();
             m_CarWeapon.CheckAndSetPlayerWeapon(id);
         }
     }
@@ -180,13 +181,13 @@ public class PlayerWepCon : MonoBehaviour
             upgradeNumber = GameController.instance.qrWepInUse[0];
             p1Damage = p1Damage + (p1Increase * upgradeNumber);
 
-            upgradeNumber = GameController.instance.qrCarInUse[2];
+            upgradeNumber = GameController.instance.qrWepInUse[1];
             p2Damage = p2Damage + (upgradeNumber * p2Increase);
 
-            upgradeNumber = GameController.instance.qrCarInUse[1];
+            upgradeNumber = GameController.instance.qrWepInUse[2];
             p1Range = p1Range + (upgradeNumber * p1RangeIncrease);
 
-            upgradeNumber = GameController.instance.qrCarInUse[3];
+            upgradeNumber = GameController.instance.qrWepInUse[3];
             p2Range = p2Range + (upgradeNumber * p2RangeIncrease);
         }
         else
@@ -194,13 +195,13 @@ public class PlayerWepCon : MonoBehaviour
             upgradeNumber = GameController.instance.champWepInUse[0];
             p1Damage = p1Damage + (p1Increase * upgradeNumber);
 
-            upgradeNumber = GameController.instance.champCarInUse[2];
+            upgradeNumber = GameController.instance.champWepInUse[1];
             p2Damage = p2Damage + (upgradeNumber * p2Increase);
 
-            upgradeNumber = GameController.instance.champCarInUse[1];
+            upgradeNumber = GameController.instance.champWepInUse[2];
             p1Range = p1Range + (upgradeNumber * p1RangeIncrease);
 
-            upgradeNumber = GameController.instance.champCarInUse[3];
+            upgradeNumber = GameController.instance.champWepInUse[3];
             p2Range = p2Range + (upgradeNumber * p2RangeIncrease);
         }
     }

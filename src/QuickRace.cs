@@ -105,6 +105,7 @@ public class QuickRace : MonoBehaviour
             }
         }
         
+        PlayerData.Instance.AddToNetWorth(rewardMoney);
         // The results coroutine runs through MEC's Timing, not Unity's StartCoroutine.
         Timing.RunCoroutine(RaceUI.Instance.DisplayResults(rewardMoney, finalPos));
     }

@@ -189,8 +189,9 @@ public class RaceAdvantageUI : MonoBehaviour
         ClickSound();
 
         messagePanel.SetActive(false);
-        // Hides the image chosen by the last SetImage call and restores the lock image.
-        currentImage.SetActive(false);
+        // Hides the image chosen by the last SetImage call, if any, and restores the lock image.
+        if (currentImage != null)
+            currentImage.SetActive(false);
         lockImage.SetActive(true);
     }
 
