@@ -9,6 +9,8 @@ public static partial class GameScenes
 {
 	static void CareerHubScene (SceneBuilder b)
 	{
+		// CarsHolder stands first: the hub's OnEnable already names the championship car through it.
+		var holder = b.Obj ("CarsHolder").AddComponent<CarsHolder> ();
 		var canvas = b.Obj ("CareerHub");
 		// A hidden panel under the canvas carrying the screen that shows on it; a screen that stays up;
 		// a row of hidden images.
@@ -73,7 +75,6 @@ public static partial class GameScenes
 
 		// CarsHolder holds the car lists and nothing else: playerOpponent stays None until the career
 		// draws one (AddOneOnOneCars finds it by id after a restart), so Activate must not blank it.
-		var holder = b.Obj ("CarsHolder").AddComponent<CarsHolder> ();
 		SetCarLists (holder);
 		holder.predator = CarPrefabs () [14];
 		holder.chaos = CarPrefabs () [15];

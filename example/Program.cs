@@ -1,6 +1,7 @@
 // The start: does the engine's part of starting the game. It loads scene 1, the main menu, builds each
 // scene as it loads (GameScenes) and keeps the player loop going. Typed lines are the player's taps:
 //   ClassName.Method [args]   calls that public method on the live component, as a button would
+//   ClassName.button          presses the Button that the component holds in that public field
 //   wait SECONDS              lets the game run
 //   input NAME VALUE          holds an axis or button (Vertical 1 is full throttle, Fire1 1 fires)
 //   quit                      ends
@@ -68,6 +69,11 @@ public static class Program
 		if (target == null)
 			throw new InvalidOperationException ("No " + type.Name + " on screen.");
 		string name = classAndMethod.Substring (dot + 1);
+		// A Button the screen holds is pressed by its field's name (the listeners set at run time).
+		if (type.GetField (name)?.GetValue (target) is UnityEngine.UI.Button button) {
+			button.onClick.Invoke ();
+			return null;
+		}
 		MethodInfo method = type.GetMethods (BindingFlags.Public | BindingFlags.Instance)
 			.FirstOrDefault (m => m.Name == name && m.GetParameters ().Length == args.Length);
 		if (method == null)

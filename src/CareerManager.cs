@@ -755,8 +755,8 @@ public class CareerManager : MonoBehaviour {
 
 		// champPositions[i] is the finish place of car i. A car scores the place's points minus
 		// its penalty, never below 0. For example, 2nd with a penalty of 3 gets 8 - 3 = 5, and 4th
-		// with a penalty of 5 gets 0.
-		for (int i = 0; i < champPositions.Length; i++)
+		// with a penalty of 5 gets 0. Car 0, the player's, comes last, so the race money is its place's.
+		for (int i = champPositions.Length - 1; i >= 0; i--)
 		{
 			if (champPositions[i] == 1)
 			{

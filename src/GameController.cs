@@ -206,11 +206,12 @@ public class GameController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A career never set up yet (canSet still false) needs its first update as well.
+	/// A career never set up yet (canSet still false) needs its first update as well, and so does a
+	/// championship ended or restarted (CareerManager.NotFirstTime false), to draw its first race.
 	/// </summary>
 	public bool ShouldUpdate()
 	{
-		return shouldUpdate || !canSet;
+		return shouldUpdate || !canSet || !CareerManager.m_Instance.NotFirstTime;
 	}
 
 	public void SetQuit(bool value)

@@ -170,6 +170,7 @@ public class VictoryScreen : MonoBehaviour
 		} else {
 			Sponsors.m_Instance.OfferEnoAmaContract ();
 		}
+		CareerControl.instance.vsOn = false;
 	}
 	public void ApplyAdei(){
 		Sponsors.m_Instance.OfferAdeiContract ();

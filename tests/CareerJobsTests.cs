@@ -1,0 +1,209 @@
+using System.Collections.Generic;
+using System.Linq;
+using StandIn;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>
+/// The career from the main menu as the example's player reaches it: the start and first sponsor,
+/// competitions, championship races to the victory screen, sponsors, scouts, lawyers and the
+/// disciplinary committee.
+/// </summary>
+public class CareerJobsTests : GameTest
+{
+	static CareerControl Hub => CareerControl.instance;
+	static CareerManager Career => CareerManager.m_Instance;
+	static VictoryScreen Victory => VictoryScreen.m_Instance;
+	static PlayerData Player => PlayerData.Instance;
+	static DisciplinaryCommittee DC => DisciplinaryCommittee.m_Instance;
+
+	// What each sponsor race paid, with the sponsor's first prize it was paid from.
+	readonly List<(string paid, float sr1)> sponsorRaces = new List<(string, float)> ();
+
+	/// <summary>A new career: the scout's welcome, then the first sponsor signed.</summary>
+	static void StartCareer ()
+	{
+		Boot ();
+		Tap ("MenuMain.ToCareerMode");
+		Wait (3f);
+		Tap ("CareerControl.EnableFirstSponsorPanel");
+		Tap ("VictoryScreen.ApplyEnoAma");
+		Tap ("CareerControl.Close");
+	}
+
+	/// <summary>The first car (grade C) with its first weapon, then back to the hub and its update.</summary>
+	static void ChooseCar ()
+	{
+		Tap ("CareerControl.ToCarSelectionScreen");
+		Wait (3f);
+		Tap ("CarSelectionScreen.SelectVehicle");
+		Tap ("CarSelectionScreen.ChooseWeaponAndMoveOn");
+		Wait (3f);
+	}
+
+	/// <summary>
+	/// Past the weapons' countdown, the racers due ahead of the player, then the player, are moved
+	/// through their own paths' waypoints lap after lap: the race's own code counts laps and places.
+	/// </summary>
+	static void FinishRace (int place)
+	{
+		Host.Run (13.5f, 0.1f);
+		var racers = SpawnController.Instance.GetAllSpawnedPlayers ();
+		foreach (int r in Enumerable.Range (1, place - 1).Append (0)) {
+			var path = racers [r].GetComponent<BaseAIController> ().myWayControl;
+			for (int lap = 0; lap < GameController.instance.totalLaps; lap++)
+				for (int w = 0; w < path.GetTotal (); w++) {
+					racers [r].position = path.GetWaypoint (w).position;
+					Host.Step (0.05f);
+				}
+		}
+	}
+
+	/// <summary>
+	/// The hub's next race (one-on-ones declined, fraternity offers turned down), finished in that
+	/// place, its results (and a cup race's standings), then Next back to the hub.
+	/// </summary>
+	void RaceFromHub (int place)
+	{
+		while (Career.m_OOO && !Victory.victoryPanel.activeSelf)
+			Tap ("OneOnOneScreen.DeclineChallenge");
+		if (Victory.victoryPanel.activeSelf)
+			return;
+		if (Hub.betOfferOn)
+			Tap ("BettingFratUI.Close");
+		bool cup = Career.m_CR;
+		Tap ("CareerControl.ToNextRace");
+		Wait (3f);
+		Assert.Contains (SceneManager.GetActiveScene ().buildIndex, GameScenes.RaceTracks);
+		FinishRace (place);
+		Wait (2.5f);
+		if (cup) {
+			Tap ("CareerManager.MainStandingsF");
+			Wait (1.5f);
+		} else if (Career.m_SR)
+			sponsorRaces.Add ((RaceUI.Instance.qRPanelText.text, Career.m_SR1Money));
+		Tap ("RaceGameController.Next");
+		Wait (3f);
+	}
+
+	/// <summary>Every race of the championship in that place, up to the victory screen.</summary>
+	void PlayChampionship (int place)
+	{
+		for (int race = 0; race < 12 && !Victory.victoryPanel.activeSelf; race++)
+			RaceFromHub (place);
+		Assert.True (Victory.victoryPanel.activeSelf);
+	}
+
+	[Fact]
+	public void CareerStartSignsTheFirstSponsorAndTheChampionshipCarReachesTheHub ()
+	{
+		StartCareer ();
+		Assert.False (Hub.firstSponsorPanel.activeSelf);
+		Assert.True (Sponsors.m_Instance.HasSponsor ());
+		Assert.Contains (Sponsors.m_Instance.obj1, new[] { 34, 36, 38 });  // Eno Ama's points objective
+		Assert.Equal ("Sankofa Championship", Hub.competitionText.text);
+		Assert.Equal ("Not yet selected", Hub.vehicleText.text);
+
+		ChooseCar ();
+
+		Assert.Equal (GameScenes.CareerHub, SceneManager.GetActiveScene ().buildIndex);
+		Assert.True (GameController.instance.hasChampionshipPlayer);
+		Assert.Equal (4, GameController.instance.savedChampCars.Length);
+		Assert.Equal ("Unforgiven", Hub.vehicleText.text);
+		Assert.Equal ("Eno Ama Network", Hub.sponsorText.text);
+		Assert.Equal ("Yaa Siriboe", Hub.scoutsText.text);
+		Assert.Empty (Host.Errors);
+	}
+
+	[Fact]
+	public void CompetitionOneIsChosenAndRestartsWhileTwoIsRefusedUntilOneIsWon ()
+	{
+		StartCareer ();
+		Tap ("CareerControl.ToCompetitions");
+		Tap ("CometitionsUI.C2");
+		Assert.StartsWith ("You need to qualify", Hub.cu.messageText.text);
+		Assert.True (Hub.cu.cannotProceedButton.activeSelf);
+		Tap ("CometitionsUI.CloseMsgPanel");
+
+		Tap ("CometitionsUI.C1");
+		Assert.True (Hub.cu.canProceedButtons.activeSelf);
+		Tap ("CometitionsUI.yesButton");
+		// The championship starts again: a sponsor to sign, then a car to choose.
+		Assert.False (Hub.competitionsPanel.activeSelf);
+		Assert.True (Hub.sponsorsPanel.activeSelf);
+		Assert.False (Sponsors.m_Instance.HasSponsor ());
+		Tap ("VictoryScreen.ApplyAdofo");
+		Tap ("SponsorsUI.Close");
+		Tap ("CareerControl.ToNextRace");
+		Assert.Equal ("You need to select a car for this championship from the car selection screen.", Hub.generalInfoText.text);
+		Tap ("CareerControl.Close");
+
+		ChooseCar ();
+		Assert.Equal (1, Career.raceNo);  // the hub's update drew the first race
+		RaceFromHub (1);
+		Assert.Equal ("Adofo Industries", Hub.sponsorText.text);
+		Assert.Empty (Host.Errors);
+	}
+
+	[Fact]
+	public void AChampionshipRunsThroughItsRacesToTheVictoryScreenAndIsRepeated ()
+	{
+		StartCareer ();
+		ChooseCar ();
+		while (!Career.m_CR)
+			RaceFromHub (2);
+		// A cup race in 2nd: 8 points, the prize less the scout's 5%, then the standings.
+		float before = Player.NetWorth ();
+		Tap ("CareerControl.ToNextRace");
+		Wait (3f);
+		FinishRace (2);
+		Assert.Equal ("Finished 2nd", RaceUI.Instance.raceCompleteText.text);
+		Wait (2.5f);
+		Assert.Equal ("Race", RaceUI.Instance.headerText.text);
+		Assert.Equal ("Unforgiven", RaceUI.Instance.pos2Name.text);
+		Assert.Equal ("8", RaceUI.Instance.pos2points.text);
+		Assert.Equal ("131", RaceUI.Instance.raceBonusText.text);  // 138 less 5%
+		Assert.Equal (before + 131, Player.NetWorth ());
+		Tap ("CareerManager.MainStandingsF");
+		Wait (1.5f);
+		Assert.Equal ("Standings", RaceUI.Instance.headerText.text);
+		Assert.Equal ("Unforgiven", RaceUI.Instance.pos2Name.text);
+		Tap ("RaceGameController.Next");
+		Wait (3f);
+
+		// Second overall: the championship is to be repeated.
+		PlayChampionship (2);
+		Assert.Equal ("2", Victory.posText.text);
+		Assert.Equal ("550", Victory.rewardCoinText.text);
+		Assert.Equal ("Status: Repeat", Victory.statusText.text);
+		Assert.Equal (0, Player.ExperienceF ());
+		Assert.False (Career.CompletedC1);
+		Tap ("VictoryScreen.EnableSponsorRPanel");
+		Tap ("VictoryScreen.ResignContract");
+		Assert.Equal ("Not yet selected", Hub.vehicleText.text);
+
+		// The repeat: a new car, its first race, and this time the win.
+		ChooseCar ();
+		Assert.Equal (Career.m_C1, Career.m_CurrentChampionship);
+		Assert.Equal (1, Career.raceNo);
+		float goldBefore = Player.GoldBarWorth ();
+		PlayChampionship (1);
+		Assert.Equal ("Congratulations!!! Winner of Sankofa Championship", Victory.headerText.text);
+		Assert.Equal ("700", Victory.rewardCoinText.text);
+		Assert.Equal ("2", Victory.rewardGoldText.text);
+		Assert.Equal ("Status: Advance", Victory.statusText.text);
+		Assert.Equal (goldBefore + 2 + 10, Player.GoldBarWorth ());  // and 10 for the perfect 50 points
+		Assert.Equal (1, Player.ExperienceF ());
+		Assert.True (Career.CompletedC1);
+		Assert.Equal (Career.m_C2, Career.m_CurrentChampionship);
+
+		// Resigning leaves the back key working again.
+		Tap ("VictoryScreen.EnableSponsorRPanel");
+		Tap ("VictoryScreen.ResignContract");
+		Tap ("CareerControl.BackHandle");
+		Wait (3f);
+		Assert.Equal (GameScenes.MainMenu, SceneManager.GetActiveScene ().buildIndex);
+		Assert.Empty (Host.Errors);
+	}
+}
