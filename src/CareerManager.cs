@@ -644,7 +644,7 @@ public class CareerManager : MonoBehaviour {
 
 	public void ExitState ()
 	{
-		UpdateState ();
+		GameController.instance.UpdateState ();
 	}
 
 	/// <summary>

@@ -68,7 +68,7 @@ public class CareerJobsTests : GameTest
 	{
 		while (Career.m_OOO && !Victory.victoryPanel.activeSelf)
 			Tap ("OneOnOneScreen.DeclineChallenge");
-		if (Victory.victoryPanel.activeSelf)
+		if (Victory.victoryPanel.activeSelf || DCUI.m_Instance.m_ChargedPanel.activeSelf)
 			return;
 		if (Hub.betOfferOn)
 			Tap ("BettingFratUI.Close");
@@ -204,6 +204,172 @@ public class CareerJobsTests : GameTest
 		Tap ("CareerControl.BackHandle");
 		Wait (3f);
 		Assert.Equal (GameScenes.MainMenu, SceneManager.GetActiveScene ().buildIndex);
+		Assert.Empty (Host.Errors);
+	}
+
+	[Fact]
+	public void ASponsorPaysItsRacesAndTheObjectivesMetAndANewSponsorIsSigned ()
+	{
+		StartCareer ();
+		ChooseCar ();
+		PlayChampionship (1);
+
+		// Eno Ama's sponsor races in the first championship, less the scout's 5%.
+		Assert.Equal (3, sponsorRaces.Count);
+		Assert.All (sponsorRaces, r => {
+			Assert.Contains (r.sr1, new[] { 182f, 196f, 210f });
+			Assert.Equal (Mathf.Round (r.sr1 * 0.95f).ToString (), r.paid);
+		});
+		// Five cup wins and three sponsor race wins meet all three objectives, each paid.
+		var sponsors = Sponsors.m_Instance;
+		float before = Player.NetWorth ();
+		Tap ("VictoryScreen.EnableSponsorRPanel");
+		Assert.Equal ("Eno Ama Network", Victory.sponsorHeaderText.text);
+		Assert.Equal (new[] { "Success", "Success", "Success" }, new[] { Victory.obj1Status.text, Victory.obj2Status.text, Victory.obj3Status.text });
+		Assert.Equal (sponsors.obj1Reward.ToString (), Victory.obj1Text.text);
+		Assert.Equal (before + sponsors.obj1Reward + sponsors.obj2Reward + sponsors.obj3Reward, Player.NetWorth ());
+
+		// To the sponsors: not left without one; Adei signed for the next championship.
+		Tap ("VictoryScreen.ToSponsor");
+		Assert.True (Hub.sponsorsPanel.activeSelf);
+		Tap ("SponsorsUI.Close");
+		Assert.True (Hub.sponsorsPanel.activeSelf);
+		Tap ("VictoryScreen.ApplyAdei");
+		Tap ("SponsorsUI.Close");
+		Assert.False (Hub.sponsorsPanel.activeSelf);
+		Assert.Equal (sponsors.m_Adei, sponsors.m_CurrentSponsor);
+		Assert.Contains (sponsors.obj1, new[] { 42, 44, 46 });
+		Tap ("VictoryScreen.ApplyEnoAma");  // one contract a championship
+		Assert.Equal ("K-Adei Group OF Companies", GameController.instance.SponsorNameF ());
+		Assert.Empty (Host.Errors);
+	}
+
+	[Fact]
+	public void AScoutIsRefusedBelowItsExperienceAndOnceHiredTakesItsCutAndGivesItsDiscount ()
+	{
+		StartCareer ();
+		Tap ("CareerControl.ToScouts");
+		Tap ("Scouts.HireSampana");
+		Assert.Equal ("You do not have the experience level required to hire Sampana. You need a level 2 experience and above to higher Sampana", Hub.generalInfoText.text);
+		Assert.Equal (5, GameController.instance.CurrentScoutF ());
+		Tap ("CareerControl.Close");
+
+		Player.AddToExperience (3);  // three championships won
+		Tap ("CareerControl.ToScouts");
+		Tap ("Scouts.HireSampana");
+		Assert.Equal ("Sampana", Hub.scoutsText.text);
+		Tap ("CareerControl.Close");
+
+		Tap ("CareerControl.ToCarSelectionScreen");
+		Wait (3f);
+		Tap ("CarSelectionScreen.ToCarUpgrade");
+		Assert.Equal ("10% Discount", CarSelectionScreen.m_Instance.carUpDiscountText.text);
+		Tap ("CarSelectionScreen.BackFromCarUpgrade");
+		Tap ("CarSelectionScreen.SelectVehicle");
+		Tap ("CarSelectionScreen.ChooseWeaponAndMoveOn");
+		Wait (3f);
+		RaceFromHub (1);
+		Assert.True (Player.grossIncomeEarned > 0);
+		Assert.Equal (Mathf.Round (Player.grossIncomeEarned * 0.9f), Player.netIncomeEarned);
+		Assert.Empty (Host.Errors);
+	}
+
+	[Fact]
+	public void ALawyerIsHiredWithCoinsAndWithGoldAndRefusedWhenShort ()
+	{
+		StartCareer ();
+		Tap ("CareerControl.ToLawyers");
+		Tap ("Lawyers.HireBerko");
+		Assert.StartsWith ("You do not have enough gold bars to hire Berko", Hub.generalInfoText.text);
+		Assert.False (GameController.instance.HasLawyerF ());
+		Tap ("CareerControl.Close");
+
+		Player.AddToNetWorth (35000);
+		Player.AddToGoldBar (20);
+		Tap ("Lawyers.HireAgoroMoney");
+		Assert.Equal ("Lawyers", Hub.generalInfoHeaderText.text);
+		Assert.Equal ("You just hired the services of Lawyer Agoro to represent you in your pending case with the Disciplinary Committee", Hub.generalInfoText.text);
+		Assert.Equal (5, Lawyers.m_Instance.CurrentLawyer ());
+		Assert.Equal (0, Player.NetWorth ());
+		Tap ("CareerControl.Close");
+		Tap ("Lawyers.HireBerko");
+		Assert.Equal (1, Lawyers.m_Instance.CurrentLawyer ());
+		Assert.True (Lawyers.m_Instance.HasLawyer ());
+		Assert.Equal (0, Player.GoldBarWorth ());
+		Assert.Empty (Host.Errors);
+	}
+
+	/// <summary>
+	/// A career whose dealings with the betting fraternity left that penalty and that money given,
+	/// raced until the committee has charged the player, then one race more to the sentence.
+	/// </summary>
+	void RaceToTheSentence (int seed, float penalty, bool freeLawyer = false)
+	{
+		Random.InitState (seed);
+		StartCareer ();
+		ChooseCar ();
+		if (freeLawyer)
+			PlayerGifts.instance.AddToFreeLawyer ();  // as the vault gives it
+		BettingFraternity.m_Instance.SetOverallPenalty (penalty);
+		BettingFraternity.m_Instance.totalAmountOfMoneyGiven = 1000;
+		for (int race = 0; race < 8 && !DC.InvestigationsStartedF (); race++)
+			RaceFromHub (1);
+		Assert.Equal ("Scout: DC Investigations", Hub.generalInfoHeaderText.text);
+		Tap ("CareerControl.Close");
+		for (int race = 0; race < 8 && !DCUI.m_Instance.m_ChargedPanel.activeSelf; race++)
+			RaceFromHub (1);
+		Assert.True (DC.BeenCharged ());
+		Assert.StartsWith ("Upon Investigations", DCUI.m_Instance.m_ChargedPanelText.text);
+	}
+
+	[Fact]
+	public void AnInvestigationLeadsToAChargeAndAFineThatIsPaid ()
+	{
+		RaceToTheSentence (2, 45);
+		Assert.True (DCUI.m_Instance.multipleBtnsOne.activeSelf);  // no free lawyer held
+		Tap ("DCUI.Close");
+		RaceFromHub (1);
+		Assert.Equal ("Punishment: 4 races without weapons and a -50% starting health or a fine of 1500 gold coins", DCUI.m_Instance.m_InfoPanelText.text);
+		Assert.True (DC.BeenFined ());
+		Assert.True (DC.ResourcesSanctioned ());
+		Tap ("DCUI.Close");
+
+		Tap ("CareerControl.ToBank");
+		Player.TakeFromNetWorth (Player.NetWorth ());
+		Tap ("BankUI.PayDCFine");
+		Assert.Equal ("You do not have enough gold coins to pay fine", BankUI.instance.msgPanelText.text);
+		Player.AddToNetWorth (1600);
+		Tap ("BankUI.PayDCFine");
+		Assert.Equal ("Fine Paid. Punishment completed.", BankUI.instance.msgPanelText.text);
+		Assert.Equal (100, Player.NetWorth ());
+		Assert.Equal ("Disciplinary Committee Fine : 0", BankUI.instance.dcFineText.text);
+		Assert.False (DC.BeenFined ());
+		Assert.False (DC.ResourcesSanctioned ());
+		Assert.Empty (Host.Errors);
+	}
+
+	[Fact]
+	public void AHeavyChargeWithFreeLegalHelpStillEmbargoesThePlayerAndRestartsTheCompetition ()
+	{
+		// With this draw the verdict falls on a declined one-on-one, which moves the committee on as
+		// a race does.
+		RaceToTheSentence (1, 85, true);
+		Assert.True (DCUI.m_Instance.multipleButtonsTwo.activeSelf);
+		Tap ("DCUI.UseFreeLegal");
+		Assert.Equal (4, Lawyers.m_Instance.CurrentLawyer ());
+		Tap ("DCUI.Close");
+		RaceFromHub (1);
+		Assert.EndsWith ("New Punishment : 3 race(s) without weapons, -45% starting health and pay a fine of 1500 gold coins  .Restarting of competition required.", DCUI.m_Instance.m_InfoPanelText.text);
+		Assert.True (Player.PlaceEmbargoF ());
+		Tap ("DCUI.Close");
+
+		Tap ("CareerControl.ToLawyers");
+		Tap ("Lawyers.HireBerko");
+		Assert.Equal ("You have an embargo placed on you. Hence you cannot hire a lawyer.", Hub.generalInfoText.text);
+		Tap ("CareerControl.Close");
+		Tap ("CareerControl.ToNextRace");  // the competition starts again
+		Assert.True (Hub.sponsorsPanel.activeSelf);
+		Assert.False (GameController.instance.hasChampionshipPlayer);
 		Assert.Empty (Host.Errors);
 	}
 }
