@@ -206,12 +206,12 @@ public class GameController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A career never set up yet (canSet still false) needs its first update as well, and so does a
-	/// championship ended or restarted (CareerManager.NotFirstTime false), to draw its first race.
+	/// A championship not yet set up (a new career, or one ended or restarted: CareerManager's
+	/// NotFirstTime is false) needs an update as well, to draw its first race.
 	/// </summary>
 	public bool ShouldUpdate()
 	{
-		return shouldUpdate || !canSet || !CareerManager.m_Instance.NotFirstTime;
+		return shouldUpdate || !CareerManager.m_Instance.NotFirstTime;
 	}
 
 	public void SetQuit(bool value)
