@@ -21,27 +21,6 @@ public class CareerJobsTests : GameTest
 	// What each sponsor race paid, with the sponsor's first prize it was paid from.
 	readonly List<(string paid, float sr1)> sponsorRaces = new List<(string, float)> ();
 
-	/// <summary>A new career: the scout's welcome, then the first sponsor signed.</summary>
-	static void StartCareer ()
-	{
-		Boot ();
-		Tap ("MenuMain.ToCareerMode");
-		Wait (3f);
-		Tap ("CareerControl.EnableFirstSponsorPanel");
-		Tap ("VictoryScreen.ApplyEnoAma");
-		Tap ("CareerControl.Close");
-	}
-
-	/// <summary>The first car (grade C) with its first weapon, then back to the hub and its update.</summary>
-	static void ChooseCar ()
-	{
-		Tap ("CareerControl.ToCarSelectionScreen");
-		Wait (3f);
-		Tap ("CarSelectionScreen.SelectVehicle");
-		Tap ("CarSelectionScreen.ChooseWeaponAndMoveOn");
-		Wait (3f);
-	}
-
 	/// <summary>
 	/// Past the weapons' countdown, the racers due ahead of the player, then the player, are moved
 	/// through their own paths' waypoints lap after lap: the race's own code counts laps and places.
@@ -105,7 +84,7 @@ public class CareerJobsTests : GameTest
 		Assert.Equal ("Sankofa Championship", Hub.competitionText.text);
 		Assert.Equal ("Not yet selected", Hub.vehicleText.text);
 
-		ChooseCar ();
+		ChooseChampionshipCar ();
 
 		Assert.Equal (GameScenes.CareerHub, SceneManager.GetActiveScene ().buildIndex);
 		Assert.True (GameController.instance.hasChampionshipPlayer);
@@ -139,7 +118,7 @@ public class CareerJobsTests : GameTest
 		Assert.Equal ("You need to select a car for this championship from the car selection screen.", Hub.generalInfoText.text);
 		Tap ("CareerControl.Close");
 
-		ChooseCar ();
+		ChooseChampionshipCar ();
 		Assert.Equal (1, Career.raceNo);  // the hub's update drew the first race
 		RaceFromHub (1);
 		Assert.Equal ("Adofo Industries", Hub.sponsorText.text);
@@ -150,7 +129,7 @@ public class CareerJobsTests : GameTest
 	public void AChampionshipRunsThroughItsRacesToTheVictoryScreenAndIsRepeated ()
 	{
 		StartCareer ();
-		ChooseCar ();
+		ChooseChampionshipCar ();
 		while (!Career.m_CR)
 			RaceFromHub (2);
 		// A cup race in 2nd: 8 points, the prize less the scout's 5%, then the standings.
@@ -184,7 +163,7 @@ public class CareerJobsTests : GameTest
 		Assert.Equal ("Not yet selected", Hub.vehicleText.text);
 
 		// The repeat: a new car, its first race, and this time the win.
-		ChooseCar ();
+		ChooseChampionshipCar ();
 		Assert.Equal (Career.m_C1, Career.m_CurrentChampionship);
 		Assert.Equal (1, Career.raceNo);
 		float goldBefore = Player.GoldBarWorth ();
@@ -211,7 +190,7 @@ public class CareerJobsTests : GameTest
 	public void ASponsorPaysItsRacesAndTheObjectivesMetAndANewSponsorIsSigned ()
 	{
 		StartCareer ();
-		ChooseCar ();
+		ChooseChampionshipCar ();
 		PlayChampionship (1);
 
 		// Eno Ama's sponsor races in the first championship, less the scout's 5%.
@@ -307,7 +286,7 @@ public class CareerJobsTests : GameTest
 	{
 		Random.InitState (seed);
 		StartCareer ();
-		ChooseCar ();
+		ChooseChampionshipCar ();
 		if (freeLawyer)
 			PlayerGifts.instance.AddToFreeLawyer ();  // as the vault gives it
 		BettingFraternity.m_Instance.SetOverallPenalty (penalty);

@@ -20,12 +20,7 @@ public class CareerServicesJobsTests : GameTest
 	static void ToHub ()
 	{
 		Random.InitState (8);
-		Boot ();
-		Tap ("MenuMain.ToCareerMode");
-		Wait (3f);
-		Tap ("CareerControl.EnableFirstSponsorPanel");
-		Tap ("VictoryScreen.ApplyEnoAma");
-		Tap ("CareerControl.Close");
+		StartCareer ();
 		CloseOffer ();
 	}
 
@@ -41,11 +36,7 @@ public class CareerServicesJobsTests : GameTest
 	// The championship car: the first grade C car, with its weapon.
 	static void PickChampionshipCar ()
 	{
-		Tap ("CareerControl.ToCarSelectionScreen");
-		Wait (3f);
-		Tap ("CarSelectionScreen.SelectVehicle");
-		Tap ("CarSelectionScreen.ChooseWeaponAndMoveOn");
-		Wait (3f);
+		ChooseChampionshipCar ();
 		CloseOffer ();
 	}
 
@@ -453,13 +444,8 @@ public class CareerServicesJobsTests : GameTest
 	[Fact]
 	public void TheAdServiceStartsInterstitialsShowBetweenCareerRacesAndARewardedVideoPays ()
 	{
-		Boot ();
+		StartCareer ();
 		Assert.True (Advertisement.isInitialized);
-		Tap ("MenuMain.ToCareerMode");
-		Wait (3f);
-		Tap ("CareerControl.EnableFirstSponsorPanel");
-		Tap ("VictoryScreen.ApplyEnoAma");
-		Tap ("CareerControl.Close");
 		CloseOffer ();
 		PickChampionshipCar ();
 		for (int i = 0; i < 3; i++) {

@@ -39,6 +39,27 @@ public abstract class GameTest : IDisposable
 		Host.Run (seconds, 0.05f);
 	}
 
+	/// <summary>A new career: the scout's welcome, then the first sponsor signed.</summary>
+	protected static void StartCareer ()
+	{
+		Boot ();
+		Tap ("MenuMain.ToCareerMode");
+		Wait (3f);
+		Tap ("CareerControl.EnableFirstSponsorPanel");
+		Tap ("VictoryScreen.ApplyEnoAma");
+		Tap ("CareerControl.Close");
+	}
+
+	/// <summary>The first car (grade C) with its first weapon, then back to the hub and its update.</summary>
+	protected static void ChooseChampionshipCar ()
+	{
+		Tap ("CareerControl.ToCarSelectionScreen");
+		Wait (3f);
+		Tap ("CarSelectionScreen.SelectVehicle");
+		Tap ("CarSelectionScreen.ChooseWeaponAndMoveOn");
+		Wait (3f);
+	}
+
 	public virtual void Dispose ()
 	{
 		Host.Reset ();
