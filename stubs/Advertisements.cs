@@ -21,7 +21,6 @@ namespace UnityEngine.Advertisements
 
 		public static bool isSupported { get { return true; } }
 		public static bool isInitialized { get; private set; }
-		public static bool isShowing { get { return false; } }
 
 		public static void Initialize (string gameId, bool testMode)
 		{
@@ -32,8 +31,6 @@ namespace UnityEngine.Advertisements
 		public static bool IsReady (string placementId) { return isInitialized; }
 
 		public static void Show () { Show (null, null); }
-		public static void Show (string placementId) { Show (placementId, null); }
-		public static void Show (ShowOptions options) { Show (null, options); }
 		public static void Show (string placementId, ShowOptions options)
 		{
 			if (!isInitialized) {

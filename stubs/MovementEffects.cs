@@ -36,13 +36,6 @@ namespace MovementEffects
 
         public static float WaitForSeconds(float waitTime) => LocalTime + waitTime;
 
-        public static bool KillCoroutine(IEnumerator<float> coroutine)
-        {
-            bool found = false;
-            foreach (var r in routines) if (!r.dead && ReferenceEquals(r.body, coroutine)) r.dead = found = true;
-            return found;
-        }
-
         public static void KillAllCoroutines()
         {
             foreach (var r in routines) r.dead = true;

@@ -8,10 +8,10 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Purchasing
 {
-	public enum ProductType { Consumable, NonConsumable, Subscription }
+	public enum ProductType { Consumable }
 	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
-	public enum PurchaseFailureReason { PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable, SignatureInvalid, UserCancelled, PaymentDeclined, DuplicateTransaction, Unknown }
-	public enum PurchaseProcessingResult { Complete, Pending }
+	public enum PurchaseFailureReason { PaymentDeclined = 5 }
+	public enum PurchaseProcessingResult { Complete }
 
 	public static class AppleAppStore { public const string Name = "AppleAppStore"; }
 	public static class GooglePlay { public const string Name = "GooglePlay"; }
@@ -56,7 +56,6 @@ namespace UnityEngine.Purchasing
 		readonly List<Product> m_Products;
 		public ProductCollection (List<Product> products) { m_Products = products; }
 		public Product WithID (string id) { return m_Products.Find (p => p.definition.id == id); }
-		public Product[] all { get { return m_Products.ToArray (); } }
 	}
 
 	public class PurchaseEventArgs

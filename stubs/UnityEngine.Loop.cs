@@ -45,7 +45,7 @@ namespace StandIn
         // handlers), in order; each is also written to Console.Error, like Unity's console.
         public static List<Exception> Errors { get; } = new List<Exception>();
 
-        // Debug.Log/LogWarning print only when this is on or GAME_DEBUG_LOG=1.
+        // Debug.Log prints only when this is on or GAME_DEBUG_LOG=1.
         public static bool ShowDebugLog { get; set; }
 
         // A GameObject standing for a prefab asset: not in any scene (activeInHierarchy is false, it gets
@@ -69,21 +69,6 @@ namespace UnityEngine
     }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-    public abstract class CustomYieldInstruction : IEnumerator
-    {
-        public abstract bool keepWaiting { get; }
-        public object Current => null;
-        public bool MoveNext() => keepWaiting;
-        public virtual void Reset() { }
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting => !predicate();
-    }
 
     public sealed class Coroutine : YieldInstruction
     {
@@ -115,11 +100,7 @@ namespace UnityEngine
     {
         public static float time => (float)World.time;
         public static float deltaTime => World.deltaTime;
-        public static float unscaledDeltaTime => World.unscaledDeltaTime;
-        public static float unscaledTime => (float)World.realtime;
         public static float realtimeSinceStartup => (float)World.realtime;
-        public static float fixedTime => (float)World.fixedTime;
-        public static float timeSinceLevelLoad => (float)(World.time - World.levelLoadTime);
         public static int frameCount => World.frameCount;
         public static float timeScale { get => World.timeScale; set => World.timeScale = Math.Max(0f, value); }
         public static float fixedDeltaTime { get => World.fixedDeltaTime; set => World.fixedDeltaTime = Math.Max(0.0001f, value); }
@@ -144,9 +125,9 @@ namespace UnityEngine
         internal static bool inFrame;
         internal static Scene activeScene = new Scene(0);
 
-        internal static double time, realtime, fixedTime, levelLoadTime;
+        internal static double time, realtime;
         static double fixedAccum;
-        internal static float deltaTime, unscaledDeltaTime, timeScale = 1f, fixedDeltaTime = 0.02f;
+        internal static float deltaTime, timeScale = 1f, fixedDeltaTime = 0.02f;
         internal static int frameCount;
         const double Slack = 1e-4;  // waits end when time is within this of their target
 
@@ -163,7 +144,6 @@ namespace UnityEngine
             {
                 FlushDestroys();
                 frameCount++;
-                unscaledDeltaTime = seconds;
                 deltaTime = seconds * timeScale;
                 time += deltaTime;
                 realtime += seconds;
@@ -172,7 +152,6 @@ namespace UnityEngine
                 while (fixedAccum >= fixedDeltaTime - 1e-6)
                 {
                     fixedAccum -= fixedDeltaTime;
-                    fixedTime += fixedDeltaTime;
                     float frameDelta = deltaTime;
                     deltaTime = fixedDeltaTime;  // as in Unity, deltaTime is the fixed step inside FixedUpdate
                     Phase("FixedUpdate");
@@ -229,12 +208,11 @@ namespace UnityEngine
             foreach (var c in coroutines) c.done = true;
             coroutines.Clear();
             pendingScene = null;
-            time = realtime = fixedTime = levelLoadTime = fixedAccum = 0;
-            deltaTime = unscaledDeltaTime = 0f;
+            time = realtime = fixedAccum = 0;
+            deltaTime = 0f;
             timeScale = 1f; fixedDeltaTime = 0.02f; frameCount = 0;
             activeScene = new Scene(0);
             SceneManager.ClearHandlers(); Physics.ClearPairs(); PlayerPrefs.ClearCache(); Input.Clear(); QualitySettings.ResetLevel();
-            Application.targetFrameRate = -1;
             MovementEffects.Timing.KillAllCoroutines();
             StandIn.Host.Errors.Clear(); StandIn.Host.QuitRequested = false; StandIn.Host.ClearTextListeners();
             UnityEngine.Advertisements.Advertisement.StandInReset(); UnityEngine.Purchasing.UnityPurchasing.StandInPays = false;
@@ -505,7 +483,6 @@ namespace UnityEngine
                     case WaitForEndOfFrame _: c.endOfFrame = true; return;
                     case Coroutine other: c.condition = () => other.done; return;
                     case AsyncOperation op: c.condition = () => op.isDone; return;
-                    case CustomYieldInstruction y: c.condition = () => !y.keepWaiting; return;
                     case IEnumerator inner: c.stack.Push(inner); continue;  // runs to its end before the outer resumes
                     default: return;  // null and anything else: the next frame
                 }
@@ -534,13 +511,6 @@ namespace UnityEngine
         internal static void CancelInvokes(MonoBehaviour owner, string method)
         {
             foreach (var i in invokes) if (ReferenceEquals(i.owner, owner) && (method == null || i.method == method)) i.cancelled = true;
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            foreach (var i in invokes)
-                if (!i.cancelled && ReferenceEquals(i.owner, owner) && (method == null || i.method == method)) return true;
-            return false;
         }
 
         static void RunInvokes()
@@ -627,7 +597,6 @@ namespace UnityEngine
                 DestroyTrees(roots);
                 FlushDestroys();
                 activeScene = new Scene(index);
-                levelLoadTime = time;
             }
             SceneManager.RaiseLoaded(new Scene(index), mode);
             FlushDestroys();
@@ -798,7 +767,7 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single = 0, Additive = 1 }
+    public enum LoadSceneMode { Single = 0 }
 
     public struct Scene : IEquatable<Scene>
     {
@@ -806,12 +775,6 @@ namespace UnityEngine.SceneManagement
         internal Scene(int buildIndex) { index = buildIndex; }
 
         public int buildIndex => index;
-        public string name => "Scene" + index;
-        public bool isLoaded => index == World.activeScene.index;
-        public bool IsValid() => index >= 0;
-
-        public static bool operator ==(Scene a, Scene b) => a.index == b.index;
-        public static bool operator !=(Scene a, Scene b) => a.index != b.index;
         public bool Equals(Scene o) => index == o.index;
         public override bool Equals(object o) => o is Scene s && s.index == index;
         public override int GetHashCode() => index;
@@ -826,9 +789,7 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene() => World.activeScene;
         public static void LoadScene(int sceneBuildIndex) { World.LoadScene(sceneBuildIndex, LoadSceneMode.Single); }
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) { World.LoadScene(sceneBuildIndex, mode); }
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => World.LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single);
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) => World.LoadSceneAsync(sceneBuildIndex, mode);
 
         internal static void RaiseLoaded(Scene scene, LoadSceneMode mode)
         {

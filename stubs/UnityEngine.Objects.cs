@@ -19,7 +19,6 @@ namespace UnityEngine
         internal virtual string GetName() => objectName;
         internal virtual void SetName(string value) { objectName = value; }
 
-        public int GetInstanceID() => id;
         public override string ToString() => destroyed ? "null" : name + " (" + GetType().FullName + ")";
         public override bool Equals(object other) => ReferenceEquals(this, other) || (other == null && destroyed);
         public override int GetHashCode() => id;
@@ -38,8 +37,6 @@ namespace UnityEngine
         // Destroy takes effect at the end of the frame (or at the start of the next one, when called
         // between frames); until then the object still exists but gets no more messages.
         public static void Destroy(Object obj) { World.Destroy(obj, 0f); }
-        public static void Destroy(Object obj, float t) { World.Destroy(obj, t); }
-        public static void DestroyImmediate(Object obj) { World.DestroyNow(obj); }
 
         // As in Unity, only a root GameObject (or a component on one) is kept across scene loads.
         public static void DontDestroyOnLoad(Object target)
@@ -57,29 +54,8 @@ namespace UnityEngine
             return null;
         }
         public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-        public static Object[] FindObjectsOfType(Type type) => new List<Object>(World.FindObjects(type)).ToArray();
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            var list = new List<T>();
-            foreach (var o in World.FindObjects(typeof(T))) list.Add((T)o);
-            return list.ToArray();
-        }
 
-        public static Object Instantiate(Object original) => World.Instantiate(original, null, false, false, default, default);
-        public static Object Instantiate(Object original, Transform parent) => World.Instantiate(original, parent, false, false, default, default);
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) =>
-            World.Instantiate(original, parent, instantiateInWorldSpace, false, default, default);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) =>
-            World.Instantiate(original, null, false, true, position, rotation);
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) =>
-            World.Instantiate(original, parent, false, true, position, rotation);
         public static T Instantiate<T>(T original) where T : Object => (T)World.Instantiate(original, null, false, false, default, default);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object =>
-            (T)World.Instantiate(original, parent, false, false, default, default);
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object =>
-            (T)World.Instantiate(original, parent, worldPositionStays, false, default, default);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
-            (T)World.Instantiate(original, null, false, true, position, rotation);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object =>
             (T)World.Instantiate(original, parent, false, true, position, rotation);
     }
@@ -93,19 +69,12 @@ namespace UnityEngine
         internal bool building;  // a clone being put together by Instantiate
         readonly Transform tr;
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
             tr = new Transform();
             World.Attach(this, tr);
             World.objects.Add(this);
-        }
-
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (var t in components) AddComponent(t);
         }
 
         public Transform transform => tr;
@@ -180,9 +149,6 @@ namespace UnityEngine
         }
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 
-        public Component[] GetComponents(Type type) => Collect<Component>(type, new[] { this });
-        public T[] GetComponents<T>() => Collect<T>(typeof(T), new[] { this });
-
         public Component GetComponentInChildren(Type type, bool includeInactive = false)
         {
             foreach (var g in Descendants(includeInactive)) { var c = g.GetComponent(type); if (c != null) return c; }
@@ -244,13 +210,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var list = new List<GameObject>();
-            foreach (var go in World.objects) if (go.Live && go.tag == tag && go.activeInHierarchy) list.Add(go);
-            return list.ToArray();
-        }
-
         internal bool Live => !destroyed && !Doomed;
     }
 
@@ -261,20 +220,14 @@ namespace UnityEngine
 
         public GameObject gameObject => go;
         public Transform transform => go?.transform;
-        public string tag { get => go.tag; set => go.tag = value; }
         internal override string GetName() => ReferenceEquals(go, null) ? base.GetName() : go.name;
         internal override void SetName(string value) { if (ReferenceEquals(go, null)) base.SetName(value); else go.name = value; }
         internal bool IsDoomed => doomed || go.Doomed;
 
         public bool CompareTag(string tag) => go.CompareTag(tag);
-        public Component GetComponent(Type type) => go.GetComponent(type);
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component[] GetComponents(Type type) => go.GetComponents(type);
-        public T[] GetComponents<T>() => go.GetComponents<T>();
-        public Component GetComponentInChildren(Type t, bool includeInactive = false) => go.GetComponentInChildren(t, includeInactive);
         public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-        public Component GetComponentInParent(Type t, bool includeInactive = false) => go.GetComponentInParent(t, includeInactive);
         public T GetComponentInParent<T>(bool includeInactive = false) => go.GetComponentInParent<T>(includeInactive);
     }
 
@@ -293,8 +246,6 @@ namespace UnityEngine
                 if (!ReferenceEquals(go, null)) World.RefreshComponent(this);
             }
         }
-
-        public bool isActiveAndEnabled => enabledFlag && !ReferenceEquals(go, null) && go.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
@@ -304,17 +255,11 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => World.StartCoroutine(this, routine);
         public void StopCoroutine(IEnumerator routine) { World.StopCoroutines(this, c => c.root == routine); }
-        public void StopCoroutine(Coroutine routine) { World.StopCoroutines(this, c => c == routine); }
-        public void StopAllCoroutines() { World.StopCoroutines(this, c => true); }
 
         public void Invoke(string methodName, float time) { World.AddInvoke(this, methodName, time, -1f); }
         public void InvokeRepeating(string methodName, float time, float repeatRate) { World.AddInvoke(this, methodName, time, repeatRate); }
         public void CancelInvoke() { World.CancelInvokes(this, null); }
         public void CancelInvoke(string methodName) { World.CancelInvokes(this, methodName); }
-        public bool IsInvoking() => World.IsInvoking(this, null);
-        public bool IsInvoking(string methodName) => World.IsInvoking(this, methodName);
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class ScriptableObject : Object
@@ -330,7 +275,7 @@ namespace UnityEngine
         }
     }
 
-    public enum Space { World = 0, Self = 1 }
+    public enum Space { Self = 1 }
 
     // Scale is kept but left out of the math.
     public class Transform : Component, IEnumerable
@@ -345,7 +290,6 @@ namespace UnityEngine
         public Vector3 localPosition { get => lp; set => lp = value; }
         public Quaternion localRotation { get => lr; set => lr = value; }
         public Vector3 localScale { get; set; } = Vector3.one;
-        public Vector3 localEulerAngles { get => lr.eulerAngles; set => lr = Quaternion.Euler(value); }
 
         public Vector3 position
         {
@@ -359,7 +303,6 @@ namespace UnityEngine
             set => lr = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
         }
 
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
         public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
         public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
@@ -397,22 +340,7 @@ namespace UnityEngine
             return false;
         }
 
-        // A direct child by name, or a path "a/b" below this transform.
-        public Transform Find(string n)
-        {
-            Transform t = this;
-            foreach (var part in n.Split('/'))
-            {
-                Transform next = null;
-                foreach (var c in t.children) if (c.name == part) { next = c; break; }
-                if (next == null) return null;
-                t = next;
-            }
-            return t;
-        }
-
         public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-        public int GetSiblingIndex() => parentT == null ? 0 : parentT.children.IndexOf(this);
 
         public void SetSiblingIndex(int index)
         {
@@ -426,7 +354,6 @@ namespace UnityEngine
         public void Translate(Vector3 translation, Space relativeTo) =>
             position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
 
-        public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
         public void Rotate(float xAngle, float yAngle, float zAngle) { Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self); }
 
         public void Rotate(Vector3 eulers, Space relativeTo)
@@ -448,19 +375,10 @@ namespace UnityEngine
         public Vector3 TransformPoint(Vector3 p) => position + rotation * p;
         public Vector3 InverseTransformPoint(Vector3 p) => Quaternion.Inverse(rotation) * (p - position);
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-    public abstract class PropertyAttribute : Attribute { }
-    public class HeaderAttribute : PropertyAttribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }
-    public class TooltipAttribute : PropertyAttribute { public readonly string tooltip; public TooltipAttribute(string tooltip) { this.tooltip = tooltip; } }
-    public sealed class RangeAttribute : PropertyAttribute
-    {
-        public readonly float min, max;
-        public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
-    }
 
     // AddComponent adds the required components first, as Unity does.
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
@@ -468,8 +386,5 @@ namespace UnityEngine
     {
         public Type m_Type0, m_Type1, m_Type2;
         public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent) { m_Type1 = requiredComponent2; }
-        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3)
-            : this(requiredComponent, requiredComponent2) { m_Type2 = requiredComponent3; }
     }
 }

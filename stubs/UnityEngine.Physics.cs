@@ -33,17 +33,6 @@ namespace UnityEngine
 
     public class SphereCollider : Collider { }
 
-    // Still a sphere: its radius is half the largest side.
-    public class BoxCollider : Collider
-    {
-        Vector3 boxSize = Vector3.one;
-        public Vector3 size
-        {
-            get => boxSize;
-            set { boxSize = value; radius = Math.Max(value.x, Math.Max(value.y, value.z)) * 0.5f; }
-        }
-    }
-
     public enum ForceMode { Force = 0, Impulse = 1, VelocityChange = 2, Acceleration = 5 }
 
     public class Rigidbody : Component
@@ -52,15 +41,9 @@ namespace UnityEngine
         public Vector3 angularVelocity { get; set; }  // radians per second
         public float mass { get; set; } = 1f;
         public bool isKinematic { get; set; }
-        public bool useGravity { get; set; } = true;  // kept, not applied
 
-        public Vector3 position { get => transform.position; set => transform.position = value; }
-        public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
-
-        public void MovePosition(Vector3 position) { transform.position = position; }
         public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
 
-        public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
         public void AddForce(Vector3 force, ForceMode mode) { if (!isKinematic) velocity += Change(force, mode); }
 
         Vector3 Change(Vector3 f, ForceMode mode)
@@ -89,22 +72,14 @@ namespace UnityEngine
         public Vector3 point { get; set; }
         public Vector3 normal { get; set; }
         public float distance { get; set; }
-        public Transform transform => collider != null ? collider.transform : null;
     }
 
     public struct LayerMask
     {
-        int mask;
-
-        public int value { get => mask; set => mask = value; }
-        public static implicit operator int(LayerMask m) => m.mask;
-        public static implicit operator LayerMask(int intVal) => new LayerMask { mask = intVal };
-
         // Unity's built-in layers, and the game's from 8 up.
         static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI", null, null, "Shootable" };
 
         public static int NameToLayer(string layerName) => Array.IndexOf(names, layerName);
-        public static string LayerToName(int layer) => layer >= 0 && layer < names.Length ? names[layer] ?? "" : "";
 
         public static int GetMask(params string[] layerNames)
         {
@@ -118,17 +93,12 @@ namespace UnityEngine
     {
         public const int IgnoreRaycastLayer = 1 << 2;
         public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-        public const int AllLayers = ~0;
 
         // Overlapping pairs (trigger involved) from the last fixed step, in the order they began.
         static readonly List<(Collider, Collider)> pairs = new List<(Collider, Collider)>();
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) =>
             Cast(ray.origin, ray.direction, maxDistance, layerMask, out hitInfo);
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) =>
-            Cast(origin, direction, maxDistance, layerMask, out hitInfo);
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) =>
-            Cast(origin, direction, maxDistance, layerMask, out _);
 
         // The nearest enabled collider (triggers included, as Unity's default) on an active object in
         // the layer mask whose sphere the ray enters within range; a ray starting inside a sphere

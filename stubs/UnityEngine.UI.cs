@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's UI and event types (UnityEngine.UI, UnityEngine.Events,
-// UnityEngine.EventSystems): Text, Button, Slider, UnityEvent. Not Unity's code: nothing is drawn;
+// Stand-in for the Unity engine's UI and event types (UnityEngine.UI, UnityEngine.Events): Text,
+// Button, Slider, UnityEvent. Not Unity's code: nothing is drawn;
 // the components keep their values, and a Text on an active object reports each change to
 // StandIn.Host.TextChanged.
 using System;
@@ -9,7 +9,6 @@ using UnityEngine.Events;
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
-    public delegate void UnityAction<T0>(T0 arg0);
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
     // Only runtime listeners (AddListener); a clone made by Instantiate starts with none.
@@ -30,19 +29,6 @@ namespace UnityEngine.Events
         public void RemoveListener(UnityAction call) { Remove(call); }
         public void Invoke() { foreach (UnityAction d in calls.ToArray()) d(); }
     }
-
-    [Serializable]
-    public class UnityEvent<T0> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0> call) { Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { Remove(call); }
-        public void Invoke(T0 arg0) { foreach (UnityAction<T0> d in calls.ToArray()) d(arg0); }
-    }
-}
-
-namespace UnityEngine.EventSystems
-{
-    public abstract class UIBehaviour : MonoBehaviour { }
 }
 
 namespace UnityEngine.UI
@@ -50,13 +36,12 @@ namespace UnityEngine.UI
     public class CanvasRenderer : Component
     {
         float alpha = 1f;
-        public float GetAlpha() => alpha;
         public void SetAlpha(float alpha) { this.alpha = alpha; }
     }
 
     // CrossFadeAlpha sets the alpha at once (on the CanvasRenderer, as in Unity; color is untouched).
     [RequireComponent(typeof(CanvasRenderer))]
-    public abstract class Graphic : EventSystems.UIBehaviour
+    public abstract class Graphic : MonoBehaviour
     {
         Color graphicColor = Color.white;
         public virtual Color color { get => graphicColor; set => graphicColor = value; }
@@ -84,11 +69,9 @@ namespace UnityEngine.UI
                 if (!ReferenceEquals(gameObject, null) && gameObject.activeInHierarchy) StandIn.Host.RaiseTextChanged(this);
             }
         }
-
-        public int fontSize { get; set; } = 14;
     }
 
-    public class Selectable : EventSystems.UIBehaviour
+    public class Selectable : MonoBehaviour
     {
         public bool interactable { get; set; } = true;
     }
@@ -102,20 +85,18 @@ namespace UnityEngine.UI
         public ButtonClickedEvent onClick { get => clicked; set => clicked = value; }
     }
 
-    // value stays within minValue..maxValue (rounded when wholeNumbers).
+    // value stays within minValue..maxValue.
     public class Slider : Selectable
     {
         float min, max = 1f, current;
-        bool whole;
 
         public float minValue { get => min; set { min = value; this.value = current; } }
         public float maxValue { get => max; set { max = value; this.value = current; } }
-        public bool wholeNumbers { get => whole; set { whole = value; this.value = current; } }
 
         public float value
         {
             get => current;
-            set { float v = Mathf.Clamp(value, min, max); current = whole ? Mathf.Round(v) : v; }
+            set { current = Mathf.Clamp(value, min, max); }
         }
     }
 }
