@@ -62,7 +62,7 @@ public static partial class GameScenes
 		hub.au.infoTexts = new Text[8];  // SaveLoad's eight achievement slots
 		for (int i = 0; i < hub.au.infoTexts.Length; i++)
 			hub.au.infoTexts [i] = b.Obj ("Achievement" + (i + 1), achievementsPanel).AddComponent<Text> ();
-		var info = b.Add<InfoPanel> (b.Obj ("InfoPanel", canvas));
+		var info = b.Add<InfoPanel> (b.Obj ("InfoPanel", hub.m_CSElements));  // part of the current state
 		info.shopControl = shop;
 		info.achievementsPanel = achievementsPanel;
 

@@ -157,9 +157,10 @@ public static partial class GameScenes
 		effects.hitParticles = hit.AddComponent<ParticleSystem> ();
 		var data = car.AddComponent<CarData> ();
 		SceneBuilder.Set (data, "carID", index + 1);
-		// Grade C cars cost coins; B and A cost gold bars, the dearest last.
+		// Grade C cars cost coins; B and A cost gold bars, the dearest last. The first car is free, so
+		// a new player, who starts with nothing, has a car to race.
 		SceneBuilder.Set (data, "currency", grade == 0 ? "Coins" : "Bars");
-		SceneBuilder.Set (data, "goldCoinCost", 5000f + 1000f * index);
+		SceneBuilder.Set (data, "goldCoinCost", index == 0 ? 0f : 5000f + 1000f * index);
 		SceneBuilder.Set (data, "goldBarCost", 10 * index);
 		foreach (var t in new[] { typeof(CarAmmo), typeof(IsTargetted), typeof(PowerUps), typeof(RaceController) })
 			car.AddComponent (t);

@@ -12,6 +12,54 @@ public static partial class GameScenes
 	public const int MainMenu = 1, CarSelection = 2, CareerHub = 3;
 	public static readonly int[] RaceTracks = { 4, 5, 6, 7, 8 };
 
+	/// <summary>
+	/// The scenes' button wiring: per screen class, the methods that its buttons call (BackHandle is
+	/// the back key's). A typed tap reaches these and nothing else.
+	/// </summary>
+	public static readonly Dictionary<System.Type, string[]> Buttons = new Dictionary<System.Type, string[]> {
+		// The main menu, its settings and shop
+		{ typeof(MenuMain), new[] { "ToUIElements", "ToQuickRaceMode", "ToCareerMode", "ToSettings", "ToShop", "Back", "Beginner", "Pro", "Quit", "BackHandle" } },
+		{ typeof(SetiingsEnable), new[] { "SetQualityGood", "SetQualityBetter", "SetQualityBest" } },
+		{ typeof(ShopController), new[] { "ToCoinShop", "ToGoldShop", "ToFreeShop", "Close" } },
+		{ typeof(InfoPanel), new[] { "ToCoinShop", "ToGoldShop", "ToFreeShop", "ToAchievements" } },
+		{ typeof(Purchaser), new[] { "BuyStarterCoinPack", "BuyKiloCoinPackConsumable", "BuyMegaCoinPackConsumable", "BuySuperCoinPackConsumable",
+				"BuyStarterGold", "BuyKiloGold", "BuyMegaGold", "BuySuperGold", "RestorePurchases" } },
+		// Car selection
+		{ typeof(CarSelect), new[] { "NextCar", "PreviousCar" } },
+		{ typeof(CarSelectionScreen), new[] { "ShowRaceAdInfoPan", "CloseRaceAdInfoPanel", "WatchAd", "SelectVehicle", "DeselectVehicle", "BuyCar",
+				"ToCarUpgrade", "BackFromCarUpgrade", "UpgradeTopSpeed", "UpgradeAcceleration", "UpgradeBrake", "UpgardeHandling",
+				"ToWeaponUpgrade", "BackFromWeaponUpgrade", "UpgradeP1", "UpgradeP2", "UpgradeP1Range", "UpgradeP2Range",
+				"NextWeapon", "BuyP2Weapon", "BuySecWeapon", "ChooseWeaponAndMoveOn", "BackFromWepSelection", "Back", "BackHandle" } },
+		{ typeof(QuickRaceInfo), new[] { "Close", "ToShop" } },
+		// The career hub and its screens
+		{ typeof(CareerControl), new[] { "EnableFirstSponsorPanel", "Close", "ToShop", "ToCarSelectionScreen", "ToScouts", "ToVault", "ToCompetitions",
+				"ToAdvantages", "ToPowerBank", "ToLawyers", "LawyerClose", "ToSponsors", "ToBank", "ToTips", "TipsClose", "ToNextRace",
+				"ToMainMenu", "NoThanksBtnPanel", "BackHandle" } },
+		{ typeof(TheVaultUI), new[] { "TryOpenLockOne", "TryOpenLockTwo", "TryOpenLockOneGold", "TryOpenLockTwoGold", "OpenVault", "ClaimReward",
+				"CloseMsgPanel", "CloseVault", "Close" } },
+		{ typeof(CometitionsUI), new[] { "C1", "C2", "C3", "C4", "C5", "C6", "CloseMsgPanel", "Close" } },
+		{ typeof(RaceAdvantageUI), new[] { "WatchAd", "Pay", "CollectAd", "CloseMsgPanel", "Close" } },
+		{ typeof(PowerBankUI), new[] { "UseWipeRecords", "UseEraseDebt", "UseInvestigationPass", "UseExtendBankLoan", "Use50Off", "Use20Off",
+				"UseFreeLawyer", "UseDoubleMoney", "Close" } },
+		{ typeof(SponsorsUI), new[] { "FinancialReport", "CloseInfoPanel", "CloseFinancialPanel", "Close" } },
+		{ typeof(BankUI), new[] { "PayDebt", "PayDCFine", "EnableBankGenInfoPanel", "CloseBankGenPanel", "CloseMsgPanel", "Close" } },
+		{ typeof(AchievementsUI), new[] { "Close" } },
+		{ typeof(Scouts), new[] { "HireDogoYaro", "HireYaaBaby", "HireAtuguba", "HireSampana", "HireYaaSiriboe" } },
+		{ typeof(Lawyers), new[] { "HireBerko", "HireBrempong", "HireAsemGold", "HireAsemMoney", "HireMansaGold", "HireMansaMoney",
+				"HireAgoroGold", "HireAgoroMoney" } },
+		{ typeof(DCUI), new[] { "UseFreeLegal", "ToLawyersPanel", "ToShop", "Close" } },
+		{ typeof(BettingFratUI), new[] { "Accept", "FirstOfferDecline", "SecOfferDecline", "Close" } },
+		{ typeof(VictoryScreen), new[] { "EnableSponsorRPanel", "ToSponsor", "ResignContract", "ApplyAdei", "ApplyAdofo", "ApplyEnoAma" } },
+		{ typeof(OneOnOneScreen), new[] { "AcceptChallenge", "DeclineChallenge", "PayEntryMoney", "BorrowEntryMoney", "ToShop", "ApplyBankNBS",
+				"ApplyBankOfei", "ApplyBankBoatemaa", "SubmitLoanApplication", "Plus10", "Plus100", "Plus500", "Clear", "GenPanClose", "Back", "Close" } },
+		{ typeof(SuperOneOnOne), new[] { "RequestPredator", "RequestChaos", "Pay", "Decline" } },
+		{ typeof(FinanceMessageUI), new[] { "Close" } },
+		{ typeof(Mechanic), new[] { "PayFix" } },
+		// A race's results
+		{ typeof(RaceGameController), new[] { "Next" } },
+		{ typeof(CareerManager), new[] { "MainStandingsF" } },
+	};
+
 	/// <summary>Builds each scene as it loads, then loads the main menu.</summary>
 	public static void Boot ()
 	{

@@ -1,6 +1,6 @@
 // The start: does the engine's part of starting the game. It loads scene 1, the main menu, builds each
 // scene as it loads (GameScenes) and keeps the player loop going. Typed lines are the player's taps:
-//   ClassName.Method [args]   calls that public method on the live component, as a button would
+//   ClassName.Method [args]   calls that method on the live component, where a button of its screen does
 //   ClassName.button          presses the Button that the component holds in that public field
 //   wait SECONDS              lets the game run
 //   input NAME VALUE          holds an axis or button (Vertical 1 is full throttle, Fire1 1 fires)
@@ -56,7 +56,7 @@ public static class Program
 		Host.Run (Frame, Frame);
 	}
 
-	/// <summary>Calls a public method on the live component of that class, as a button would.</summary>
+	/// <summary>Calls a method that a button of the screen calls, on the live component of that class.</summary>
 	public static object Tap (string classAndMethod, params string[] args)
 	{
 		int dot = classAndMethod.LastIndexOf ('.');
@@ -74,17 +74,14 @@ public static class Program
 			button.onClick.Invoke ();
 			return null;
 		}
+		if (!GameScenes.Buttons.TryGetValue (type, out string[] wired) || Array.IndexOf (wired, name) < 0)
+			throw new ArgumentException ("No button calls " + type.Name + "." + name + ".");
 		MethodInfo method = type.GetMethods (BindingFlags.Public | BindingFlags.Instance)
 			.FirstOrDefault (m => m.Name == name && m.GetParameters ().Length == args.Length);
 		if (method == null)
 			throw new ArgumentException ("No " + type.Name + "." + name + " taking " + args.Length + " argument(s).");
 		object[] values = method.GetParameters ()
 			.Select ((p, i) => Convert.ChangeType (args [i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray ();
-		object result = method.Invoke (target, values);
-		if (result is System.Collections.Generic.IEnumerator<float> mec)
-			MovementEffects.Timing.RunCoroutine (mec);
-		else if (result is System.Collections.IEnumerator routine)
-			((UnityEngine.MonoBehaviour)target).StartCoroutine (routine);
-		return result;
+		return method.Invoke (target, values);
 	}
 }

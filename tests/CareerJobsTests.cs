@@ -244,6 +244,7 @@ public class CareerJobsTests : GameTest
 		Tap ("CarSelectionScreen.ToCarUpgrade");
 		Assert.Equal ("10% Discount", CarSelectionScreen.m_Instance.carUpDiscountText.text);
 		Tap ("CarSelectionScreen.BackFromCarUpgrade");
+		Tap ("CarSelectionScreen.BuyCar");
 		Tap ("CarSelectionScreen.SelectVehicle");
 		Tap ("CarSelectionScreen.ChooseWeaponAndMoveOn");
 		Wait (3f);

@@ -53,7 +53,7 @@ public class CareerServicesJobsTests : GameTest
 		Tap (next);
 		Wait (14f);  // through the countdown
 		Assert.Contains (SceneManager.GetActiveScene ().buildIndex, GameScenes.RaceTracks);
-		Tap ("RaceGameController.RaceComplete " + pos);
+		RaceGameController.Instance.RaceComplete (pos);  // the race decided, past driving it
 		Wait (5f);
 		Tap ("RaceGameController.Next");
 		Wait (3f);
@@ -244,7 +244,7 @@ public class CareerServicesJobsTests : GameTest
 		Tap ("TheVaultUI.TryOpenLockOneGold");  // no gold bars
 		Assert.Equal ("Not Enough", vault.msgHeaderText.text);
 		Tap ("TheVaultUI.CloseMsgPanel");
-		player.AddToGoldBar (4);
+		player.AddToGoldBar (4);  // bought in the shop, past what this test plays
 		Tap ("TheVaultUI.TryOpenLockOneGold");
 		Assert.False (vault.openVaultButton.activeSelf);
 		Tap ("TheVaultUI.TryOpenLockTwoGold");
@@ -268,6 +268,8 @@ public class CareerServicesJobsTests : GameTest
 		Assert.Equal (2, Advertisement.StandInShown.Count);
 		Assert.Equal (1, TheVault.instance.ItemNumber ());
 		Assert.Equal (coins + 500f, player.NetWorth ());
+		Tap ("TheVaultUI.CloseVault");  // the hub's wallet shows what the vault gave
+		Assert.Equal ((coins + 500f).ToString (), InfoPanel.instance.goldCoinsText.text);
 		Assert.Empty (Host.Errors);
 	}
 

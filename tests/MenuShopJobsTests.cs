@@ -144,6 +144,9 @@ public class MenuShopJobsTests : GameTest
 		Assert.Equal (0f, PlayerData.Instance.NetWorth ());  // unpaid: nothing credited
 		Assert.Equal (0, PlayerData.Instance.GoldBarWorth ());
 		Assert.Equal ("0", info.goldCoinsText.text);
+		// No button credits money past the store.
+		Assert.Throws<System.ArgumentException> (() => Tap ("PlayerData.AddToNetWorth 20000"));
+		Assert.Equal (0f, PlayerData.Instance.NetWorth ());
 
 		UnityPurchasing.StandInPays = true;  // this test's own paid answer
 		Tap ("Purchaser.BuyStarterCoinPack");
@@ -165,7 +168,11 @@ public class MenuShopJobsTests : GameTest
 		var screen = ToCarSelection ();
 		var qr = QuickRaceInfo.instance;
 		Assert.Equal ("Unforgiven", screen.carNameText.text);
-		Assert.Equal ("5000", screen.carPriceText.text);
+		Assert.Equal ("0", screen.carPriceText.text);  // a new player's first car
+		Tap ("CarSelectionScreen.BuyCar");
+		Assert.True (SaveLoad.Instance.HasPurchasedCar (0));
+		Tap ("CarSelect.NextCar");
+		Assert.Equal ("6000", screen.carPriceText.text);
 		Assert.True (screen.buyCarButton.activeSelf);
 
 		Tap ("CarSelectionScreen.BuyCar");  // no coins yet
@@ -177,13 +184,13 @@ public class MenuShopJobsTests : GameTest
 		Tap ("Purchaser.BuyStarterCoinPack");
 		Tap ("ShopController.Close");
 		Tap ("CarSelectionScreen.BuyCar");
-		Assert.Equal (15000f, PlayerData.Instance.NetWorth ());
-		Assert.Equal ("15000", screen.financeInfo.coinText.text);
+		Assert.Equal (14000f, PlayerData.Instance.NetWorth ());
+		Assert.Equal ("14000", screen.financeInfo.coinText.text);
 		Assert.True (screen.selectCarButton.activeSelf);
 		Assert.False (screen.buyCarButton.activeSelf);
-		Assert.True (SaveLoad.Instance.HasPurchasedCar (0));
+		Assert.True (SaveLoad.Instance.HasPurchasedCar (1));
 
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < 4; i++)
 			Tap ("CarSelect.NextCar");
 		Assert.Equal ("Fury", screen.carNameText.text);
 		Assert.Equal ("50", screen.carPriceText.text);  // a gold bar car

@@ -97,6 +97,7 @@ public class QuickRaceJobsTests : GameTest
 		Assert.Equal ("1562", CarSelectionScreen.m_Instance.tsText.text);
 		Assert.Equal (88f, CarSelectionScreen.m_Instance.topSpeedUpdrade.value);
 		Tap ("CarSelectionScreen.BackFromCarUpgrade");
+		Tap ("CarSelectionScreen.BuyCar");
 		Tap ("CarSelectionScreen.SelectVehicle");
 		Tap ("CarSelectionScreen.ChooseWeaponAndMoveOn");
 		Wait (2f);
@@ -119,6 +120,7 @@ public class QuickRaceJobsTests : GameTest
 		Boot ();
 		ToCarSelection ();
 		BuyWithRealMoney ("BuyStarterCoinPack");
+		Tap ("CarSelectionScreen.BuyCar");
 		Tap ("CarSelectionScreen.SelectVehicle");
 		Tap ("CarSelectionScreen.NextWeapon");
 		AssertSaw ("[CarSelectionScreen.weaponTypeText] Primary Weapon Two", "[CarSelectionScreen.weaponPriceText] 3000");
@@ -225,7 +227,7 @@ public class QuickRaceJobsTests : GameTest
 		Tap ("CarSelectionScreen.WatchAd");
 		AssertSaw ("[CarSelectionScreen.raceAdInfoPanText] You just gained the Health Fill advantage");
 		float lastHealth = 0f, refilledFrom = 0f;
-		Play (QuickRace.SkipWhile (l => l != "CarSelectionScreen.SelectVehicle"), () => {
+		Play (QuickRace.SkipWhile (l => l != "CarSelectionScreen.BuyCar"), () => {
 			if (!GameController.instance.gameRunning || RaceGameController.Instance.playerGO1 == null)
 				return;
 			var health = PlayerCar.GetComponent<PlayerHealth> ();
@@ -277,6 +279,7 @@ public class QuickRaceJobsTests : GameTest
 		AssertSaw ("[QuickRaceInfo.infoText] Sorry, you do not have enough money to upgrade this item. Would you like to get more money from the shop?");
 		Assert.Equal (0, CarsProp.instance.TS (0));
 		Tap ("CarSelectionScreen.BackFromCarUpgrade");
+		Tap ("CarSelectionScreen.BuyCar");
 		Tap ("CarSelectionScreen.SelectVehicle");
 		Tap ("CarSelectionScreen.NextWeapon");
 		Tap ("CarSelectionScreen.BuyP2Weapon");

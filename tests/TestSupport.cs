@@ -55,6 +55,8 @@ public abstract class GameTest : IDisposable
 	{
 		Tap ("CareerControl.ToCarSelectionScreen");
 		Wait (3f);
+		if (CarSelectionScreen.m_Instance.buyCarButton.activeSelf)
+			Tap ("CarSelectionScreen.BuyCar");  // free: a new player's first car
 		Tap ("CarSelectionScreen.SelectVehicle");
 		Tap ("CarSelectionScreen.ChooseWeaponAndMoveOn");
 		Wait (3f);
