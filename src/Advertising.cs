@@ -49,15 +49,10 @@ public class Advertising : MonoBehaviour
 
 	void HandleShowResult (ShowResult result)
 	{
-		if (result != ShowResult.Finished) {
-			Debug.Log ("Rewarded video not finished: " + result);
+		if (result != ShowResult.Finished)
 			return;
-		}
 
-		// The issue is used up, so a reward goes with one ad only.
-		int issue = adIssueNumber;
-		adIssueNumber = 0;
-		switch (issue) {
+		switch (adIssueNumber) {
 		case 1:
 			TheVault.instance.OpenLockOne ();
 			break;

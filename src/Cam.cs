@@ -17,9 +17,6 @@ public class Cam : MonoBehaviour
 
 	void LateUpdate()
 	{
-		if (target == null)
-			return;
-
 		transform.position = target.position - target.forward * distance + Vector3.up * height;
 		transform.LookAt(target);
 	}

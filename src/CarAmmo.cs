@@ -28,7 +28,7 @@ public class CarAmmo : MonoBehaviour
 
 	public void SetBullets(int amount)
 	{
-		bullets = Mathf.Clamp(amount, 0, bulletCapacity);
+		bullets = amount;
 	}
 
 	public void DeductBullets(int amount)
@@ -53,7 +53,7 @@ public class CarAmmo : MonoBehaviour
 
 	public void SetMissiles(int amount)
 	{
-		missiles = Mathf.Clamp(amount, 0, missileCapacity);
+		missiles = amount;
 	}
 
 	public void DeductMissiles(int amount)

@@ -100,98 +100,90 @@ public class SaveLoad : MonoBehaviour
 		data.SaveOfUpgrades = pd.saveOfUpgrades;
 
 		CareerManager cm = CareerManager.m_Instance;
-		if (cm != null) {
-			data.CR = cm.CR;
-			data.OOO = cm.OOO;
-			data.SR = cm.SR;
-			data.NotFirst1on1 = cm.NotFirst1on1;
-			data.CurrentChampCompleted = cm.CurrentChampCompleted;
-			data.BeginSentenceCount = cm.BeginSentenceCount;
-			data.TimeSinceSentenceStarted = cm.TimeSinceSentenceStarted;
-			data.CompletedC1 = cm.CompletedC1;
-			data.CompletedC2 = cm.CompletedC2;
-			data.CompletedC3 = cm.CompletedC3;
-			data.CompletedC4 = cm.CompletedC4;
-			data.CompletedC5 = cm.CompletedC5;
-			data.CompletedC6 = cm.CompletedC6;
-			data.OverallChampScores = cm.OverallChampScores;
-			data.ChampionshipXPLevel = cm.ChampionshipXPLevel;
-			data.CompetitionNo = cm.CompetitionNo;
-			data.ChampRaceNo = cm.ChampRaceNo;
-			data.SponsorRaceNo = cm.SponsorRaceNo;
-			data.ChampAndSponsorRaceNo = cm.ChampAndSponsorRaceNo;
-			data.OneOneOneScene = cm.OneOneOneScene;
-			data.FinalPosition = cm.FinalPosition;
-			data.RaceNo = cm.RaceNo;
-			data.CRScenes = cm.CRScenes;
-			data.Champ1Money = cm.Champ1Money;
-			data.Champ2Money = cm.Champ2Money;
-			data.Champ3Money = cm.Champ3Money;
-			data.Champ4Money = cm.Champ4Money;
-			data.ChampRaceMoney1st = cm.ChampRaceMoney1st;
-			data.ChampRaceMoney2nd = cm.ChampRaceMoney2nd;
-			data.ChampRaceMoney3rd = cm.ChampRaceMoney3rd;
-			data.ChampRaceMoney4th = cm.ChampRaceMoney4th;
-			data.Champ1GoldBars = cm.Champ1GoldBars;
-			data.SRScenes = cm.SRScenes;
-			data.ChampionshipName = cm.ChampionshipName;
-			data.RaceTypeName = cm.RaceTypeName;
-			data.OneOnOneMoney = cm.OneOnOneMoney;
-			data.SR1Money = cm.SR1Money;
-			data.SR2Money = cm.SR2Money;
-			data.SR3Money = cm.SR3Money;
-			data.BreakPoints = cm.BreakPoints;
-		}
+		data.CR = cm.CR;
+		data.OOO = cm.OOO;
+		data.SR = cm.SR;
+		data.NotFirst1on1 = cm.NotFirst1on1;
+		data.CurrentChampCompleted = cm.CurrentChampCompleted;
+		data.BeginSentenceCount = cm.BeginSentenceCount;
+		data.TimeSinceSentenceStarted = cm.TimeSinceSentenceStarted;
+		data.CompletedC1 = cm.CompletedC1;
+		data.CompletedC2 = cm.CompletedC2;
+		data.CompletedC3 = cm.CompletedC3;
+		data.CompletedC4 = cm.CompletedC4;
+		data.CompletedC5 = cm.CompletedC5;
+		data.CompletedC6 = cm.CompletedC6;
+		data.OverallChampScores = cm.OverallChampScores;
+		data.ChampionshipXPLevel = cm.ChampionshipXPLevel;
+		data.CompetitionNo = cm.CompetitionNo;
+		data.ChampRaceNo = cm.ChampRaceNo;
+		data.SponsorRaceNo = cm.SponsorRaceNo;
+		data.ChampAndSponsorRaceNo = cm.ChampAndSponsorRaceNo;
+		data.OneOneOneScene = cm.OneOneOneScene;
+		data.FinalPosition = cm.FinalPosition;
+		data.RaceNo = cm.RaceNo;
+		data.CRScenes = cm.CRScenes;
+		data.Champ1Money = cm.Champ1Money;
+		data.Champ2Money = cm.Champ2Money;
+		data.Champ3Money = cm.Champ3Money;
+		data.Champ4Money = cm.Champ4Money;
+		data.ChampRaceMoney1st = cm.ChampRaceMoney1st;
+		data.ChampRaceMoney2nd = cm.ChampRaceMoney2nd;
+		data.ChampRaceMoney3rd = cm.ChampRaceMoney3rd;
+		data.ChampRaceMoney4th = cm.ChampRaceMoney4th;
+		data.Champ1GoldBars = cm.Champ1GoldBars;
+		data.SRScenes = cm.SRScenes;
+		data.ChampionshipName = cm.ChampionshipName;
+		data.RaceTypeName = cm.RaceTypeName;
+		data.OneOnOneMoney = cm.OneOnOneMoney;
+		data.SR1Money = cm.SR1Money;
+		data.SR2Money = cm.SR2Money;
+		data.SR3Money = cm.SR3Money;
+		data.BreakPoints = cm.BreakPoints;
 
 		DisciplinaryCommittee dc = DisciplinaryCommittee.m_Instance;
-		if (dc != null) {
-			data.Charged = dc.Charged;
-			data.SentenceStarted = dc.SentenceStarted;
-			data.SanctionResource = dc.SanctionResource;
-			data.NewCompetition = dc.NewCompetition;
-			data.InvestigationsOver = dc.InvestigationsOver;
-			data.InvestigationsStarted = dc.InvestigationsStarted;
-			data.Fined = dc.Fined;
-			data.DcPlacedEmbargo = dc.DcPlacedEmbargo;
-			data.PaidFine = dc.PaidFine;
-			data.InvPass = dc.InvPass;
-			data.UnderPunishment = dc.UnderPunishment;
-			data.InformedInvestigations = dc.InformedInvestigations;
-			data.InformedCharge = dc.InformedCharge;
-			data.TimeForInvestigation = dc.TimeForInvestigation;
-			data.M_Punishment = dc.M_Punishment;
-			data.Scale = dc.Scale;
-			data.HealthPercentage = dc.HealthPercentage;
-			data.Fine = dc.Fine;
-			data.TimeLimit = dc.TimeLimit;
-			data.MinimumTimeLimit = dc.MinimumTimeLimit;
-		}
+		data.Charged = dc.Charged;
+		data.SentenceStarted = dc.SentenceStarted;
+		data.SanctionResource = dc.SanctionResource;
+		data.NewCompetition = dc.NewCompetition;
+		data.InvestigationsOver = dc.InvestigationsOver;
+		data.InvestigationsStarted = dc.InvestigationsStarted;
+		data.Fined = dc.Fined;
+		data.DcPlacedEmbargo = dc.DcPlacedEmbargo;
+		data.PaidFine = dc.PaidFine;
+		data.InvPass = dc.InvPass;
+		data.UnderPunishment = dc.UnderPunishment;
+		data.InformedInvestigations = dc.InformedInvestigations;
+		data.InformedCharge = dc.InformedCharge;
+		data.TimeForInvestigation = dc.TimeForInvestigation;
+		data.M_Punishment = dc.M_Punishment;
+		data.Scale = dc.Scale;
+		data.HealthPercentage = dc.HealthPercentage;
+		data.Fine = dc.Fine;
+		data.TimeLimit = dc.TimeLimit;
+		data.MinimumTimeLimit = dc.MinimumTimeLimit;
 
 		Bank bank = Bank.m_Instance;
-		if (bank != null) {
-			data.BKName = bank.m_BankName;
-			data.InterestRate = bank.interestRate;
-			data.DebtLimit = bank.debtLimit;
-			data.AmountToBePaid = bank.amountToBePaid;
-			data.LoanTimeLimit = bank.loanTimeLimit;
-			data.Count = bank.count;
-			data.HasTakenLoan = bank.hasTakenLoan;
-			data.BankEmbargo = bank.bankEmbargo;
-			data.BankToGiveLoan = bank.bankToGiveLoan;
-			data.NotFirstTime = bank.notFirstTime;
-		}
+		data.BKName = bank.m_BankName;
+		data.InterestRate = bank.interestRate;
+		data.DebtLimit = bank.debtLimit;
+		data.AmountToBePaid = bank.amountToBePaid;
+		data.LoanTimeLimit = bank.loanTimeLimit;
+		data.Count = bank.count;
+		data.HasTakenLoan = bank.hasTakenLoan;
+		data.BankEmbargo = bank.bankEmbargo;
+		data.BankToGiveLoan = bank.bankToGiveLoan;
+		data.NotFirstTime = bank.notFirstTime;
 
 		BettingFraternity bf = BettingFraternity.m_Instance;
-		if (bf != null) {
-			data.Reward = bf.m_Reward;
-			data.MainObj = bf.mainObj;
-			data.TotalAmountOfMoneyGiven = bf.totalAmountOfMoneyGiven;
-			data.OverallPenalty = bf.overallPenalty;
-			data.NoOfOffers = bf.noOfOffers;
-			data.AcceptedOffer = bf.acceptedOffer;
-			data.FirstOfferTime = bf.firstOfferTime;
-			data.SecOfferTime = bf.secOfferTime;
-		}
+		data.Reward = bf.m_Reward;
+		data.MainObj = bf.mainObj;
+		data.TotalAmountOfMoneyGiven = bf.totalAmountOfMoneyGiven;
+		data.OverallPenalty = bf.overallPenalty;
+		data.NoOfOffers = bf.noOfOffers;
+		data.AcceptedOffer = bf.acceptedOffer;
+		data.FirstOfferTime = bf.firstOfferTime;
+		data.SecOfferTime = bf.secOfferTime;
 
 		data.BVS = bVs;
 		data.BPWS = bPWs;
@@ -262,57 +254,49 @@ public class SaveLoad : MonoBehaviour
 		pd.saveOfUpgrades = data.SaveOfUpgrades;
 
 		CareerManager cm = CareerManager.m_Instance;
-		if (cm != null) {
-			// SaveLoadData's notFirstTime is the bank's. The manager's is true exactly while a
-			// championship has begun, that is while raceNo is above 0.
-			cm.CMLoadVariablesOne (data.CR, data.OOO, data.SR, data.NotFirst1on1, data.CurrentChampCompleted,
-			                       data.BeginSentenceCount, data.RaceNo > 0, data.TimeSinceSentenceStarted);
-			cm.CMLoadVariablesTwo (data.CompletedC1, data.CompletedC2, data.CompletedC3, data.CompletedC4, data.CompletedC5,
-			                       data.CompletedC6, data.OverallChampScores, data.ChampionshipXPLevel);
-			cm.CMLoadVariablesThree (data.CompetitionNo, data.ChampRaceNo, data.SponsorRaceNo, data.ChampAndSponsorRaceNo,
-			                         data.OneOneOneScene, data.FinalPosition, data.RaceNo, data.CRScenes);
-			cm.CMLoadVariablesFour (data.Champ1Money, data.Champ2Money, data.Champ3Money, data.Champ4Money, data.ChampRaceMoney1st,
-			                        data.ChampRaceMoney2nd, data.ChampRaceMoney3rd, data.Champ1GoldBars, data.SRScenes);
-			// Five picks the championship from competitionNo, so it comes after Three.
-			cm.CMLoadVariablesFive (data.ChampionshipName, data.RaceTypeName, data.OneOnOneMoney, data.SR1Money, data.SR2Money,
-			                        data.SR3Money, data.ChampRaceMoney4th, data.BreakPoints);
-		}
+		// SaveLoadData's notFirstTime is the bank's. The manager's is true exactly while a
+		// championship has begun, that is while raceNo is above 0.
+		cm.CMLoadVariablesOne (data.CR, data.OOO, data.SR, data.NotFirst1on1, data.CurrentChampCompleted,
+		                       data.BeginSentenceCount, data.RaceNo > 0, data.TimeSinceSentenceStarted);
+		cm.CMLoadVariablesTwo (data.CompletedC1, data.CompletedC2, data.CompletedC3, data.CompletedC4, data.CompletedC5,
+		                       data.CompletedC6, data.OverallChampScores, data.ChampionshipXPLevel);
+		cm.CMLoadVariablesThree (data.CompetitionNo, data.ChampRaceNo, data.SponsorRaceNo, data.ChampAndSponsorRaceNo,
+		                         data.OneOneOneScene, data.FinalPosition, data.RaceNo, data.CRScenes);
+		cm.CMLoadVariablesFour (data.Champ1Money, data.Champ2Money, data.Champ3Money, data.Champ4Money, data.ChampRaceMoney1st,
+		                        data.ChampRaceMoney2nd, data.ChampRaceMoney3rd, data.Champ1GoldBars, data.SRScenes);
+		// Five picks the championship from competitionNo, so it comes after Three.
+		cm.CMLoadVariablesFive (data.ChampionshipName, data.RaceTypeName, data.OneOnOneMoney, data.SR1Money, data.SR2Money,
+		                        data.SR3Money, data.ChampRaceMoney4th, data.BreakPoints);
 
 		DisciplinaryCommittee dc = DisciplinaryCommittee.m_Instance;
-		if (dc != null) {
-			dc.DCLoadVariablesOne (data.Charged, data.SentenceStarted, data.SanctionResource, data.NewCompetition,
-			                       data.InvestigationsOver, data.InvestigationsStarted, data.Fined);
-			dc.DCLoadVariablesTwo (data.DcPlacedEmbargo, data.PaidFine, data.InvPass, data.UnderPunishment,
-			                       data.InformedInvestigations, data.InformedCharge, data.TimeForInvestigation);
-			dc.DCLoadVariablesThree (data.M_Punishment, data.Scale, data.HealthPercentage, data.Fine, data.TimeLimit,
-			                         data.MinimumTimeLimit);
-		}
+		dc.DCLoadVariablesOne (data.Charged, data.SentenceStarted, data.SanctionResource, data.NewCompetition,
+		                       data.InvestigationsOver, data.InvestigationsStarted, data.Fined);
+		dc.DCLoadVariablesTwo (data.DcPlacedEmbargo, data.PaidFine, data.InvPass, data.UnderPunishment,
+		                       data.InformedInvestigations, data.InformedCharge, data.TimeForInvestigation);
+		dc.DCLoadVariablesThree (data.M_Punishment, data.Scale, data.HealthPercentage, data.Fine, data.TimeLimit,
+		                         data.MinimumTimeLimit);
 
 		Bank bank = Bank.m_Instance;
-		if (bank != null) {
-			bank.m_BankName = data.BKName;
-			bank.interestRate = data.InterestRate;
-			bank.debtLimit = data.DebtLimit;
-			bank.amountToBePaid = data.AmountToBePaid;
-			bank.loanTimeLimit = data.LoanTimeLimit;
-			bank.count = data.Count;
-			bank.hasTakenLoan = data.HasTakenLoan;
-			bank.bankEmbargo = data.BankEmbargo;
-			bank.bankToGiveLoan = data.BankToGiveLoan;
-			bank.notFirstTime = data.NotFirstTime;
-		}
+		bank.m_BankName = data.BKName;
+		bank.interestRate = data.InterestRate;
+		bank.debtLimit = data.DebtLimit;
+		bank.amountToBePaid = data.AmountToBePaid;
+		bank.loanTimeLimit = data.LoanTimeLimit;
+		bank.count = data.Count;
+		bank.hasTakenLoan = data.HasTakenLoan;
+		bank.bankEmbargo = data.BankEmbargo;
+		bank.bankToGiveLoan = data.BankToGiveLoan;
+		bank.notFirstTime = data.NotFirstTime;
 
 		BettingFraternity bf = BettingFraternity.m_Instance;
-		if (bf != null) {
-			bf.m_Reward = data.Reward;
-			bf.mainObj = data.MainObj;
-			bf.totalAmountOfMoneyGiven = data.TotalAmountOfMoneyGiven;
-			bf.overallPenalty = data.OverallPenalty;
-			bf.noOfOffers = data.NoOfOffers;
-			bf.acceptedOffer = data.AcceptedOffer;
-			bf.firstOfferTime = data.FirstOfferTime;
-			bf.secOfferTime = data.SecOfferTime;
-		}
+		bf.m_Reward = data.Reward;
+		bf.mainObj = data.MainObj;
+		bf.totalAmountOfMoneyGiven = data.TotalAmountOfMoneyGiven;
+		bf.overallPenalty = data.OverallPenalty;
+		bf.noOfOffers = data.NoOfOffers;
+		bf.acceptedOffer = data.AcceptedOffer;
+		bf.firstOfferTime = data.FirstOfferTime;
+		bf.secOfferTime = data.SecOfferTime;
 
 		bVs = data.BVS;
 		bPWs = data.BPWS;

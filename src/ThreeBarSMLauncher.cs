@@ -136,7 +136,7 @@ public class ThreeBarSMLauncher : MonoBehaviour, IMissileLaunch {
 				} 
 			}
 		}
-		// Stays null when no racer qualifies, and that null is handed to the missile as myTarget.
+		// Stays null when no racer qualifies, and that null is handed to the missile as CarMissile.target.
 		target = goTr;
 	}
     

@@ -45,9 +45,6 @@ namespace StandIn
         // handlers), in order; each is also written to Console.Error, like Unity's console.
         public static List<Exception> Errors { get; } = new List<Exception>();
 
-        // Debug.Log prints only when this is on or GAME_DEBUG_LOG=1.
-        public static bool ShowDebugLog { get; set; }
-
         // A GameObject standing for a prefab asset: not in any scene (activeInHierarchy is false, it gets
         // no messages, Find does not see it, scene loads keep it). Parent its children under it before
         // adding their components. Instantiate makes ordinary, active scene objects from it.
@@ -73,7 +70,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal IEnumerator root;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal bool done, endOfFrame;
         internal int yieldFrame;
@@ -216,7 +212,6 @@ namespace UnityEngine
             MovementEffects.Timing.KillAllCoroutines();
             StandIn.Host.Errors.Clear(); StandIn.Host.QuitRequested = false; StandIn.Host.ClearTextListeners();
             UnityEngine.Advertisements.Advertisement.StandInReset(); UnityEngine.Purchasing.UnityPurchasing.StandInPays = false;
-            Everyplay.initialized = Everyplay.recording = Everyplay.playbackRequested = false; Everyplay.metadata.Clear();
         }
 
         // ---- messages ----
@@ -431,7 +426,7 @@ namespace UnityEngine
                     + owner.name + "' is inactive!"));
                 return null;
             }
-            var c = new Coroutine { owner = owner, root = routine };
+            var c = new Coroutine { owner = owner };
             c.stack.Push(routine);
             owner.hasRoutines = true;
             coroutines.Add(c);
@@ -487,11 +482,6 @@ namespace UnityEngine
                     default: return;  // null and anything else: the next frame
                 }
             }
-        }
-
-        internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> which)
-        {
-            foreach (var c in coroutines) if (c.owner == owner && which(c)) c.done = true;
         }
 
         static void StopAll(MonoBehaviour owner)

@@ -11,7 +11,6 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
         public float radius { get; set; } = 0.5f;
-        public Vector3 center { get; set; }
 
         // The nearest Rigidbody on this object or above it.
         public Rigidbody attachedRigidbody
@@ -27,7 +26,6 @@ namespace UnityEngine
             }
         }
 
-        internal Vector3 WorldCenter => transform.TransformPoint(center);
         internal bool Live => !destroyed && enabled && gameObject.activeInHierarchy;
     }
 
@@ -38,18 +36,15 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity { get; set; }
-        public Vector3 angularVelocity { get; set; }  // radians per second
-        public float mass { get; set; } = 1f;
-        public bool isKinematic { get; set; }
 
         public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
 
-        public void AddForce(Vector3 force, ForceMode mode) { if (!isKinematic) velocity += Change(force, mode); }
+        public void AddForce(Vector3 force, ForceMode mode) { velocity += Change(force, mode); }
 
         Vector3 Change(Vector3 f, ForceMode mode)
         {
-            float m = mass > 0f ? mass : 1f, dt = Time.fixedDeltaTime;
-            return mode == ForceMode.Impulse ? f / m : mode == ForceMode.VelocityChange ? f : mode == ForceMode.Acceleration ? f * dt : f / m * dt;
+            float dt = Time.fixedDeltaTime;  // a mass of 1
+            return mode == ForceMode.Impulse || mode == ForceMode.VelocityChange ? f : f * dt;
         }
 
         // Pushes away from the explosion, falling off linearly to nothing at the radius.
@@ -112,7 +107,7 @@ namespace UnityEngine
             foreach (var c in World.colliders)
             {
                 if (!c.Live || (layerMask & (1 << c.gameObject.layer)) == 0) continue;
-                Vector3 oc = c.WorldCenter - origin;
+                Vector3 oc = c.transform.position - origin;
                 float along = Vector3.Dot(oc, d), r = c.radius;
                 float miss2 = oc.sqrMagnitude - along * along;
                 if (miss2 > r * r) continue;
@@ -120,7 +115,7 @@ namespace UnityEngine
                 if (t < 0f || t > maxDistance || t >= best) continue;
                 best = t;
                 Vector3 p = origin + d * t;
-                hit = new RaycastHit { collider = c, point = p, distance = t, normal = (p - c.WorldCenter).normalized };
+                hit = new RaycastHit { collider = c, point = p, distance = t, normal = (p - c.transform.position).normalized };
             }
             return hit.collider != null;
         }
@@ -142,11 +137,8 @@ namespace UnityEngine
         {
             foreach (var rb in World.bodies.ToArray())
             {
-                if (rb.destroyed || rb.isKinematic || !rb.gameObject.activeInHierarchy) continue;
-                var t = rb.transform;
-                if (rb.velocity != Vector3.zero) t.position += rb.velocity * dt;
-                Vector3 w = rb.angularVelocity;
-                if (w.sqrMagnitude > 1e-12f) t.rotation = Quaternion.AngleAxis(w.magnitude * dt * Mathf.Rad2Deg, w) * t.rotation;
+                if (rb.destroyed || !rb.gameObject.activeInHierarchy) continue;
+                if (rb.velocity != Vector3.zero) rb.transform.position += rb.velocity * dt;
             }
 
             var live = new List<Collider>();
@@ -163,7 +155,7 @@ namespace UnityEngine
                     var ra = a.attachedRigidbody;
                     if (ra != null && ReferenceEquals(ra, b.attachedRigidbody)) continue;  // parts of one body
                     float r = a.radius + b.radius;
-                    if ((a.WorldCenter - b.WorldCenter).sqrMagnitude > r * r) continue;
+                    if ((a.transform.position - b.transform.position).sqrMagnitude > r * r) continue;
                     var key = a.id < b.id ? (a, b) : (b, a);
                     now.Add(key);
                     order.Add(key);

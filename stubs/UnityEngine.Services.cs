@@ -119,10 +119,10 @@ namespace UnityEngine
         internal static void Clear() { axes.Clear(); buttons.Clear(); }
     }
 
-    // Log prints only with GAME_DEBUG_LOG=1 or StandIn.Host.ShowDebugLog. Drawing does nothing.
+    // Log prints only with GAME_DEBUG_LOG=1. Drawing does nothing.
     public static class Debug
     {
-        static bool Verbose => StandIn.Host.ShowDebugLog || Environment.GetEnvironmentVariable("GAME_DEBUG_LOG") == "1";
+        static bool Verbose => Environment.GetEnvironmentVariable("GAME_DEBUG_LOG") == "1";
 
         public static void Log(object message) { if (Verbose) Console.Out.WriteLine(message); }
         public static void LogException(Exception exception) { World.LogException(exception); }
@@ -144,11 +144,11 @@ namespace UnityEngine
         public void Stop() { isPlaying = false; }
     }
 
+    // Nothing is drawn.
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play(bool withChildren = true) { isPlaying = true; }
-        public void Stop(bool withChildren = true) { isPlaying = false; }
+        public void Play(bool withChildren = true) { }
+        public void Stop(bool withChildren = true) { }
     }
 
     public class Light : Behaviour { }
@@ -158,11 +158,9 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
     }
 
+    // Nothing is drawn.
     public class LineRenderer : Renderer
     {
-        Vector3[] points = new Vector3[2];
-
-        // An index out of range is ignored (Unity logs an error).
-        public void SetPosition(int index, Vector3 position) { if (index >= 0 && index < points.Length) points[index] = position; }
+        public void SetPosition(int index, Vector3 position) { }
     }
 }

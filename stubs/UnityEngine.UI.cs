@@ -85,18 +85,17 @@ namespace UnityEngine.UI
         public ButtonClickedEvent onClick { get => clicked; set => clicked = value; }
     }
 
-    // value stays within minValue..maxValue.
+    // value stays within 0..maxValue.
     public class Slider : Selectable
     {
-        float min, max = 1f, current;
+        float max = 1f, current;
 
-        public float minValue { get => min; set { min = value; this.value = current; } }
         public float maxValue { get => max; set { max = value; this.value = current; } }
 
         public float value
         {
             get => current;
-            set { current = Mathf.Clamp(value, min, max); }
+            set { current = Mathf.Clamp(value, 0f, max); }
         }
     }
 }

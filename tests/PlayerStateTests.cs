@@ -42,7 +42,7 @@ public class PlayerStateTests : GameTest
 		pd.m_NetWorth = coins;
 		pd.m_GoldBarsWorth = gold;
 		foreach (var c in new Component[] { Build<GameController> ("GameController"), pd, Build<CareerManager> ("CareerManager"),
-			Build<DisciplinaryCommittee> ("DC"), Build<Bank> ("Bank"), Build<PlayerGifts> ("PlayerGifts"), Build<SaveLoad> ("SaveLoad") })
+			Build<DisciplinaryCommittee> ("DC"), Build<Bank> ("Bank"), Build<BettingFraternity> ("BettingFraternity"), Build<PlayerGifts> ("PlayerGifts"), Build<SaveLoad> ("SaveLoad") })
 			c.gameObject.SetActive (true);
 	}
 
