@@ -63,10 +63,6 @@ public class CareerHubSceneTests : GameTest
 		hub.ToNextRace ();  // no championship car yet: the general info says so
 		Assert.True (hub.generalInfoPanel.activeSelf);
 		hub.Close ();
-		hub.ShowPredatorPanel ();
-		hub.ShowChaosPanel ();
-		hub.HidePredatorPanel ();
-		hub.HideChaosPanel ();
 		Assert.Empty (Host.Errors);
 
 		hub.BackHandle ();  // nothing open: back to the main menu

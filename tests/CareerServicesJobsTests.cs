@@ -84,6 +84,14 @@ public class CareerServicesJobsTests : GameTest
 		Assert.True (ooo.oooPanelThree.activeSelf);
 		Tap ("OneOnOneScreen.BorrowEntryMoney");
 		Tap ("OneOnOneScreen.ApplyBankNBS");
+		for (int i = 0; i < 3; i++)
+			Tap ("OneOnOneScreen.Plus500");
+		Tap ("OneOnOneScreen.SubmitLoanApplication");  // over Nana Brago's limit
+		Assert.Equal (0f, player.NetWorth ());
+		Tap ("OneOnOneScreen.GenPanClose");
+		Tap ("OneOnOneScreen.BorrowEntryMoney");
+		Tap ("OneOnOneScreen.ApplyBankNBS");
+		Tap ("OneOnOneScreen.Clear");
 		Tap ("OneOnOneScreen.Plus500");
 		Tap ("OneOnOneScreen.Plus500");
 		Tap ("OneOnOneScreen.SubmitLoanApplication");  // Nana Brago lends up to 1000
@@ -459,8 +467,12 @@ public class CareerServicesJobsTests : GameTest
 		Assert.Equal (0, GameController.instance.noOfRacesWithoutAd);
 
 		Tap ("CareerControl.ToAdvantages");
+		Advertisement.StandInResult = ShowResult.Skipped;  // a video not watched to its end pays nothing
 		Tap ("RaceAdvantageUI.WatchAd");
-		Assert.Equal ("rewardedVideo", Advertisement.StandInShown [1]);
+		Assert.False (RaceAdvantage.instance.HasAdvantage ());
+		Advertisement.StandInResult = ShowResult.Finished;
+		Tap ("RaceAdvantageUI.WatchAd");
+		Assert.Equal ("rewardedVideo", Advertisement.StandInShown [2]);
 		Assert.True (RaceAdvantage.instance.HasAdvantage ());
 		Assert.True (GameController.instance.watchedAd);
 		Assert.Empty (Host.Errors);

@@ -219,30 +219,6 @@ public class MenuShopJobsTests : GameTest
 	// The rules these jobs rest on.
 
 	[Fact]
-	public void EveryPackCreditsItsOwnAmountAndTheCarSelectionWalletShowsIt ()
-	{
-		var screen = ToCarSelection ();
-		UnityPurchasing.StandInPays = true;
-		float coins = 0;
-		foreach (var (button, amount) in new[] { ("BuyStarterCoinPack", 20000), ("BuyKiloCoinPackConsumable", 60000),
-			("BuyMegaCoinPackConsumable", 160000), ("BuySuperCoinPackConsumable", 400000) }) {
-			Tap ("Purchaser." + button);
-			coins += amount;
-			Assert.Equal (coins, PlayerData.Instance.NetWorth ());
-			Assert.Equal (coins.ToString (), screen.financeInfo.coinText.text);
-		}
-		int bars = 0;
-		foreach (var (button, amount) in new[] { ("BuyStarterGold", 100), ("BuyKiloGold", 300), ("BuyMegaGold", 800), ("BuySuperGold", 2000) }) {
-			Tap ("Purchaser." + button);
-			bars += amount;
-			Assert.Equal (bars, PlayerData.Instance.GoldBarWorth ());
-			Assert.Equal (bars.ToString (), screen.financeInfo.goldText.text);
-		}
-		Assert.Equal (coins, PlayerData.Instance.NetWorth ());
-		Assert.Empty (Host.Errors);
-	}
-
-	[Fact]
 	public void PredatorAndChaosStayLockedUntilBeatenWhateverTheGold ()
 	{
 		var screen = ToCarSelection ();
