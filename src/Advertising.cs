@@ -8,24 +8,24 @@ using UnityEngine.Advertisements;
 /// </summary>
 public class Advertising : MonoBehaviour
 {
-	private static Advertising s_Advertising;
+	private static Advertising m_Advertising;
 	public static Advertising Instance
 	{
 		get {
-			if (!s_Advertising) {
-				s_Advertising = FindObjectOfType (typeof(Advertising)) as Advertising;
+			if (!m_Advertising) {
+				m_Advertising = FindObjectOfType (typeof(Advertising)) as Advertising;
 			}
-			return s_Advertising;
+			return m_Advertising;
 		}
 	}
 
 	void Awake ()
 	{
 		// The first ad object survives scene loads. Any later copy destroys its GameObject.
-		if (s_Advertising == null) {
+		if (m_Advertising == null) {
 			DontDestroyOnLoad (gameObject);
-			s_Advertising = this;
-		} else if (s_Advertising != this) {
+			m_Advertising = this;
+		} else if (m_Advertising != this) {
 			Destroy (gameObject);
 		}
 	}

@@ -8,24 +8,24 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class Bank : MonoBehaviour
 {
-	private static Bank s_Bank;
+	private static Bank m_Bank;
 	public static Bank m_Instance
 	{
 		get {
-			if (!s_Bank) {
-				s_Bank = FindObjectOfType (typeof(Bank)) as Bank;
+			if (!m_Bank) {
+				m_Bank = FindObjectOfType (typeof(Bank)) as Bank;
 			}
-			return s_Bank;
+			return m_Bank;
 		}
 	}
 
 	void Awake ()
 	{
 		// The first bank survives scene loads. Any later copy destroys its GameObject.
-		if (s_Bank == null) {
+		if (m_Bank == null) {
 			DontDestroyOnLoad (gameObject);
-			s_Bank = this;
-		} else if (s_Bank != this) {
+			m_Bank = this;
+		} else if (m_Bank != this) {
 			Destroy (gameObject);
 		}
 	}

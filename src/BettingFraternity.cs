@@ -7,24 +7,24 @@ using UnityEngine;
 /// </summary>
 public class BettingFraternity : MonoBehaviour
 {
-	private static BettingFraternity s_BettingFraternity;
+	private static BettingFraternity m_BettingFraternity;
 	public static BettingFraternity m_Instance
 	{
 		get {
-			if (!s_BettingFraternity) {
-				s_BettingFraternity = FindObjectOfType (typeof(BettingFraternity)) as BettingFraternity;
+			if (!m_BettingFraternity) {
+				m_BettingFraternity = FindObjectOfType (typeof(BettingFraternity)) as BettingFraternity;
 			}
-			return s_BettingFraternity;
+			return m_BettingFraternity;
 		}
 	}
 
 	void Awake ()
 	{
 		// The first fraternity survives scene loads. Any later copy destroys its GameObject.
-		if (s_BettingFraternity == null) {
+		if (m_BettingFraternity == null) {
 			DontDestroyOnLoad (gameObject);
-			s_BettingFraternity = this;
-		} else if (s_BettingFraternity != this) {
+			m_BettingFraternity = this;
+		} else if (m_BettingFraternity != this) {
 			Destroy (gameObject);
 		}
 	}

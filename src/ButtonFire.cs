@@ -6,14 +6,14 @@ using UnityEngine;
 /// </summary>
 public class ButtonFire : MonoBehaviour
 {
-	private static ButtonFire s_ButtonFire;
+	private static ButtonFire m_ButtonFire;
 	public static ButtonFire m_Instance
 	{
 		get {
-			if (!s_ButtonFire) {
-				s_ButtonFire = FindObjectOfType (typeof(ButtonFire)) as ButtonFire;
+			if (!m_ButtonFire) {
+				m_ButtonFire = FindObjectOfType (typeof(ButtonFire)) as ButtonFire;
 			}
-			return s_ButtonFire;
+			return m_ButtonFire;
 		}
 	}
 
@@ -21,7 +21,7 @@ public class ButtonFire : MonoBehaviour
 
 	void Awake ()
 	{
-		s_ButtonFire = this;
+		m_ButtonFire = this;
 	}
 
 	void OnEnable()

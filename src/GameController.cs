@@ -7,24 +7,24 @@ using UnityEngine;
 /// </summary>
 public class GameController : MonoBehaviour
 {
-	private static GameController s_GameController;
+	private static GameController m_GameController;
 	public static GameController instance
 	{
 		get {
-			if (!s_GameController) {
-				s_GameController = FindObjectOfType (typeof(GameController)) as GameController;
+			if (!m_GameController) {
+				m_GameController = FindObjectOfType (typeof(GameController)) as GameController;
 			}
-			return s_GameController;
+			return m_GameController;
 		}
 	}
 
 	void Awake ()
 	{
 		// The first one survives scene loads. Any later copy destroys its GameObject.
-		if (s_GameController == null) {
+		if (m_GameController == null) {
 			DontDestroyOnLoad (gameObject);
-			s_GameController = this;
-		} else if (s_GameController != this) {
+			m_GameController = this;
+		} else if (m_GameController != this) {
 			Destroy (gameObject);
 		}
 	}

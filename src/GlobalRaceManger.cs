@@ -9,14 +9,14 @@ using UnityEngine;
 /// </summary>
 public class GlobalRaceManger : MonoBehaviour
 {
-	private static GlobalRaceManger s_GlobalRaceManger;
+	private static GlobalRaceManger m_GlobalRaceManger;
 	public static GlobalRaceManger Instance
 	{
 		get {
-			if (!s_GlobalRaceManger) {
-				s_GlobalRaceManger = FindObjectOfType (typeof(GlobalRaceManger)) as GlobalRaceManger;
+			if (!m_GlobalRaceManger) {
+				m_GlobalRaceManger = FindObjectOfType (typeof(GlobalRaceManger)) as GlobalRaceManger;
 			}
-			return s_GlobalRaceManger;
+			return m_GlobalRaceManger;
 		}
 	}
 
@@ -35,7 +35,7 @@ public class GlobalRaceManger : MonoBehaviour
 
 	void Awake ()
 	{
-		s_GlobalRaceManger = this;
+		m_GlobalRaceManger = this;
 	}
 
 	public void InitNewRace(int totalLaps)

@@ -8,24 +8,24 @@ using UnityEngine;
 /// </summary>
 public class MusicManager : MonoBehaviour
 {
-	private static MusicManager s_MusicManager;
+	private static MusicManager m_MusicManager;
 	public static MusicManager Instance
 	{
 		get {
-			if (!s_MusicManager) {
-				s_MusicManager = FindObjectOfType (typeof(MusicManager)) as MusicManager;
+			if (!m_MusicManager) {
+				m_MusicManager = FindObjectOfType (typeof(MusicManager)) as MusicManager;
 			}
-			return s_MusicManager;
+			return m_MusicManager;
 		}
 	}
 
 	void Awake ()
 	{
 		// The first music manager survives scene loads. Any later copy destroys its GameObject.
-		if (s_MusicManager == null) {
+		if (m_MusicManager == null) {
 			DontDestroyOnLoad (gameObject);
-			s_MusicManager = this;
-		} else if (s_MusicManager != this) {
+			m_MusicManager = this;
+		} else if (m_MusicManager != this) {
 			Destroy (gameObject);
 		}
 		fullVolume = musicSource.volume;

@@ -6,20 +6,20 @@ using UnityEngine;
 /// </summary>
 public class PlayerAccess : MonoBehaviour
 {
-	private static PlayerAccess s_PlayerAccess;
+	private static PlayerAccess m_PlayerAccess;
 	public static PlayerAccess Instance
 	{
 		get {
-			if (!s_PlayerAccess) {
-				s_PlayerAccess = FindObjectOfType (typeof(PlayerAccess)) as PlayerAccess;
+			if (!m_PlayerAccess) {
+				m_PlayerAccess = FindObjectOfType (typeof(PlayerAccess)) as PlayerAccess;
 			}
-			return s_PlayerAccess;
+			return m_PlayerAccess;
 		}
 	}
 
 	void Awake ()
 	{
-		s_PlayerAccess = this;
+		m_PlayerAccess = this;
 	}
 
 	public void InitPlayer(GameObject player)

@@ -7,14 +7,14 @@ using UnityEngine;
 /// </summary>
 public class PlayerData : MonoBehaviour
 {
-	private static PlayerData s_PlayerData;
+	private static PlayerData m_PlayerData;
 	public static PlayerData Instance
 	{
 		get {
-			if (!s_PlayerData) {
-				s_PlayerData = FindObjectOfType (typeof(PlayerData)) as PlayerData;
+			if (!m_PlayerData) {
+				m_PlayerData = FindObjectOfType (typeof(PlayerData)) as PlayerData;
 			}
-			return s_PlayerData;
+			return m_PlayerData;
 		}
 	}
 
@@ -39,10 +39,10 @@ public class PlayerData : MonoBehaviour
 	void Awake ()
 	{
 		// The first one survives scene loads. Any later copy destroys its GameObject.
-		if (s_PlayerData == null) {
+		if (m_PlayerData == null) {
 			DontDestroyOnLoad (gameObject);
-			s_PlayerData = this;
-		} else if (s_PlayerData != this) {
+			m_PlayerData = this;
+		} else if (m_PlayerData != this) {
 			Destroy (gameObject);
 		}
 	}

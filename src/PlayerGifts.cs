@@ -6,24 +6,24 @@ using UnityEngine;
 /// </summary>
 public class PlayerGifts : MonoBehaviour
 {
-	private static PlayerGifts s_PlayerGifts;
+	private static PlayerGifts m_PlayerGifts;
 	public static PlayerGifts instance
 	{
 		get {
-			if (!s_PlayerGifts) {
-				s_PlayerGifts = FindObjectOfType (typeof(PlayerGifts)) as PlayerGifts;
+			if (!m_PlayerGifts) {
+				m_PlayerGifts = FindObjectOfType (typeof(PlayerGifts)) as PlayerGifts;
 			}
-			return s_PlayerGifts;
+			return m_PlayerGifts;
 		}
 	}
 
 	void Awake ()
 	{
 		// The first one survives scene loads. Any later copy destroys its GameObject.
-		if (s_PlayerGifts == null) {
+		if (m_PlayerGifts == null) {
 			DontDestroyOnLoad (gameObject);
-			s_PlayerGifts = this;
-		} else if (s_PlayerGifts != this) {
+			m_PlayerGifts = this;
+		} else if (m_PlayerGifts != this) {
 			Destroy (gameObject);
 		}
 	}

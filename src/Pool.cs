@@ -6,14 +6,14 @@ using UnityEngine;
 /// </summary>
 public class Pool : MonoBehaviour
 {
-	private static Pool s_Pool;
+	private static Pool m_Pool;
 	public static Pool instance
 	{
 		get {
-			if (!s_Pool) {
-				s_Pool = FindObjectOfType (typeof(Pool)) as Pool;
+			if (!m_Pool) {
+				m_Pool = FindObjectOfType (typeof(Pool)) as Pool;
 			}
-			return s_Pool;
+			return m_Pool;
 		}
 	}
 
@@ -24,7 +24,7 @@ public class Pool : MonoBehaviour
 
 	void Awake ()
 	{
-		s_Pool = this;
+		m_Pool = this;
 	}
 
 	void Start ()

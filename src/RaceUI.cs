@@ -9,20 +9,20 @@ using MovementEffects;
 /// </summary>
 public class RaceUI : MonoBehaviour
 {
-	private static RaceUI s_RaceUI;
+	private static RaceUI m_RaceUI;
 	public static RaceUI Instance
 	{
 		get {
-			if (!s_RaceUI) {
-				s_RaceUI = FindObjectOfType (typeof(RaceUI)) as RaceUI;
+			if (!m_RaceUI) {
+				m_RaceUI = FindObjectOfType (typeof(RaceUI)) as RaceUI;
 			}
-			return s_RaceUI;
+			return m_RaceUI;
 		}
 	}
 
 	void Awake ()
 	{
-		s_RaceUI = this;
+		m_RaceUI = this;
 	}
 
 	public GameObject raceCompletePanel;

@@ -6,20 +6,20 @@ using UnityEngine;
 /// </summary>
 public class RacersInfo : MonoBehaviour
 {
-	private static RacersInfo s_RacersInfo;
+	private static RacersInfo m_RacersInfo;
 	public static RacersInfo Instance
 	{
 		get {
-			if (!s_RacersInfo) {
-				s_RacersInfo = FindObjectOfType (typeof(RacersInfo)) as RacersInfo;
+			if (!m_RacersInfo) {
+				m_RacersInfo = FindObjectOfType (typeof(RacersInfo)) as RacersInfo;
 			}
-			return s_RacersInfo;
+			return m_RacersInfo;
 		}
 	}
 
 	void Awake ()
 	{
-		s_RacersInfo = this;
+		m_RacersInfo = this;
 	}
 
 	public GameObject[] racers;

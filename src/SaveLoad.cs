@@ -10,14 +10,14 @@ using UnityEngine;
 /// </summary>
 public class SaveLoad : MonoBehaviour
 {
-	private static SaveLoad s_SaveLoad;
+	private static SaveLoad m_SaveLoad;
 	public static SaveLoad Instance
 	{
 		get {
-			if (!s_SaveLoad) {
-				s_SaveLoad = FindObjectOfType (typeof(SaveLoad)) as SaveLoad;
+			if (!m_SaveLoad) {
+				m_SaveLoad = FindObjectOfType (typeof(SaveLoad)) as SaveLoad;
 			}
-			return s_SaveLoad;
+			return m_SaveLoad;
 		}
 	}
 
@@ -46,11 +46,11 @@ public class SaveLoad : MonoBehaviour
 	void Awake ()
 	{
 		// The first one survives scene loads. Any later copy destroys its GameObject.
-		if (s_SaveLoad == null) {
+		if (m_SaveLoad == null) {
 			DontDestroyOnLoad (gameObject);
-			s_SaveLoad = this;
+			m_SaveLoad = this;
 			Load ();
-		} else if (s_SaveLoad != this) {
+		} else if (m_SaveLoad != this) {
 			Destroy (gameObject);
 		}
 	}

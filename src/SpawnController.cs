@@ -7,14 +7,14 @@ using UnityEngine;
 /// </summary>
 public class SpawnController : MonoBehaviour
 {
-	private static SpawnController s_SpawnController;
+	private static SpawnController m_SpawnController;
 	public static SpawnController Instance
 	{
 		get {
-			if (!s_SpawnController) {
-				s_SpawnController = FindObjectOfType (typeof(SpawnController)) as SpawnController;
+			if (!m_SpawnController) {
+				m_SpawnController = FindObjectOfType (typeof(SpawnController)) as SpawnController;
 			}
-			return s_SpawnController;
+			return m_SpawnController;
 		}
 	}
 
@@ -23,7 +23,7 @@ public class SpawnController : MonoBehaviour
 
 	void Awake ()
 	{
-		s_SpawnController = this;
+		m_SpawnController = this;
 	}
 
 	public void SetUpPlayers(GameObject[] playerPrefabs, Vector3[] positions, Quaternion[] rotations, Transform parent, int numberOfRacers)

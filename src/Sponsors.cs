@@ -8,24 +8,24 @@ using UnityEngine;
 /// </summary>
 public class Sponsors : MonoBehaviour
 {
-	private static Sponsors s_Sponsors;
+	private static Sponsors m_Sponsors;
 	public static Sponsors m_Instance
 	{
 		get {
-			if (!s_Sponsors) {
-				s_Sponsors = FindObjectOfType (typeof(Sponsors)) as Sponsors;
+			if (!m_Sponsors) {
+				m_Sponsors = FindObjectOfType (typeof(Sponsors)) as Sponsors;
 			}
-			return s_Sponsors;
+			return m_Sponsors;
 		}
 	}
 
 	void Awake ()
 	{
 		// The first sponsors object survives scene loads. Any later copy destroys its GameObject.
-		if (s_Sponsors == null) {
+		if (m_Sponsors == null) {
 			DontDestroyOnLoad (gameObject);
-			s_Sponsors = this;
-		} else if (s_Sponsors != this) {
+			m_Sponsors = this;
+		} else if (m_Sponsors != this) {
 			Destroy (gameObject);
 		}
 

@@ -6,24 +6,24 @@ using UnityEngine;
 /// </summary>
 public class TimeMachine : MonoBehaviour
 {
-	private static TimeMachine s_TimeMachine;
+	private static TimeMachine m_TimeMachine;
 	public static TimeMachine m_Instance
 	{
 		get {
-			if (!s_TimeMachine) {
-				s_TimeMachine = FindObjectOfType (typeof(TimeMachine)) as TimeMachine;
+			if (!m_TimeMachine) {
+				m_TimeMachine = FindObjectOfType (typeof(TimeMachine)) as TimeMachine;
 			}
-			return s_TimeMachine;
+			return m_TimeMachine;
 		}
 	}
 
 	void Awake ()
 	{
 		// The first timer survives scene loads. Any later copy destroys its GameObject.
-		if (s_TimeMachine == null) {
+		if (m_TimeMachine == null) {
 			DontDestroyOnLoad (gameObject);
-			s_TimeMachine = this;
-		} else if (s_TimeMachine != this) {
+			m_TimeMachine = this;
+		} else if (m_TimeMachine != this) {
 			Destroy (gameObject);
 		}
 	}
