@@ -79,6 +79,5 @@ public static partial class GameScenes
 		var achievements = b.One<Achievements> ();
 		foreach (var f in new[] { "ach1Prize", "ach2Prize", "ach3Prize", "ach4Prize", "ach5Prize", "ach6Prize", "ach7Prize", "ach8Prize" })
 			SceneBuilder.Set (achievements, f, 10);  // gold bars
-		b.One<Mechanic> ().fixAmount = 500f;
 	}
 }

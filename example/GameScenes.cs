@@ -47,7 +47,7 @@ public static partial class GameScenes
 	{
 		b.One<PlayerData> ();
 		b.One<PlayerGifts> ();
-		b.One<GameController> ();
+		b.One<GameController> ().req1on1Fee = 100;  // gold bars for beating Predator or Chaos
 		b.One<Bank> ();
 		b.One<BettingFraternity> ();
 		b.One<Sponsors> ();
@@ -63,6 +63,7 @@ public static partial class GameScenes
 		SceneBuilder.Set (b.Add<MusicManager> (music), "musicSource", b.Add<AudioSource> (music));
 		b.One<Advertising> ();
 		b.One<TimeMachine> ();
+		b.One<Mechanic> ().fixAmount = 500f;
 		b.One<SaveLoad> ();
 	}
 

@@ -653,6 +653,9 @@ public class CareerManager : MonoBehaviour {
 	/// </summary>
 	public void RestartLevel(int value)
 	{
+		// The competition's properties, its number among them, so the car chosen next is checked
+		// against its grade.
+		CSProps ();
 		ResetValues ();
 		notFirstTime = false;
 		Sponsors.m_Instance.SetSponsor (false);

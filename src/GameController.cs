@@ -324,8 +324,9 @@ public class GameController : MonoBehaviour
 
 	/// <summary>
 	/// After a career race: the double prize gift is used up by a cup or sponsor race, then the
-	/// career, the disciplinary committee and the mechanic move on. A completed championship opens
-	/// the financial report again.
+	/// career and the mechanic move on, and the disciplinary committee only when the race drawn next
+	/// is one it counts (cup or sponsor), not a one-on-one. A completed championship opens the
+	/// financial report again.
 	/// </summary>
 	public void UpdateState()
 	{
@@ -334,7 +335,9 @@ public class GameController : MonoBehaviour
 		}
 
 		CareerManager.m_Instance.UpdateState ();
-		DisciplinaryCommittee.m_Instance.UpdateDC ();
+		if (CareerManager.m_Instance.m_CR || CareerManager.m_Instance.m_SR) {
+			DisciplinaryCommittee.m_Instance.UpdateDC ();
+		}
 		Mechanic.m_Instance.UpdateMechanic ();
 
 		if (CareerManager.m_Instance.currentChampCompleted) {

@@ -28,7 +28,17 @@ public class Mechanic : MonoBehaviour
 
     private void Awake()
     {
-        m_Instance = this;
+        // The first mechanic survives scene loads, so a race's damage reaches it. Any later copy
+        // destroys its GameObject.
+        if (m_Instance == null)
+        {
+            DontDestroyOnLoad(gameObject);
+            m_Instance = this;
+        }
+        else if (m_Instance != this)
+        {
+            Destroy(gameObject);
+        }
     }
 
     private void OnEnable()

@@ -3,9 +3,10 @@ using System.Collections.Generic;
 using MovementEffects;
 
 /// <summary>
-/// The player's counterpart of EnemyHealth: health by grade, shown on the race HUD's slider. Hits do
-/// nothing while the shield covers the car. At zero health the car explodes, and three seconds later
-/// it is back on the track with full health.
+/// The player's counterpart of EnemyHealth: health by grade, less the disciplinary committee's cut
+/// while a career car is sanctioned, shown on the race HUD's slider. Hits do nothing while the shield
+/// covers the car; a major hit also knocks out a weapon pod for the mechanic to repair. At zero
+/// health the car explodes, and three seconds later it is back on the track with its starting health.
 /// </summary>
 public class PlayerHealth : MonoBehaviour, IShootable
 {
@@ -20,6 +21,7 @@ public class PlayerHealth : MonoBehaviour, IShootable
 
 	private CarPlayerControl m_CarPlayerControl;
 	private CarControllerAid m_CarControllerAid;
+	private CarWeapon m_CarWeapon;
 	private HealthEffects m_HealthEffects;
 	private Rigidbody m_RBody;
 
@@ -32,6 +34,7 @@ public class PlayerHealth : MonoBehaviour, IShootable
 		m_CarPlayerControl = GetComponent<CarPlayerControl>();
 		m_CarControllerAid = GetComponent<CarControllerAid>();
 		m_HealthEffects = GetComponent<HealthEffects>();
+		m_CarWeapon = GetComponentInChildren<CarWeapon>();
 
 		// The same grades as EnemyHealth: HA 175, HB 150, HC 125, HD 100.
 		if (m_HealthEffects.m_HealthGrades == HealthGrades.HA)
@@ -42,6 +45,10 @@ public class PlayerHealth : MonoBehaviour, IShootable
 			startingHealth = 125;
 		if (m_HealthEffects.m_HealthGrades == HealthGrades.HD)
 			startingHealth = 100;
+
+		// A career car under the committee's sanction starts with that fraction of its health taken.
+		if (GameController.instance.m_GameState == GameStates.GameState.Career && DisciplinaryCommittee.m_Instance.ResourcesSanctioned())
+			startingHealth -= startingHealth * DisciplinaryCommittee.m_Instance.HealthPercentage;
 
 		currentHealth = startingHealth;
 
@@ -65,6 +72,7 @@ public class PlayerHealth : MonoBehaviour, IShootable
 			return;
 
 		Explode();
+		m_CarWeapon.Damage();
 		Damage(amount, true);
 	}
 

@@ -40,10 +40,11 @@ public class CareerJobsTests : GameTest
 	}
 
 	/// <summary>
-	/// The hub's next race (one-on-ones declined, fraternity offers turned down), finished in that
-	/// place, its results (and a cup race's standings), then Next back to the hub.
+	/// The hub's next race (one-on-ones declined, fraternity offers turned down), checked in the race
+	/// if asked, finished in that place, its results (and a cup race's standings), then Next back to
+	/// the hub.
 	/// </summary>
-	void RaceFromHub (int place)
+	void RaceFromHub (int place, System.Action inRace = null)
 	{
 		while (Career.m_OOO && !Victory.victoryPanel.activeSelf)
 			Tap ("OneOnOneScreen.DeclineChallenge");
@@ -55,6 +56,7 @@ public class CareerJobsTests : GameTest
 		Tap ("CareerControl.ToNextRace");
 		Wait (3f);
 		Assert.Contains (SceneManager.GetActiveScene ().buildIndex, GameScenes.RaceTracks);
+		inRace?.Invoke ();
 		FinishRace (place);
 		Wait (2.5f);
 		if (cup) {
@@ -96,7 +98,7 @@ public class CareerJobsTests : GameTest
 	}
 
 	[Fact]
-	public void CompetitionOneIsChosenAndRestartsWhileTwoIsRefusedUntilOneIsWon ()
+	public void CompetitionOneIsChosenAndRestartsWhileTwoIsRefusedUntilOneIsWonAndThreeTakesAGradeBCar ()
 	{
 		StartCareer ();
 		Tap ("CareerControl.ToCompetitions");
@@ -122,6 +124,16 @@ public class CareerJobsTests : GameTest
 		Assert.Equal (1, Career.raceNo);  // the hub's update drew the first race
 		RaceFromHub (1);
 		Assert.Equal ("Adofo Industries", Hub.sponsorText.text);
+
+		// With C2 won (set past play), C3 asks for a grade B car: the grade C car is refused.
+		Career.SetCompC2 (true);
+		Tap ("CareerControl.ToCompetitions");
+		Tap ("CometitionsUI.C3");
+		Tap ("CometitionsUI.yesButton");
+		Tap ("CareerControl.ToCarSelectionScreen");
+		Wait (3f);
+		Tap ("CarSelectionScreen.SelectVehicle");
+		Assert.StartsWith ("The car you are selecting is lower than the car grade required", QuickRaceInfo.instance.infoText.text);
 		Assert.Empty (Host.Errors);
 	}
 
@@ -307,11 +319,15 @@ public class CareerJobsTests : GameTest
 		RaceToTheSentence (2, 45);
 		Assert.True (DCUI.m_Instance.multipleBtnsOne.activeSelf);  // no free lawyer held
 		Tap ("DCUI.Close");
+		Career.breakPoints [3] = Career.raceNo;  // a one-on-one drawn after the charged race (set past play)
 		RaceFromHub (1);
+		Tap ("OneOnOneScreen.DeclineChallenge");
 		Assert.Equal ("Punishment: 4 races without weapons and a -50% starting health or a fine of 1500 gold coins", DCUI.m_Instance.m_InfoPanelText.text);
 		Assert.True (DC.BeenFined ());
 		Assert.True (DC.ResourcesSanctioned ());
 		Tap ("DCUI.Close");
+		// The sanctioned car starts its race with half of its grade's 175 health.
+		RaceFromHub (1, () => Assert.Equal (87.5f, SpawnController.Instance.GetAllSpawnedPlayers () [0].GetComponent<PlayerHealth> ().currentHealth));
 
 		Tap ("CareerControl.ToBank");
 		Player.TakeFromNetWorth (Player.NetWorth ());

@@ -47,12 +47,13 @@ public class CareerServicesJobsTests : GameTest
 		career.UpdateState ();
 	}
 
-	// The coming career race, finished in pos, then Next back to the hub.
-	static void Race (int pos, string next = "CareerControl.ToNextRace")
+	// The coming career race, checked in the race if asked, finished in pos, then Next back to the hub.
+	static void Race (int pos, string next = "CareerControl.ToNextRace", System.Action inRace = null)
 	{
 		Tap (next);
 		Wait (14f);  // through the countdown
 		Assert.Contains (SceneManager.GetActiveScene ().buildIndex, GameScenes.RaceTracks);
+		inRace?.Invoke ();
 		Tap ("RaceGameController.RaceComplete " + pos);
 		Wait (5f);
 		Tap ("RaceGameController.Next");
@@ -191,7 +192,7 @@ public class CareerServicesJobsTests : GameTest
 		player.AddToGoldBar (30);  // bought at the shop
 		Tap ("SuperOneOnOne.RequestPredator");
 		Race (1, "SuperOneOnOne.Pay");
-		Assert.Equal (0, player.GoldBarWorth () - GameController.instance.Req11Fee ());
+		Assert.Equal (100, player.GoldBarWorth ());  // the prize; the 30 paid
 		Assert.True (SaveLoad.Instance.AchievementsCompleted ((int)EAchievements.Predator));
 		Assert.False (GameController.instance.isReqOOO);
 		Assert.Empty (Host.Errors);
@@ -325,20 +326,23 @@ public class CareerServicesJobsTests : GameTest
 	public void ADamagedCarIsRepairedWhenTheMechanicsTimeIsUpOrAtOnceWhenPaid ()
 	{
 		ToHub ();
+		PickChampionshipCar ();
 		var mechanic = Mechanic.m_Instance;
-		// A race's damage, as CarWeapon reports it, then the career's update after the race.
-		mechanic.p1L = mechanic.p2R = true;
-		mechanic.SetFix (true);
-		GameController.instance.UpdateState ();
-		Wait (5f);
-		Assert.True (mechanic.p1L);
+		bool Damaged () => mechanic.p1L || mechanic.p1R || mechanic.p2L || mechanic.p2R;
+		if (ooo.oooPanelOne.activeSelf)
+			Tap ("OneOnOneScreen.DeclineChallenge");
+		// An enemy's missile hits the player's car, as CarMissile delivers it: a pod is knocked out.
+		Race (1, inRace: () => SpawnController.Instance.GetAllSpawnedPlayers () [0].GetComponent<PlayerHealth> ().TakeMissileHit (10f));
+		Wait (2f);
+		Assert.True (Damaged ());
 		Host.Run (600f, 1f);
-		Assert.False (mechanic.p1L || mechanic.p2R);
+		Assert.False (Damaged ());
 		Assert.Equal (0f, TimeMachine.m_Instance.GetTime ());
 
 		mechanic.p1R = true;
 		mechanic.SetFix (true);
 		GameController.instance.UpdateState ();
+		player.TakeFromNetWorth (player.NetWorth ());  // the race's prize spent
 		Tap ("Mechanic.PayFix");  // 500 coins it does not have
 		Assert.True (mechanic.p1R);
 		player.AddToNetWorth (600);
