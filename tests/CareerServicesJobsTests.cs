@@ -329,12 +329,9 @@ public class CareerServicesJobsTests : GameTest
 		PickChampionshipCar ();
 		var mechanic = Mechanic.m_Instance;
 		bool Damaged () => mechanic.p1L || mechanic.p1R || mechanic.p2L || mechanic.p2R;
-		if (ooo.oooPanelOne.activeSelf)
-			Tap ("OneOnOneScreen.DeclineChallenge");
 		// An enemy's missile hits the player's car, as CarMissile delivers it: a pod is knocked out.
 		Race (1, inRace: () => SpawnController.Instance.GetAllSpawnedPlayers () [0].GetComponent<PlayerHealth> ().TakeMissileHit (10f));
-		Wait (2f);
-		Assert.True (Damaged ());
+		Assert.True (Damaged ());  // in the kept mechanic, whose repair the hub's update started
 		Host.Run (600f, 1f);
 		Assert.False (Damaged ());
 		Assert.Equal (0f, TimeMachine.m_Instance.GetTime ());
