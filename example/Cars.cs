@@ -88,34 +88,38 @@ public static partial class GameScenes
 		detect.layer = DetectLayer;
 		var explosion = Child ("Explosion", car, Vector3.zero);
 		var hit = Child ("Hit", car, Vector3.zero);
-		var gun = Child ("Gun", weapon, new Vector3 (0, 0, 2));
-		var flash = Child ("Flash", gun, Vector3.zero);
-		var launcher = Child ("Launcher", car, Vector3.zero);
+		// CarWeapon's mounts: the first gun, the second (off until chosen) and the launcher.
+		var carWeapon = weapon.AddComponent<CarWeapon> ();
+		carWeapon.m_PrimWepOne = Child ("PrimWepOne", weapon, Vector3.zero);
+		carWeapon.m_PrimWepTwo = Child ("PrimWepTwo", weapon, Vector3.zero);
+		var launcher = carWeapon.m_SecWeapon = Child ("Launcher", weapon, Vector3.zero);
 		launcher.layer = DetectLayer;
 		var launch1 = Child ("Launch1", launcher, new Vector3 (0, 0, 4));
 		var launch2 = Child ("Launch2", launcher, new Vector3 (0, 0, 4));
 
-		var carWeapon = weapon.AddComponent<CarWeapon> ();
 		var enemyDetect = Sphere<Collider> (detect, 25f, true).gameObject.AddComponent<EnemyDetect> ();
 		Sphere<Collider> (hitArea, 3f, false);
-		gun.AddComponent<AudioSource> ();
-		var control = gun.AddComponent<WeaponControl> ();
-		var aiGun = gun.AddComponent<AIGunOne> ();
-		aiGun.m_EnemyDetect = enemyDetect;
-		aiGun.rayStartPoint = aiGun.m_LineShot1 = gun.transform;
-		aiGun.m_GunLine1 = gun.AddComponent<LineRenderer> ();
-		aiGun.m_Light1 = gun.AddComponent<Light> ();
-		aiGun.noOfBarrels = 1;
-		SceneBuilder.Set (aiGun, "muzzleFlash", flash);
-		var playerGun = gun.AddComponent<OneBarPGun> ();
-		playerGun.rayStartPoint = playerGun.m_LineShot1 = playerGun.m_LineShot2 = gun.transform;
-		playerGun.m_GunLine1 = playerGun.m_GunLine2 = aiGun.m_GunLine1;
-		playerGun.m_Light1 = playerGun.m_Light2 = aiGun.m_Light1;
-		playerGun.hitDamage = 10f;
-		playerGun.FireRateA = playerGun.FireRateB = playerGun.FireRateC = 0.2f;
-		playerGun.FireRateD = playerGun.FireRateE = playerGun.FireRateF = 0.2f;
-		playerGun.RangeA = playerGun.RangeB = playerGun.RangeC = 40f;
-		playerGun.noOfBarrels = 1;
+		// Each mount's gun: the player's fires with PlayerWepCon's p1 or p2 values, by its grade.
+		foreach (var mount in new[] { carWeapon.m_PrimWepOne, carWeapon.m_PrimWepTwo }) {
+			var gun = Child ("Gun", mount, new Vector3 (0, 0, 2));
+			var flash = Child ("Flash", gun, Vector3.zero);
+			gun.AddComponent<AudioSource> ();
+			gun.AddComponent<WeaponControl> ();
+			var aiGun = gun.AddComponent<AIGunOne> ();
+			aiGun.m_EnemyDetect = enemyDetect;
+			aiGun.rayStartPoint = aiGun.m_LineShot1 = gun.transform;
+			aiGun.m_GunLine1 = gun.AddComponent<LineRenderer> ();
+			aiGun.m_Light1 = gun.AddComponent<Light> ();
+			aiGun.noOfBarrels = 1;
+			SceneBuilder.Set (aiGun, "muzzleFlash", flash);
+			var playerGun = gun.AddComponent<OneBarPGun> ();
+			playerGun.rayStartPoint = playerGun.m_LineShot1 = playerGun.m_LineShot2 = gun.transform;
+			playerGun.m_GunLine1 = playerGun.m_GunLine2 = aiGun.m_GunLine1;
+			playerGun.m_Light1 = playerGun.m_Light2 = aiGun.m_Light1;
+			playerGun.noOfBarrels = 1;
+			SceneBuilder.Set (playerGun, "m_Primary", mount == carWeapon.m_PrimWepOne ? "POC" : "PTC");
+		}
+		carWeapon.m_PrimWepTwo.SetActive (false);
 		var sm = launcher.AddComponent<TwoBarSMLauncher> ();
 		sm.launch1 = launch1.transform;
 		sm.launch2 = launch2.transform;
@@ -185,7 +189,8 @@ public static partial class GameScenes
 		handle.m_EnemyDetectTransform = detect;
 		handle.plWepObject = plWep;
 		handle.m_HealthAidGameObjects = new[] { hitArea };
-		control.m_PlayerHandle = handle;
+		foreach (var control in car.GetComponentsInChildren<WeaponControl> (true))
+			control.m_PlayerHandle = handle;
 		car.AddComponent<RaceEventsListener> ();
 		foreach (var c in car.GetComponentsInChildren<MonoBehaviour> (true))
 			SceneBuilder.Wire (c, null);

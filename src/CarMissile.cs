@@ -64,7 +64,7 @@ public class CarMissile : MonoBehaviour {
         {
             // Without a target, the missile moves one unit per physics step regardless of
             // missleSpeed.
-            myTransform.Translate(myTransform.forward);
+            myTransform.Translate(Vector3.forward);
         }
         else
         {
@@ -107,8 +107,8 @@ public class CarMissile : MonoBehaviour {
                 if (shootable != null)
                 {
                     // Whenever IShootable is present, this assumes a PowerUps on the hit object or
-                    // one of its parents. No damage is dealt while its isShield is set.
-                    if(!missileWasFiredAt.isShield)
+                    // one of its parents. No damage is dealt while its isShield or immune is set.
+                    if(!missileWasFiredAt.isShield && !missileWasFiredAt.immune)
                     {
 
                         shootable.TakeMajorHit(missileDamage);

@@ -75,6 +75,14 @@ public class OneBarPGun : MonoBehaviour
 			timeBetweenBullets = FireRateF;
 			break;
 		}
+
+		// The player's values, upgrades added by PlayerWepCon, replace the grade's: the PO grades are
+		// the first primary weapon, the PT grades the second.
+		PlayerWepCon wepCon = GetComponentInParent<PlayerWepCon> ();
+		bool primaryOne = m_Primary < GunGrades.Primary.PTA;
+		hitDamage = primaryOne ? wepCon.p1Damage : wepCon.p2Damage;
+		range = primaryOne ? wepCon.p1Range : wepCon.p2Range;
+		timeBetweenBullets = primaryOne ? wepCon.p1FireRate : wepCon.p2FireRate;
 	}
 
 	
