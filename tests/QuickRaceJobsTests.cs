@@ -70,6 +70,21 @@ public class QuickRaceJobsTests : GameTest
 	static Transform PlayerCar => RaceGameController.Instance.playerGO1.transform;
 	static List<Transform> Racers => SpawnController.Instance.GetAllSpawnedPlayers ();
 
+	// Once the weapons are on, 13 s into the race, a rival with no shield put 42 m ahead of the
+	// player's car (out of the base range of 40, inside the upgraded 44) and one frame of the trigger:
+	// what the shot took.
+	static float ShotAtARival ()
+	{
+		Wait (13f);
+		var rival = Racers.Skip (1).First (r => !r.GetComponent<PowerUps> ().isShield);
+		var health = rival.GetComponent<EnemyHealth> ();
+		rival.position = PlayerCar.position + PlayerCar.forward * 42f;
+		float before = health.currentHealth;
+		Tap ("input Fire1 1");
+		Wait (0.05f);
+		return before - health.currentHealth;
+	}
+
 	void AssertSaw (params string[] lines)
 	{
 		foreach (var line in lines)
@@ -137,6 +152,17 @@ public class QuickRaceJobsTests : GameTest
 		Assert.Equal (20000f - 3000f - 5000f - 4 * 1000f - 1250f, PlayerData.Instance.NetWorth ());
 		Tap ("CarSelectionScreen.BackFromWeaponUpgrade");
 		Tap ("CarSelectionScreen.SelectVehicle");
+		Tap ("CarSelectionScreen.ChooseWeaponAndMoveOn");
+		Wait (2f);
+
+		// The first gun fires with its upgraded damage and range.
+		Assert.Equal (12f, ShotAtARival ());
+		Tap ("input Fire1 0");
+		RaceGameController.Instance.RaceComplete (1);  // the race decided, to choose again
+		Tap ("RaceGameController.Next");
+		Wait (3f);
+		ToCarSelection ();
+		Tap ("CarSelectionScreen.SelectVehicle");
 		Tap ("CarSelectionScreen.NextWeapon");
 		Tap ("CarSelectionScreen.ChooseWeaponAndMoveOn");
 		Wait (2f);
@@ -150,6 +176,7 @@ public class QuickRaceJobsTests : GameTest
 		Assert.True (weapon.m_SecWeapon.activeSelf);
 		var wepCon = PlayerCar.GetComponent<PlayerWepCon> ();
 		Assert.Equal (new[] { 12f, 14f, 44f, 44f }, new[] { wepCon.p1Damage, wepCon.p2Damage, wepCon.p1Range, wepCon.p2Range });
+		Assert.Equal (14f, ShotAtARival ());  // the second gun fires, the first does not
 		Assert.Empty (Host.Errors);
 	}
 

@@ -170,6 +170,15 @@ public class RaceTests : GameTest
 		Assert.Equal (0, shooter.GetComponent<CarAmmo> ().NoOfSecAmmo ());
 		Assert.True (target.GetComponent<IsTargetted> ().isMissileTargetted);
 		Assert.Equal (health.startingHealth - 15f, health.currentHealth);
+
+		// On the second straight, heading +x, no racer is ahead in z: the missiles fly on untargeted,
+		// ahead of their car, into the rival there.
+		shooter.position = new Vector3 (30, 0, 100);
+		shooter.rotation = Quaternion.LookRotation (Vector3.right);
+		target.position = shooter.position + shooter.forward * 20f;
+		shooter.GetComponent<CarAmmo> ().AddMissiles (2);
+		Host.Run (1.7f);  // still in the countdown, when the guns are off
+		Assert.Equal (health.startingHealth - 45f, health.currentHealth);
 		Assert.Empty (Host.Errors);
 	}
 }
