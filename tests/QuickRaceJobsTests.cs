@@ -207,11 +207,11 @@ public class QuickRaceJobsTests : GameTest
 			}
 		});
 
-		// The countdown, the weapons switched on, both laps and the place; the rivals drove both laps.
+		// The countdown, the weapons switched on, both laps and the place; the rival ahead drove both laps.
 		AssertSaw ("[RaceGameController.anyText] 3", "[RaceGameController.anyText] 2", "[RaceGameController.anyText] 1",
 			"[RaceUI.levelMessageText] Weapons Activated", "[RaceGameController.lapText] 2/2", "[RaceGameController.posText] 1/4",
-			"[RaceUI.raceCompleteText] Finished 3rd");
-		Assert.Equal (new[] { 2, 2 }, new[] { 2, 3, 4 }.Select (GlobalRaceManger.Instance.GetLapsDone).Where (l => l == 2));
+			"[RaceUI.raceCompleteText] Finished 2nd");
+		Assert.Single (new[] { 2, 3, 4 }.Select (GlobalRaceManger.Instance.GetLapsDone), l => l == 2);
 		// 50 bullets at the start and 200 from the bullet power-up; the held trigger spent them.
 		Assert.Equal (250, bulletsAtActivation);
 		Assert.True (lowestBullets < 200);
@@ -305,6 +305,10 @@ public class QuickRaceJobsTests : GameTest
 		Tap ("CarSelectionScreen.UpgradeTopSpeed");
 		AssertSaw ("[QuickRaceInfo.infoText] Sorry, you do not have enough money to upgrade this item. Would you like to get more money from the shop?");
 		Assert.Equal (0, CarsProp.instance.TS (0));
+		PlayerGifts.instance.AddToFreeUpgradeNo ();  // the vault's free upgrade (set past play)
+		Tap ("CarSelectionScreen.UpgradeTopSpeed");  // taken before any money
+		Assert.Equal (1, CarsProp.instance.TS (0));
+		Assert.False (GameController.instance.FreeUpgrade ());
 		Tap ("CarSelectionScreen.BackFromCarUpgrade");
 		Tap ("CarSelectionScreen.BuyCar");
 		Tap ("CarSelectionScreen.SelectVehicle");

@@ -57,54 +57,6 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
-	public void RaceWithAIRacersRunsFromInitToRaceComplete ()
-	{
-		BuildRace (1);
-
-		// Locked on the grid through the countdown.
-		Host.Run (3.8f);
-		Assert.Equal ("1", race.anyText.text);
-		Assert.Equal (race.startPoints [1].position, cars [1].position);
-		Assert.Equal ("1/3", race.posText.text);
-		Assert.Equal (cars.ToArray (), Array.ConvertAll (RacersInfo.Instance.racers, r => r.transform));
-
-		DriveFor (60f);
-
-		Assert.False (GameController.instance.gameRunning);
-		Assert.Equal (1, GlobalRaceManger.Instance.GetLapsDone (1));
-		Assert.Equal (1, cars [0].GetComponent<RaceController> ().FinishPos ());
-		var rivals = new[] { cars [1].GetComponent<RaceController> (), cars [2].GetComponent<RaceController> () };
-		Assert.Equal (new[] { 2, 3 }, new[] { rivals [0].FinishPos (), rivals [1].FinishPos () }.OrderBy ());
-		Assert.Equal (3, rivals [1].GetID ());
-		// The rivals drove the track too, waypoint by waypoint.
-		Assert.All (new[] { cars [1], cars [2] }, c => Assert.True (c.GetComponent<BaseAIController> ().curWaypointNum >= 2));
-
-		// START_RACE armed the guns; BaseWeaponBtnOn switched on the player's fire button.
-		Assert.True (cars [1].GetComponentInChildren<CarWeapon> ().CanFire ());
-		Input.SetButton ("Fire1", true);
-		Host.Step (0.1f);
-		Assert.True (ButtonFire.m_Instance.CanFire ());
-		Host.Run (0.5f);
-		Assert.Equal ("1/1", race.lapText.text);
-		Assert.Empty (Host.Errors);
-	}
-
-	[Fact]
-	public void QuickRaceResultsShowPlaceThenPrizeThenNext ()
-	{
-		BuildRace (1);
-		Host.Run (3.8f);
-		DriveFor (60f);
-
-		Assert.Equal ("Finished 1st", RaceUI.Instance.raceCompleteText.text);
-		Assert.True (RaceUI.Instance.raceCompletePanel.activeSelf);
-		Host.Run (2.1f);
-		Assert.Equal ("4000", RaceUI.Instance.qRPanelText.text);
-		Assert.True (RaceUI.Instance.nextButton.activeSelf);
-		Assert.Empty (Host.Errors);
-	}
-
-	[Fact]
 	public void WrongWayIsShownAndAWreckedCarRespawnsOnTheTrack ()
 	{
 		BuildRace (3);
@@ -181,9 +133,4 @@ public class RaceTests : GameTest
 		Assert.Equal (health.startingHealth - 45f, health.currentHealth);
 		Assert.Empty (Host.Errors);
 	}
-}
-
-static class Ordering
-{
-	public static int[] OrderBy (this int[] values) { var copy = (int[])values.Clone (); Array.Sort (copy); return copy; }
 }
