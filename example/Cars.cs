@@ -88,7 +88,7 @@ public static partial class GameScenes
 		detect.layer = DetectLayer;
 		var explosion = Child ("Explosion", car, Vector3.zero);
 		var hit = Child ("Hit", car, Vector3.zero);
-		// CarWeapon's mounts: the first gun, the second (off until chosen) and the launcher.
+		// CarWeapon's mounts: the first gun, the second (off until chosen) and the launcher (off until bought).
 		var carWeapon = weapon.AddComponent<CarWeapon> ();
 		carWeapon.m_PrimWepOne = Child ("PrimWepOne", weapon, Vector3.zero);
 		carWeapon.m_PrimWepTwo = Child ("PrimWepTwo", weapon, Vector3.zero);
@@ -120,6 +120,7 @@ public static partial class GameScenes
 			SceneBuilder.Set (playerGun, "m_Primary", mount == carWeapon.m_PrimWepOne ? "POC" : "PTC");
 		}
 		carWeapon.m_PrimWepTwo.SetActive (false);
+		launcher.SetActive (false);
 		var sm = launcher.AddComponent<TwoBarSMLauncher> ();
 		sm.launch1 = launch1.transform;
 		sm.launch2 = launch2.transform;

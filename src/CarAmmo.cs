@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A car's ammunition: bullets for the primary guns and missiles for the secondary weapon, each kept
-/// between zero and its capacity.
+/// A car's ammunition: bullets for the primary guns and missiles for the secondary weapon. Each count
+/// is stored as given, with no bounds here; the power-ups cut a pickup back to the capacity.
 /// </summary>
 public class CarAmmo : MonoBehaviour
 {

@@ -85,6 +85,16 @@ public class QuickRaceJobsTests : GameTest
 		return before - health.currentHealth;
 	}
 
+	/// <summary>Missiles held with a rival 20 m ahead: how many are left 2 s later.</summary>
+	static int MissilesLeftNearARival ()
+	{
+		var ammo = PlayerCar.GetComponent<CarAmmo> ();
+		ammo.AddMissiles (2);  // as the Missile Fill advantage or a power-up gives them (set past play)
+		Racers.Skip (1).First (r => !r.GetComponent<PowerUps> ().isShield).position = PlayerCar.position + PlayerCar.forward * 20f;
+		Wait (2f);
+		return ammo.NoOfSecAmmo ();
+	}
+
 	void AssertSaw (params string[] lines)
 	{
 		foreach (var line in lines)
@@ -141,9 +151,7 @@ public class QuickRaceJobsTests : GameTest
 		AssertSaw ("[CarSelectionScreen.weaponTypeText] Primary Weapon Two", "[CarSelectionScreen.weaponPriceText] 3000");
 		Assert.True (CarSelectionScreen.m_Instance.buyWepButton.activeSelf);
 		Tap ("CarSelectionScreen.BuyP2Weapon");
-		Tap ("CarSelectionScreen.BuySecWeapon");
 		Assert.True (CarSelectionScreen.m_Instance.chooseWepButton.activeSelf);
-		Assert.False (CarSelectionScreen.m_Instance.secWepPanel.activeSelf);
 		Tap ("CarSelectionScreen.BackFromWepSelection");
 
 		Tap ("CarSelectionScreen.ToWeaponUpgrade");  // the second gun, now bought, can be upgraded
@@ -151,25 +159,28 @@ public class QuickRaceJobsTests : GameTest
 			Tap ("CarSelectionScreen." + upgrade);
 		Assert.Equal ("1250", CarSelectionScreen.m_Instance.p1Text.text);
 		Assert.Equal ("1562", CarSelectionScreen.m_Instance.p2Text.text);
-		Assert.Equal (20000f - 3000f - 5000f - 4 * 1000f - 1250f, PlayerData.Instance.NetWorth ());
+		Assert.Equal (20000f - 3000f - 4 * 1000f - 1250f, PlayerData.Instance.NetWorth ());
 		Tap ("CarSelectionScreen.BackFromWeaponUpgrade");
 		Tap ("CarSelectionScreen.SelectVehicle");
 		Tap ("CarSelectionScreen.ChooseWeaponAndMoveOn");
 		Wait (2f);
 
-		// The first gun fires with its upgraded damage and range.
+		// The first gun fires with its upgraded damage and range; without the secondary weapon no missile flies.
 		Assert.Equal (12f, ShotAtARival ());
 		Tap ("input Fire1 0");
+		Assert.Equal (2, MissilesLeftNearARival ());
 		RaceGameController.Instance.RaceComplete (1);  // the race decided, to choose again
 		Tap ("RaceGameController.Next");
 		Wait (3f);
 		ToCarSelection ();
 		Tap ("CarSelectionScreen.SelectVehicle");
 		Tap ("CarSelectionScreen.NextWeapon");
+		Tap ("CarSelectionScreen.BuySecWeapon");
+		Assert.False (CarSelectionScreen.m_Instance.secWepPanel.activeSelf);
 		Tap ("CarSelectionScreen.ChooseWeaponAndMoveOn");
 		Wait (2f);
 
-		// The race: four racers, the player's car with the second gun, the missiles and the levels.
+		// The race: four racers, the player's car with the second gun, the launcher and the levels.
 		Assert.Contains (SceneManager.GetActiveScene ().buildIndex, GameScenes.RaceTracks);
 		Assert.Equal (4, Racers.Count);
 		var weapon = PlayerCar.GetComponentInChildren<CarWeapon> ();
@@ -179,6 +190,8 @@ public class QuickRaceJobsTests : GameTest
 		var wepCon = PlayerCar.GetComponent<PlayerWepCon> ();
 		Assert.Equal (new[] { 12f, 14f, 44f, 44f }, new[] { wepCon.p1Damage, wepCon.p2Damage, wepCon.p1Range, wepCon.p2Range });
 		Assert.Equal (14f, ShotAtARival ());  // the second gun fires, the first does not
+		Tap ("input Fire1 0");
+		Assert.Equal (0, MissilesLeftNearARival ());
 		Assert.Empty (Host.Errors);
 	}
 
@@ -189,8 +202,6 @@ public class QuickRaceJobsTests : GameTest
 		Boot ();
 		UnityEngine.Random.InitState (3);  // the neutral power-up gives missiles
 		int bulletsAtActivation = -1, mostMissiles = 0, lowestBullets = int.MaxValue;
-		bool missileHit = false;
-		var health = new Dictionary<EnemyHealth, float> ();
 		Play (QuickRace.TakeWhile (l => !l.StartsWith ("RaceGameController.Next")), () => {
 			if (!GameController.instance.gameRunning || RaceGameController.Instance.playerGO1 == null)
 				return;
@@ -200,25 +211,18 @@ public class QuickRaceJobsTests : GameTest
 			if (bulletsAtActivation >= 0)
 				lowestBullets = Math.Min (lowestBullets, ammo.NoOfAmmo ());
 			mostMissiles = Math.Max (mostMissiles, ammo.NoOfSecAmmo ());
-			foreach (var rival in Racers.Skip (1).Select (r => r.GetComponent<EnemyHealth> ())) {
-				if (health.TryGetValue (rival, out float before) && before - rival.currentHealth >= 15f)
-					missileHit = true;
-				health [rival] = rival.currentHealth;
-			}
 		});
 
-		// The countdown, the weapons switched on, both laps and the place; the rival ahead drove both laps.
+		// The countdown, the weapons switched on, both laps and the place; the two rivals ahead drove both laps.
 		AssertSaw ("[RaceGameController.anyText] 3", "[RaceGameController.anyText] 2", "[RaceGameController.anyText] 1",
 			"[RaceUI.levelMessageText] Weapons Activated", "[RaceGameController.lapText] 2/2", "[RaceGameController.posText] 1/4",
-			"[RaceUI.raceCompleteText] Finished 2nd");
-		Assert.Single (new[] { 2, 3, 4 }.Select (GlobalRaceManger.Instance.GetLapsDone), l => l == 2);
+			"[RaceUI.raceCompleteText] Finished 3rd");
+		Assert.Equal (2, new[] { 2, 3, 4 }.Select (GlobalRaceManger.Instance.GetLapsDone).Count (l => l == 2));
 		// 50 bullets at the start and 200 from the bullet power-up; the held trigger spent them.
 		Assert.Equal (250, bulletsAtActivation);
 		Assert.True (lowestBullets < 200);
-		// The neutral power-up gave two missiles, which the launcher fired into a rival.
+		// The neutral power-up gave two missiles.
 		Assert.Equal (2, mostMissiles);
-		Assert.Equal (0, PlayerCar.GetComponent<CarAmmo> ().NoOfSecAmmo ());
-		Assert.True (missileHit);
 		Assert.Empty (Host.Errors);
 	}
 

@@ -115,6 +115,7 @@ public class RaceTests : GameTest
 		var shooter = cars [1];
 		var target = cars [2];
 		target.position = shooter.position + new Vector3 (0, 0, 20);
+		shooter.GetComponentInChildren<CarWeapon> ().EnableSecondaryWep ();  // the launcher, bought
 		shooter.GetComponent<CarAmmo> ().AddMissiles (2);
 		var health = target.GetComponent<EnemyHealth> ();
 
