@@ -611,6 +611,9 @@ public class CareerManager : MonoBehaviour {
 		GameController.instance.competitionInProgress = false;
 		Sponsors.m_Instance.SetDealMade(false);
 		Achievements.Instance.UpdateCompAchievements();
+		// The next competition's properties, its number among them, so the car chosen next is
+		// checked against its grade.
+		CSProps ();
 	}
 
 	/// <summary>

@@ -125,15 +125,39 @@ public class CareerJobsTests : GameTest
 		RaceFromHub (1);
 		Assert.Equal ("Adofo Industries", Hub.sponsorText.text);
 
-		// With C2 won (set past play), C3 asks for a grade B car: the grade C car is refused.
-		Career.SetCompC2 (true);
+		// With C1 won (set past play), C2 is entered and won; straight from its victory screen C3 asks
+		// for a grade B car: the grade C car is refused, a grade B one taken.
+		Career.SetCompC1 (true);
 		Tap ("CareerControl.ToCompetitions");
-		Tap ("CometitionsUI.C3");
+		Tap ("CometitionsUI.C2");
 		Tap ("CometitionsUI.yesButton");
+		Tap ("VictoryScreen.ApplyAdofo");
+		Tap ("SponsorsUI.Close");
+		ChooseChampionshipCar ();
+		PlayChampionship (1);
+		Assert.True (Career.CompletedC2);
+		Tap ("VictoryScreen.EnableSponsorRPanel");
+		Tap ("VictoryScreen.ResignContract");
 		Tap ("CareerControl.ToCarSelectionScreen");
 		Wait (3f);
 		Tap ("CarSelectionScreen.SelectVehicle");
 		Assert.StartsWith ("The car you are selecting is lower than the car grade required", QuickRaceInfo.instance.infoText.text);
+		Assert.False (CarSelectionScreen.m_Instance.weaponSelectPanel.activeSelf);
+		Tap ("QuickRaceInfo.Close");
+		for (int i = 0; i < 5; i++)
+			Tap ("CarSelect.NextCar");
+		Player.AddToGoldBar (50);  // the sixth car's price (set past play)
+		Tap ("CarSelectionScreen.BuyCar");
+		Tap ("CarSelectionScreen.SelectVehicle");
+		Assert.True (CarSelectionScreen.m_Instance.weaponSelectPanel.activeSelf);
+
+		// A restart from the save made after the victory comes back to C3.
+		Host.Reset ();
+		Boot ();
+		Tap ("MenuMain.ToCareerMode");
+		Wait (3f);
+		Assert.Equal (Career.m_C3, Career.m_CurrentChampionship);
+		Assert.Equal (3, Career.competitionNo);
 		Assert.Empty (Host.Errors);
 	}
 
