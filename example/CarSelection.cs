@@ -22,6 +22,18 @@ public static partial class GameScenes
 		var wallet = b.Add<QRInfo> (b.Obj ("Wallet", canvas));
 		var screen = b.Add<CarSelectionScreen> (canvas);
 		screen.financeInfo = wallet;
+		// The car's buttons stand together, hidden while an upgrade screen is up; the weapon
+		// choice's buttons stand on its panel.
+		var buttons = screen.allButtonObjects = b.Obj ("Buttons", canvas);
+		screen.selectCarButton = b.Obj ("Select", buttons);
+		screen.buyCarButton = b.Obj ("Buy", buttons);
+		screen.carUpgradeButton = b.Obj ("CarUpgrade", buttons);
+		screen.weaponUpgradeButton = b.Obj ("WeaponUpgrade", buttons);
+		var weapons = screen.weaponSelectPanel = b.Obj ("WeaponSelect", canvas);
+		weapons.SetActive (false);
+		screen.chooseWepButton = b.Obj ("Choose", weapons);
+		screen.buyWepButton = b.Obj ("BuyWeapon", weapons);
+		screen.secWepPanel = b.Obj ("SecondaryWeapon", weapons);
 		screen.adImages = new GameObject[4];
 		for (int i = 0; i < screen.adImages.Length; i++) {
 			screen.adImages [i] = b.Obj ("AdImage" + (i + 1), canvas);

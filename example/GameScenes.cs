@@ -14,11 +14,14 @@ public static partial class GameScenes
 
 	/// <summary>
 	/// The scenes' button wiring: per screen class, the methods that its buttons call (BackHandle is
-	/// the back key's). A typed tap reaches these and nothing else.
+	/// the back key's). A typed tap reaches these and nothing else. "Method:field" names the field in
+	/// which the game holds that button or its panel ("Method:Class.field" on the screen that shows
+	/// it): the tap answers only while that object is shown.
 	/// </summary>
 	public static readonly Dictionary<System.Type, string[]> Buttons = new Dictionary<System.Type, string[]> {
 		// The main menu, its settings and shop
-		{ typeof(MenuMain), new[] { "ToUIElements", "ToQuickRaceMode", "ToCareerMode", "ToSettings", "ToShop", "Back", "Beginner", "Pro", "Quit", "BackHandle" } },
+		{ typeof(MenuMain), new[] { "ToUIElements", "ToQuickRaceMode:UIElements", "ToCareerMode:UIElements", "ToSettings:UIElements", "ToShop", "Back",
+				"Beginner:quickRace", "Pro:quickRace", "Quit:UIElements", "BackHandle" } },
 		{ typeof(SetiingsEnable), new[] { "SetQualityGood", "SetQualityBetter", "SetQualityBest" } },
 		{ typeof(ShopController), new[] { "ToCoinShop", "ToGoldShop", "ToFreeShop", "Close" } },
 		{ typeof(InfoPanel), new[] { "ToCoinShop", "ToGoldShop", "ToFreeShop", "ToAchievements" } },
@@ -26,38 +29,49 @@ public static partial class GameScenes
 				"BuyStarterGold", "BuyKiloGold", "BuyMegaGold", "BuySuperGold", "RestorePurchases" } },
 		// Car selection
 		{ typeof(CarSelect), new[] { "NextCar", "PreviousCar" } },
-		{ typeof(CarSelectionScreen), new[] { "ShowRaceAdInfoPan", "CloseRaceAdInfoPanel", "WatchAd", "SelectVehicle", "DeselectVehicle", "BuyCar",
-				"ToCarUpgrade", "BackFromCarUpgrade", "UpgradeTopSpeed", "UpgradeAcceleration", "UpgradeBrake", "UpgardeHandling",
-				"ToWeaponUpgrade", "BackFromWeaponUpgrade", "UpgradeP1", "UpgradeP2", "UpgradeP1Range", "UpgradeP2Range",
-				"NextWeapon", "BuyP2Weapon", "BuySecWeapon", "ChooseWeaponAndMoveOn", "BackFromWepSelection", "Back", "BackHandle" } },
-		{ typeof(QuickRaceInfo), new[] { "Close", "ToShop" } },
+		{ typeof(CarSelectionScreen), new[] { "ShowRaceAdInfoPan", "CloseRaceAdInfoPanel:raceAdInfoPanel", "WatchAd:raceAdPanel",
+				"SelectVehicle:selectCarButton", "DeselectVehicle", "BuyCar:buyCarButton", "ToCarUpgrade:carUpgradeButton",
+				"BackFromCarUpgrade:upgradePanel", "UpgradeTopSpeed:upgradePanel", "UpgradeAcceleration:upgradePanel",
+				"UpgradeBrake:upgradePanel", "UpgardeHandling:upgradePanel", "ToWeaponUpgrade:weaponUpgradeButton",
+				"BackFromWeaponUpgrade:weaponUpgradePanel", "UpgradeP1:weaponUpgradePanel", "UpgradeP2:weaponUpgradePanel",
+				"UpgradeP1Range:weaponUpgradePanel", "UpgradeP2Range:weaponUpgradePanel", "NextWeapon:weaponSelectPanel",
+				"BuyP2Weapon:buyWepButton", "BuySecWeapon:secWepPanel", "ChooseWeaponAndMoveOn:chooseWepButton",
+				"BackFromWepSelection:weaponSelectPanel", "Back", "BackHandle" } },
+		{ typeof(QuickRaceInfo), new[] { "Close:infoPanel", "ToShop:toShopButtons" } },
 		// The career hub and its screens
-		{ typeof(CareerControl), new[] { "EnableFirstSponsorPanel", "Close", "ToShop", "ToCarSelectionScreen", "ToScouts", "ToVault", "ToCompetitions",
-				"ToAdvantages", "ToPowerBank", "ToLawyers", "LawyerClose", "ToSponsors", "ToBank", "ToTips", "TipsClose", "ToNextRace",
-				"ToMainMenu", "NoThanksBtnPanel", "BackHandle" } },
-		{ typeof(TheVaultUI), new[] { "TryOpenLockOne", "TryOpenLockTwo", "TryOpenLockOneGold", "TryOpenLockTwoGold", "OpenVault", "ClaimReward",
-				"CloseMsgPanel", "CloseVault", "Close" } },
-		{ typeof(CometitionsUI), new[] { "C1", "C2", "C3", "C4", "C5", "C6", "CloseMsgPanel", "Close" } },
-		{ typeof(RaceAdvantageUI), new[] { "WatchAd", "Pay", "CollectAd", "CloseMsgPanel", "Close" } },
-		{ typeof(PowerBankUI), new[] { "UseWipeRecords", "UseEraseDebt", "UseInvestigationPass", "UseExtendBankLoan", "Use50Off", "Use20Off",
-				"UseFreeLawyer", "UseDoubleMoney", "Close" } },
-		{ typeof(SponsorsUI), new[] { "FinancialReport", "CloseInfoPanel", "CloseFinancialPanel", "Close" } },
-		{ typeof(BankUI), new[] { "PayDebt", "PayDCFine", "EnableBankGenInfoPanel", "CloseBankGenPanel", "CloseMsgPanel", "Close" } },
+		{ typeof(CareerControl), new[] { "EnableFirstSponsorPanel:scoutsPanel", "Close", "ToShop", "ToCarSelectionScreen", "ToScouts", "ToVault",
+				"ToCompetitions", "ToAdvantages", "ToPowerBank", "ToLawyers", "LawyerClose:lawyersPanel", "ToSponsors", "ToBank", "ToTips",
+				"TipsClose:tipsPanel", "ToNextRace", "ToMainMenu", "NoThanksBtnPanel:ratePanel", "BackHandle" } },
+		{ typeof(TheVaultUI), new[] { "TryOpenLockOne", "TryOpenLockTwo", "TryOpenLockOneGold", "TryOpenLockTwoGold", "OpenVault:openVaultButton",
+				"ClaimReward", "CloseMsgPanel:messagePanel", "CloseVault", "Close" } },
+		{ typeof(CometitionsUI), new[] { "C1", "C2", "C3", "C4", "C5", "C6", "CloseMsgPanel:messagePanel", "Close" } },
+		{ typeof(RaceAdvantageUI), new[] { "WatchAd", "Pay", "CollectAd", "CloseMsgPanel:messagePanel", "Close" } },
+		{ typeof(PowerBankUI), new[] { "UseWipeRecords:wipeRecordsButton", "UseEraseDebt:eraseDebtButton", "UseInvestigationPass:investigationButton",
+				"UseExtendBankLoan:extendLoanButton", "Use50Off:halfCreditButton", "Use20Off:oneFifthButton", "UseFreeLawyer:freeLawyerButton",
+				"UseDoubleMoney:doublePrizeButton", "Close" } },
+		{ typeof(SponsorsUI), new[] { "FinancialReport", "CloseInfoPanel:infoPanel", "CloseFinancialPanel:financialReportPanel", "Close" } },
+		{ typeof(BankUI), new[] { "PayDebt:payDebtBtn", "PayDCFine:payFineBtn", "EnableBankGenInfoPanel", "CloseBankGenPanel:bankGenInfoPanel",
+				"CloseMsgPanel:messagePanel", "Close" } },
 		{ typeof(AchievementsUI), new[] { "Close" } },
 		{ typeof(Scouts), new[] { "HireDogoYaro", "HireYaaBaby", "HireAtuguba", "HireSampana", "HireYaaSiriboe" } },
 		{ typeof(Lawyers), new[] { "HireBerko", "HireBrempong", "HireAsemGold", "HireAsemMoney", "HireMansaGold", "HireMansaMoney",
 				"HireAgoroGold", "HireAgoroMoney" } },
-		{ typeof(DCUI), new[] { "UseFreeLegal", "ToLawyersPanel", "ToShop", "Close" } },
-		{ typeof(BettingFratUI), new[] { "Accept", "FirstOfferDecline", "SecOfferDecline", "Close" } },
-		{ typeof(VictoryScreen), new[] { "EnableSponsorRPanel", "ToSponsor", "ResignContract", "ApplyAdei", "ApplyAdofo", "ApplyEnoAma" } },
-		{ typeof(OneOnOneScreen), new[] { "AcceptChallenge", "DeclineChallenge", "PayEntryMoney", "BorrowEntryMoney", "ToShop", "ApplyBankNBS",
-				"ApplyBankOfei", "ApplyBankBoatemaa", "SubmitLoanApplication", "Plus10", "Plus100", "Plus500", "Clear", "GenPanClose", "Back", "Close" } },
-		{ typeof(SuperOneOnOne), new[] { "RequestPredator", "RequestChaos", "Pay", "Decline" } },
-		{ typeof(FinanceMessageUI), new[] { "Close" } },
+		{ typeof(DCUI), new[] { "UseFreeLegal:multipleButtonsTwo", "ToLawyersPanel:m_ChargedPanel", "ToShop", "Close" } },
+		{ typeof(BettingFratUI), new[] { "Accept:offerPanel", "FirstOfferDecline:multipleButtonsOne", "SecOfferDecline:multipleButtonsTwo",
+				"Close:closeButton" } },
+		{ typeof(VictoryScreen), new[] { "EnableSponsorRPanel:victoryPanel", "ToSponsor:sponsorRewardPanel", "ResignContract:sponsorRewardPanel",
+				"ApplyAdei", "ApplyAdofo", "ApplyEnoAma" } },
+		{ typeof(OneOnOneScreen), new[] { "AcceptChallenge:oooPanelOne", "DeclineChallenge", "PayEntryMoney:oooPanelTwo",
+				"BorrowEntryMoney", "ToShop", "ApplyBankNBS:oooPanelFour", "ApplyBankOfei:oooPanelFour",
+				"ApplyBankBoatemaa:oooPanelFour", "SubmitLoanApplication:oooPanelFive", "Plus10:oooPanelFive", "Plus100:oooPanelFive",
+				"Plus500:oooPanelFive", "Clear:oooPanelFive", "GenPanClose:oooGenPanel", "Back", "Close" } },
+		{ typeof(SuperOneOnOne), new[] { "RequestPredator:CareerControl.predatorPanel", "RequestChaos:CareerControl.chaosPanel",
+				"Pay:payButtons", "Decline:superPanel" } },
+		{ typeof(FinanceMessageUI), new[] { "Close:panel" } },
 		{ typeof(Mechanic), new[] { "PayFix" } },
 		// A race's results
 		{ typeof(RaceGameController), new[] { "Next" } },
-		{ typeof(CareerManager), new[] { "MainStandingsF" } },
+		{ typeof(CareerManager), new[] { "MainStandingsF:RaceUI.careerResultsPanel" } },
 	};
 
 	/// <summary>Builds each scene as it loads, then loads the main menu.</summary>

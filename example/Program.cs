@@ -74,8 +74,11 @@ public static class Program
 			button.onClick.Invoke ();
 			return null;
 		}
-		if (!GameScenes.Buttons.TryGetValue (type, out string[] wired) || Array.IndexOf (wired, name) < 0)
+		string wiring = GameScenes.Buttons.TryGetValue (type, out string[] wired) ? wired.FirstOrDefault (w => w.Split (':') [0] == name) : null;
+		if (wiring == null)
 			throw new ArgumentException ("No button calls " + type.Name + "." + name + ".");
+		if (wiring.Contains (':') && !Shown (target, wiring.Split (':') [1]))
+			throw new InvalidOperationException ("The button calling " + type.Name + "." + name + " is not shown.");
 		MethodInfo method = type.GetMethods (BindingFlags.Public | BindingFlags.Instance)
 			.FirstOrDefault (m => m.Name == name && m.GetParameters ().Length == args.Length);
 		if (method == null)
@@ -83,5 +86,15 @@ public static class Program
 		object[] values = method.GetParameters ()
 			.Select ((p, i) => Convert.ChangeType (args [i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray ();
 		return method.Invoke (target, values);
+	}
+
+	// Whether the object in the screen's field ("field", or "Class.field" on another screen) is shown.
+	static bool Shown (object screen, string field)
+	{
+		int dot = field.IndexOf ('.');
+		if (dot > 0)
+			screen = UnityEngine.Object.FindObjectOfType (typeof(SceneLoader).Assembly.GetType (field.Substring (0, dot)));
+		var shown = screen?.GetType ().GetField (field.Substring (dot + 1), BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue (screen);
+		return (shown as UnityEngine.GameObject)?.activeInHierarchy == true;
 	}
 }

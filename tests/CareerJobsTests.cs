@@ -50,8 +50,7 @@ public class CareerJobsTests : GameTest
 			Tap ("OneOnOneScreen.DeclineChallenge");
 		if (Victory.victoryPanel.activeSelf || DCUI.m_Instance.m_ChargedPanel.activeSelf)
 			return;
-		if (Hub.betOfferOn)
-			Tap ("BettingFratUI.Close");
+		DeclineOffer ();
 		bool cup = Career.m_CR;
 		Tap ("CareerControl.ToNextRace");
 		Wait (3f);

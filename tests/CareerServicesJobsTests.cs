@@ -27,8 +27,7 @@ public class CareerServicesJobsTests : GameTest
 	// The fraternity's offers and the committee's news that may greet the player back at the hub.
 	static void CloseOffer ()
 	{
-		if (hub.betOfferOn)
-			Tap ("BettingFratUI.Close");
+		DeclineOffer ();
 		if (hub.generalInfoPanel.activeSelf)
 			Tap ("CareerControl.Close");
 	}
@@ -98,6 +97,9 @@ public class CareerServicesJobsTests : GameTest
 		Tap ("OneOnOneScreen.SubmitLoanApplication");  // Nana Brago lends up to 1000
 		Assert.StartsWith ("Nana Brago Sika Bank has lent you 1000 gold coins. You owe 1100 gold coins, to be paid within 3 races.", ooo.oooGenPanelText.text);
 		Assert.Equal (1000f, player.NetWorth ());
+		Tap ("OneOnOneScreen.GenPanClose");
+		Tap ("OneOnOneScreen.BorrowEntryMoney");
+		Tap ("OneOnOneScreen.ApplyBankNBS");
 		Tap ("OneOnOneScreen.SubmitLoanApplication");  // one loan at a time
 		Assert.StartsWith ("Sorry, you still owe Nana Brago Sika Bank 1100", ooo.oooGenPanelText.text);
 		Tap ("OneOnOneScreen.DeclineChallenge");
@@ -192,6 +194,11 @@ public class CareerServicesJobsTests : GameTest
 	{
 		ToHub ();
 		PickChampionshipCar ();
+		career.competitionNo = 5;  // competition 5 reached (set past play): the hub shows Predator's panel
+		Tap ("CareerControl.ToMainMenu");
+		Wait (3f);
+		Tap ("MenuMain.ToCareerMode");
+		Wait (3f);
 		var super = Object.FindObjectOfType<SuperOneOnOne> ();
 		Tap ("SuperOneOnOne.RequestPredator");
 		Tap ("SuperOneOnOne.Pay");  // no gold bars: the panel says so
@@ -295,6 +302,8 @@ public class CareerServicesJobsTests : GameTest
 		bank.m_BankName = BankName.Boatemaa;
 		DrawOneOnOne ();
 		ooo.loanAmount = 1000f;
+		Tap ("OneOnOneScreen.AcceptChallenge");
+		Tap ("OneOnOneScreen.BorrowEntryMoney");
 		Tap ("OneOnOneScreen.ApplyBankBoatemaa");
 		Tap ("OneOnOneScreen.SubmitLoanApplication");
 		Tap ("OneOnOneScreen.DeclineChallenge");

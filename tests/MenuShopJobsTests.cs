@@ -77,6 +77,7 @@ public class MenuShopJobsTests : GameTest
 		Assert.Equal (0, QualitySettings.GetQualityLevel ());
 		Tap ("SetiingsEnable.SetQualityBest");
 		Assert.Equal (2, QualitySettings.GetQualityLevel ());
+		Tap ("MenuMain.Back");
 		Tap ("MenuMain.ToQuickRaceMode");
 		Tap ("MenuMain.Beginner");
 		Wait (3f);
@@ -158,6 +159,20 @@ public class MenuShopJobsTests : GameTest
 
 		Tap ("Purchaser.RestorePurchases");  // nothing to restore off Apple's stores
 		Assert.Equal (20000f, PlayerData.Instance.NetWorth ());
+
+		// Nor does a tap reach a button the screen hides: Select on a car not bought, Predator before
+		// competition 5.
+		Tap ("MenuMain.ToQuickRaceMode");
+		Tap ("MenuMain.Beginner");
+		Wait (3f);
+		var hidden = Assert.Throws<System.InvalidOperationException> (() => Tap ("CarSelectionScreen.SelectVehicle"));
+		Assert.Equal ("The button calling CarSelectionScreen.SelectVehicle is not shown.", hidden.Message);
+		Tap ("CarSelectionScreen.Back");
+		Wait (3f);
+		Tap ("MenuMain.ToCareerMode");
+		Wait (3f);
+		hidden = Assert.Throws<System.InvalidOperationException> (() => Tap ("SuperOneOnOne.RequestPredator"));
+		Assert.Equal ("The button calling SuperOneOnOne.RequestPredator is not shown.", hidden.Message);
 		Assert.Empty (Host.Errors);
 	}
 

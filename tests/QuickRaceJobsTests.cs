@@ -275,8 +275,7 @@ public class QuickRaceJobsTests : GameTest
 		Tap ("CareerControl.EnableFirstSponsorPanel");
 		Tap ("VictoryScreen.ApplyEnoAma");
 		Tap ("CareerControl.Close");
-		if (CareerControl.instance.betOfferOn)
-			Tap ("BettingFratUI.Close");
+		DeclineOffer ();
 		Tap ("CareerControl.ToAdvantages");
 		Tap ("RaceAdvantageUI.Pay");  // no gold yet
 		Assert.Equal ("No Enough", RaceAdvantageUI.instance.headerText.text);
@@ -293,7 +292,7 @@ public class QuickRaceJobsTests : GameTest
 		Tap ("CareerControl.BackHandle");
 		Wait (3f);
 
-		Play (QuickRace.TakeWhile (l => !l.StartsWith ("input")));
+		Play (QuickRace.TakeWhile (l => !l.StartsWith ("input")).Where (l => l != "CarSelectionScreen.BuyCar"));  // bought for the first race
 		Wait (2f);
 		Assert.Equal (3000f, PlayerCar.GetComponent<CarSpecs> ().engineTorque);  // 2500 and 20%
 		Assert.Empty (Host.Errors);

@@ -62,6 +62,13 @@ public abstract class GameTest : IDisposable
 		Wait (3f);
 	}
 
+	/// <summary>A fraternity offer turned down: a first one may come back higher, to be turned down again.</summary>
+	protected static void DeclineOffer ()
+	{
+		while (CareerControl.instance.betOfferOn)
+			Tap (BettingFratUI.m_Instance.multipleButtonsOne.activeSelf ? "BettingFratUI.FirstOfferDecline" : "BettingFratUI.SecOfferDecline");
+	}
+
 	public virtual void Dispose ()
 	{
 		Host.Reset ();
