@@ -69,6 +69,7 @@ public class QuickRaceJobsTests : GameTest
 
 	static Transform PlayerCar => RaceGameController.Instance.playerGO1.transform;
 	static List<Transform> Racers => SpawnController.Instance.GetAllSpawnedPlayers ();
+	static Transform UnshieldedRival => Racers.Skip (1).First (r => !r.GetComponent<PowerUps> ().isShield);
 
 	// Once the weapons are on, 13 s into the race, a rival with no shield put 42 m ahead of the
 	// player's car (out of the base range of 40, inside the upgraded 44) and one frame of the trigger:
@@ -76,7 +77,7 @@ public class QuickRaceJobsTests : GameTest
 	static float ShotAtARival ()
 	{
 		Wait (13f);
-		var rival = Racers.Skip (1).First (r => !r.GetComponent<PowerUps> ().isShield);
+		var rival = UnshieldedRival;
 		var health = rival.GetComponent<EnemyHealth> ();
 		rival.position = PlayerCar.position + PlayerCar.forward * 42f;
 		float before = health.currentHealth;
@@ -90,7 +91,7 @@ public class QuickRaceJobsTests : GameTest
 	{
 		var ammo = PlayerCar.GetComponent<CarAmmo> ();
 		ammo.AddMissiles (2);  // as the Missile Fill advantage or a power-up gives them (set past play)
-		Racers.Skip (1).First (r => !r.GetComponent<PowerUps> ().isShield).position = PlayerCar.position + PlayerCar.forward * 20f;
+		UnshieldedRival.position = PlayerCar.position + PlayerCar.forward * 20f;
 		Wait (2f);
 		return ammo.NoOfSecAmmo ();
 	}
