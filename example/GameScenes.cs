@@ -43,7 +43,7 @@ public static partial class GameScenes
 				"ToCompetitions", "ToAdvantages", "ToPowerBank", "ToLawyers", "LawyerClose:lawyersPanel", "ToSponsors", "ToBank", "ToTips",
 				"TipsClose:tipsPanel", "ToNextRace", "ToMainMenu", "NoThanksBtnPanel:ratePanel", "BackHandle" } },
 		{ typeof(TheVaultUI), new[] { "TryOpenLockOne", "TryOpenLockTwo", "TryOpenLockOneGold", "TryOpenLockTwoGold", "OpenVault:openVaultButton",
-				"ClaimReward", "CloseMsgPanel:messagePanel", "CloseVault", "Close" } },
+				"CloseMsgPanel:messagePanel", "CloseVault", "Close" } },
 		{ typeof(CometitionsUI), new[] { "C1", "C2", "C3", "C4", "C5", "C6", "CloseMsgPanel:messagePanel", "Close" } },
 		{ typeof(RaceAdvantageUI), new[] { "WatchAd", "Pay", "CollectAd", "CloseMsgPanel:messagePanel", "Close" } },
 		{ typeof(PowerBankUI), new[] { "UseWipeRecords:wipeRecordsButton", "UseEraseDebt:eraseDebtButton", "UseInvestigationPass:investigationButton",

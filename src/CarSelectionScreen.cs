@@ -312,6 +312,9 @@ public class CarSelectionScreen : MonoBehaviour
 		//Set the weapon to number 1 
 		GameController.instance.selectedWeaponNumber = 1;
 		CarSelect.selectInstance.DisplayWepOne ();
+		// DisplayWepOne toggles, so a car still showing weapon one now shows two: toggle it back.
+		if (CarSelect.selectInstance.P2Active ())
+			CarSelect.selectInstance.DisplayWepOne ();
 
 		//Set Wep Prices/Properties
 		SetWeaponChoiceProperties ();

@@ -153,9 +153,9 @@ public class VictoryScreen : MonoBehaviour
 
 	public void ToSponsor(){
 		currentPanel.SetActive (false);
-		CareerControl.instance.ToSponsors ();
 		// infoNum is exposed through InfoNum; nothing in this class reads it.
 		infoNum = 1;
+		CareerControl.instance.ToSponsors ();
 		// Clearing vsOn lets the career back button act again.
 		CareerControl.instance.vsOn = false;
 	}

@@ -246,8 +246,12 @@ public class CareerJobsTests : GameTest
 		// To the sponsors: not left without one; Adei signed for the next championship.
 		Tap ("VictoryScreen.ToSponsor");
 		Assert.True (Hub.sponsorsPanel.activeSelf);
+		Assert.True (Hub.su.infoPanel.activeSelf);  // the sponsors' info, this once
+		Tap ("SponsorsUI.CloseInfoPanel");
 		Tap ("SponsorsUI.Close");
 		Assert.True (Hub.sponsorsPanel.activeSelf);
+		Assert.True (Hub.su.infoPanel.activeSelf);
+		Tap ("SponsorsUI.CloseInfoPanel");
 		Tap ("VictoryScreen.ApplyAdei");
 		Tap ("SponsorsUI.Close");
 		Assert.False (Hub.sponsorsPanel.activeSelf);
@@ -255,6 +259,8 @@ public class CareerJobsTests : GameTest
 		Assert.Contains (sponsors.obj1, new[] { 42, 44, 46 });
 		Tap ("VictoryScreen.ApplyEnoAma");  // one contract a championship
 		Assert.Equal ("K-Adei Group OF Companies", GameController.instance.SponsorNameF ());
+		Tap ("CareerControl.ToSponsors");
+		Assert.False (Hub.su.infoPanel.activeSelf);
 		Assert.Empty (Host.Errors);
 	}
 

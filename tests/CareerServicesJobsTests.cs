@@ -274,6 +274,7 @@ public class CareerServicesJobsTests : GameTest
 		Assert.True (vault.messagePanel.activeSelf);
 		Assert.Equal (1, GameController.instance.NoOfVaultEntries ());
 		Assert.False (vault.openVaultButton.activeSelf);
+		Assert.Equal ("No button calls TheVaultUI.ClaimReward.", Assert.Throws<System.ArgumentException> (() => Tap ("TheVaultUI.ClaimReward")).Message);
 		Tap ("TheVaultUI.CloseMsgPanel");
 
 		// Both locks by rewarded videos: the reward comes with the second ad.

@@ -148,6 +148,10 @@ public class QuickRaceJobsTests : GameTest
 		BuyWithRealMoney ("BuyStarterCoinPack");
 		Tap ("CarSelectionScreen.BuyCar");
 		Tap ("CarSelectionScreen.SelectVehicle");
+		Tap ("CarSelectionScreen.BackFromWepSelection");
+		Tap ("CarSelectionScreen.SelectVehicle");  // chosen again, the choice shows weapon one to choose
+		Assert.Equal ("Primary Weapon One", CarSelectionScreen.m_Instance.weaponTypeText.text);
+		Assert.True (CarSelectionScreen.m_Instance.chooseWepButton.activeSelf);
 		Tap ("CarSelectionScreen.NextWeapon");
 		AssertSaw ("[CarSelectionScreen.weaponTypeText] Primary Weapon Two", "[CarSelectionScreen.weaponPriceText] 3000");
 		Assert.True (CarSelectionScreen.m_Instance.buyWepButton.activeSelf);
