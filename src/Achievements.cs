@@ -114,14 +114,14 @@ public class Achievements : MonoBehaviour
 				if (CareerManager.m_Instance.overallChampScores[0] == pointsMax && !SaveLoad.Instance.AchievementsCompleted(0))
 				{
 					SaveLoad.Instance.SetAchievements(0);
-					PlayerData.Instance.AddToGoldBar(ach2Prize);
+					PlayerData.Instance.AddToGoldBar(ach1Prize);
 				}
 				break;
 			case 2:
 				if (CareerManager.m_Instance.overallChampScores[0] == pointsMax && !SaveLoad.Instance.AchievementsCompleted(1))
 				{
 					SaveLoad.Instance.SetAchievements(1);
-					PlayerData.Instance.AddToGoldBar(ach1Prize);
+					PlayerData.Instance.AddToGoldBar(ach2Prize);
 				}
 				break;
 			case 3:

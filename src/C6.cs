@@ -130,22 +130,22 @@ public class C6 : ICareer {
 
 	public void ToC2()
 	{
-			m_CManager.m_CurrentChampionship = m_CManager.m_C3;
+			m_CManager.m_CurrentChampionship = m_CManager.m_C2;
 	}
 
 	public void ToC3()
 	{
-			m_CManager.m_CurrentChampionship = m_CManager.m_C4;
+			m_CManager.m_CurrentChampionship = m_CManager.m_C3;
 	}
 
 	public void ToC4()
 	{
-			m_CManager.m_CurrentChampionship = m_CManager.m_C5;
+			m_CManager.m_CurrentChampionship = m_CManager.m_C4;
 	}
 
 	public void ToC5()
 	{
-			m_CManager.m_CurrentChampionship = m_CManager.m_C6;
+			m_CManager.m_CurrentChampionship = m_CManager.m_C5;
 	}
 
 	public void ToC6()

@@ -69,9 +69,6 @@ public class CarSpecs : MonoBehaviour
 	{
 		m_PlayerHandle = GetComponent<PlayerHandle>();
 
-		// This is decremented once per Start. Every CarsProp lookup below indexes with id-1 of the
-		// decremented value.
-		id -= 1;
 		if (m_PlayerHandle.Player())
 		{
 			CalculatePlayerValues();

@@ -926,31 +926,37 @@ public class CareerManager : MonoBehaviour {
 		
 		yield return Timing.WaitForSeconds(1.0f);
 		
+		// rowFilled marks rows already written, so cars tied on points fill the next rows down.
+		bool[] rowFilled = new bool[4];
 		for (int i = 0; i < overallChampScores.Length; i++)
 		{
-			if (overallChampScores[i] == scoreList[0] && scoreListBool[i] == false)
+			if (overallChampScores[i] == scoreList[0] && scoreListBool[i] == false && !rowFilled[0])
 			{
+				rowFilled[0] = true;
 				RaceUI.Instance.pos4Name.text = GameController.instance.savedChampCars[i].name;
 				RaceUI.Instance.pos4Penalty.text = string.Empty;
 				RaceUI.Instance.pos4points.text = overallChampScores[i].ToString();
 				scoreListBool[i] = true;
 			}
-			else if (overallChampScores[i] == scoreList[1] && scoreListBool[i] == false)
+			else if (overallChampScores[i] == scoreList[1] && scoreListBool[i] == false && !rowFilled[1])
 			{
+				rowFilled[1] = true;
 				RaceUI.Instance.pos3Name.text = GameController.instance.savedChampCars[i].name;
 				RaceUI.Instance.pos3Penalty.text = string.Empty;
 				RaceUI.Instance.pos3points.text = overallChampScores[i].ToString();
 				scoreListBool[i] = true;
 			}
-			else if (overallChampScores[i] == scoreList[2] && scoreListBool[i] == false)
+			else if (overallChampScores[i] == scoreList[2] && scoreListBool[i] == false && !rowFilled[2])
 			{
+				rowFilled[2] = true;
 				RaceUI.Instance.pos2Name.text = GameController.instance.savedChampCars[i].name;
 				RaceUI.Instance.pos2Penalty.text = string.Empty;
 				RaceUI.Instance.pos2points.text = overallChampScores[i].ToString();
 				scoreListBool[i] = true;
 			}
-			else if (overallChampScores[i] == scoreList[3] && scoreListBool[i] == false)
+			else if (overallChampScores[i] == scoreList[3] && scoreListBool[i] == false && !rowFilled[3])
 			{
+				rowFilled[3] = true;
 				RaceUI.Instance.pos1Name.text = GameController.instance.savedChampCars[i].name;
 				RaceUI.Instance.pos1Penalty.text = string.Empty;
 				RaceUI.Instance.pos1points.text = overallChampScores[i].ToString();

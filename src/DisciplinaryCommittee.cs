@@ -228,7 +228,7 @@ public class DisciplinaryCommittee : MonoBehaviour {
 	void Awake () 
 	{	
 		//if committee instance already exists, and is not this instance, destroy this instance
-		if(committee == null)
+		if(committee == null || committee == this)
 		{
 			// Kept across scene loads so that case state outlives scene changes.
 			DontDestroyOnLoad (gameObject);
@@ -275,14 +275,14 @@ public class DisciplinaryCommittee : MonoBehaviour {
 			{
 				// Investigate rolls once per call. An acquittal sets investigationsOver, so later
 				// calls in the same race never roll again. A charge is reported once, guarded by
-				// informedCharge.
+				// informedCharge, and a later call leaves it to the sentence.
 				Investigate();
 				if(charged && !informedCharge)
 				{
 					Charge();
 					informedCharge = true;
 				}
-				else
+				else if(!charged)
 				{
 					investigationsOver = true;
 					investigationsStarted = false;
@@ -376,26 +376,27 @@ public class DisciplinaryCommittee : MonoBehaviour {
 			{
 				if(num < 70){
 					charged = true;
-					scale = 8;
+					scale = 7;
 				}
 			}
 			else if(offenseScale > 70 && offenseScale < 81)
 			{
 				if(num < 80){
 					charged = true;
-					scale = 9;
+					scale = 8;
 				}
 			}
 			else if(offenseScale > 80 && offenseScale < 91)
 			{
 				if(num < 90){
 					charged = true;
-					scale = 10;
+					scale = 9;
 				}
 			}
 			else if(offenseScale > 90 && offenseScale < 100)
 			{
 				charged = true;
+				scale = 10;
 			}
 		}
 
@@ -554,7 +555,7 @@ public class DisciplinaryCommittee : MonoBehaviour {
 				else
 				{
 					bettingF = BettingFraternity.m_Instance.totalAmountOfMoneyGiven * 0.3f;
-					SanctionResources(3, 0.4f);
+					SanctionResources(3, 0.5f);
 					fine = BettingFraternity.m_Instance.totalAmountOfMoneyGiven + bettingF;
 					DCUI.m_Instance.m_InfoPanelText.text = "Punishment: 3 races without weapons and a -50% starting health or a fine of " + fine.ToString() + " gold coins";
 					DCUI.m_Instance.EnableInfoPanel();
@@ -729,7 +730,7 @@ public class DisciplinaryCommittee : MonoBehaviour {
 				bettingF = BettingFraternity.m_Instance.totalAmountOfMoneyGiven * 0.6f;
 				SanctionResources(5, 0.50f);
 				fine = BettingFraternity.m_Instance.totalAmountOfMoneyGiven + bettingF;
-				DCUI.m_Instance.m_InfoPanelText.text = "Punishment: 4 races without weapons and a -50% starting health or a fine of " + fine.ToString() + " gold coins";
+				DCUI.m_Instance.m_InfoPanelText.text = "Punishment: 5 races without weapons and a -50% starting health or a fine of " + fine.ToString() + " gold coins";
 				DCUI.m_Instance.EnableInfoPanel();
 			}
 			m_Punishment = Punishment.FineHandicap;
@@ -839,7 +840,7 @@ public class DisciplinaryCommittee : MonoBehaviour {
 				else if(Lawyers.m_Instance.CurrentLawyer() == 4)
 				{
 					bettingF = BettingFraternity.m_Instance.totalAmountOfMoneyGiven * 0.4f;
-					SanctionResources(4, 0.5f);
+					SanctionResources(7, 0.5f);
 					fine = BettingFraternity.m_Instance.totalAmountOfMoneyGiven + bettingF;
 					minimumTimeLimit = 4;
 					ScaleSevenMessage(7, 50, minimumTimeLimit, fine);
@@ -1126,7 +1127,7 @@ public class DisciplinaryCommittee : MonoBehaviour {
 		DCUI.m_Instance.m_InfoPanelText.text += "\n";
 		DCUI.m_Instance.m_InfoPanelText.text += "Due to your lawyer's involvement, punishment has been reduced";
 		DCUI.m_Instance.m_InfoPanelText.text += "\n\n";
-		if(noOfRaces == 1)
+		if(noOfRaces == 1 && healthPerc == 0)
 		{
 			DCUI.m_Instance.m_InfoPanelText.text += "New Punishment: 1 race without the use of your weapons and no reduction in starting health";
 		}

@@ -65,14 +65,20 @@ public class MenuMain : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Goes back one step only. previousPanel is set by ToQuickRaceMode or ToSettings, and
-	/// modalWindow is cleared only by ToUIElements.
+	/// Goes back one step only: an open shop is closed, else the panel set by ToQuickRaceMode or
+	/// ToSettings goes back to previousPanel. modalWindow stays set while a panel other than the
+	/// menu's is shown.
 	/// </summary>
 	public void Back(){
 		ClickLightSound ();
-		currentPanel.SetActive (false);
-		previousPanel.SetActive (true);
-		currentPanel = previousPanel;
+		if (shop.activeSelf) {
+			shop.SetActive (false);
+		} else if (currentPanel != UIElements) {
+			currentPanel.SetActive (false);
+			previousPanel.SetActive (true);
+			currentPanel = previousPanel;
+		}
+		modalWindow = currentPanel != UIElements;
 	}
 	public void Beginner(){
 		ClickSound ();

@@ -129,9 +129,9 @@ public class OneOnOneScreen : MonoBehaviour
 	}
 
 	public void SetLoanAmount(string loanText){
-		// float.Parse throws on empty or non-numeric text and follows the current culture's number
-		// format.
-		float loan = float.Parse (loanText);
+		// Empty or non-numeric text gives 0. The current culture's number format is followed.
+		float loan;
+		float.TryParse (loanText, out loan);
 		loanAmount = loan;
 	}
 	public void Back(){
@@ -140,6 +140,7 @@ public class OneOnOneScreen : MonoBehaviour
 			currentPanel.SetActive (false);
 			oooPanelFour.SetActive (true);
 			currentPanel = oooPanelFour;
+			panelNumber = 4;
 		} else if (panelNumber == 4) {
 			currentPanel.SetActive (false);
 			oooPanelTwo.SetActive (true);

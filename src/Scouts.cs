@@ -51,9 +51,9 @@ public class Scouts : MonoBehaviour
     {
         if(!PlayerData.Instance.PlaceEmbargoF())
         {
-            // The comparison is strictly greater than, so experience must exceed 5. Each scout's
-            // threshold is one lower than the previous one: 5, 4, 3, 2.
-            if (PlayerData.Instance.ExperienceF() > 5)
+            // Experience must be at least 5. Each scout's threshold is one lower than the previous
+            // one: 5, 4, 3, 2.
+            if (PlayerData.Instance.ExperienceF() >= 5)
             {
                 currentScout = s_DogoYaro;
                 // Both the local field and GameController are set, so CurrentScoutName, which
@@ -81,7 +81,7 @@ public class Scouts : MonoBehaviour
     {
         if(!PlayerData.Instance.PlaceEmbargoF())
         {
-            if (PlayerData.Instance.ExperienceF() > 4)
+            if (PlayerData.Instance.ExperienceF() >= 4)
             {
                 currentScout = s_YaaBaby;
                 GameController.instance.SetCurrentScout(s_YaaBaby);
@@ -106,7 +106,7 @@ public class Scouts : MonoBehaviour
     {
         if(!PlayerData.Instance.PlaceEmbargoF())
         {
-            if (PlayerData.Instance.ExperienceF() > 3)
+            if (PlayerData.Instance.ExperienceF() >= 3)
             {
                 currentScout = s_Atuguba;
                 GameController.instance.SetCurrentScout(s_Atuguba);
@@ -130,7 +130,7 @@ public class Scouts : MonoBehaviour
     {
         if(!PlayerData.Instance.PlaceEmbargoF())
         {
-            if (PlayerData.Instance.ExperienceF() > 2)
+            if (PlayerData.Instance.ExperienceF() >= 2)
             {
                 currentScout = s_Sampana;
                 GameController.instance.SetCurrentScout(s_Sampana);

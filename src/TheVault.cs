@@ -93,6 +93,8 @@ public class TheVault : MonoBehaviour
 
     public void RewardPlayer()
     {
+        // Both locks must be opened again for the next reward.
+        isLockOneOpened = isLockTwoOpened = false;
         GivenItem();
 
         switch(itemNo)

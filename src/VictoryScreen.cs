@@ -84,7 +84,9 @@ public class VictoryScreen : MonoBehaviour
 			PlayerData.Instance.AddToExperience (1);
 		} else if (CareerManager.m_Instance.FinalPositionF () == 1 
 			&& CareerManager.m_Instance.competitionNo == 6) {
+			experienceText.text = " ";
 			if (!GameController.instance.CompletedCareerF ()) {
+				experienceText.text = "+1";
 				PlayerData.Instance.AddToExperience (1);
 				GameController.instance.SetCompletedCareer (true);
 			}

@@ -167,7 +167,9 @@ public class CareerJobsTests : GameTest
 		ChooseChampionshipCar ();
 		while (!Career.m_CR)
 			RaceFromHub (2);
-		// A cup race in 2nd: 8 points, the prize less the scout's 5%, then the standings.
+		// A cup race in 2nd: 8 points, the prize less the scout's 5%, then the standings, where the
+		// player ties with the winner's 10 and takes the lower row.
+		Career.overallChampScores [0] = 2;  // a point table carried over (set past play)
 		float before = Player.NetWorth ();
 		Tap ("CareerControl.ToNextRace");
 		Wait (3f);
@@ -183,6 +185,7 @@ public class CareerJobsTests : GameTest
 		Wait (1.5f);
 		Assert.Equal ("Standings", RaceUI.Instance.headerText.text);
 		Assert.Equal ("Unforgiven", RaceUI.Instance.pos2Name.text);
+		Assert.Equal (new[] { "10", "10" }, new[] { RaceUI.Instance.pos1points.text, RaceUI.Instance.pos2points.text });
 		Tap ("RaceGameController.Next");
 		Wait (3f);
 
@@ -274,7 +277,7 @@ public class CareerJobsTests : GameTest
 		Assert.Equal (5, GameController.instance.CurrentScoutF ());
 		Tap ("CareerControl.Close");
 
-		Player.AddToExperience (3);  // three championships won
+		Player.AddToExperience (2);  // two championships won: Sampana's level
 		Tap ("CareerControl.ToScouts");
 		Tap ("Scouts.HireSampana");
 		Assert.Equal ("Sampana", Hub.scoutsText.text);
@@ -374,11 +377,21 @@ public class CareerJobsTests : GameTest
 	}
 
 	[Fact]
+	public void APenaltyInTheSeventhBandGetsTheSeventhSentence ()
+	{
+		RaceToTheSentence (2, 65);
+		Tap ("DCUI.Close");
+		RaceFromHub (1);
+		Assert.StartsWith ("Punishment: 6 races without weapons, -60% starting health", DCUI.m_Instance.m_InfoPanelText.text);
+		Assert.Empty (Host.Errors);
+	}
+
+	[Fact]
 	public void AHeavyChargeWithFreeLegalHelpStillEmbargoesThePlayerAndRestartsTheCompetition ()
 	{
 		// With this draw the verdict falls on a declined one-on-one, which moves the committee on as
 		// a race does.
-		RaceToTheSentence (1, 85, true);
+		RaceToTheSentence (1, 95, true);
 		Assert.True (DCUI.m_Instance.multipleButtonsTwo.activeSelf);
 		Tap ("DCUI.UseFreeLegal");
 		Assert.Equal (4, Lawyers.m_Instance.CurrentLawyer ());

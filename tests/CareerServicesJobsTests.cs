@@ -84,6 +84,12 @@ public class CareerServicesJobsTests : GameTest
 		Assert.True (ooo.oooPanelThree.activeSelf);
 		Tap ("OneOnOneScreen.BorrowEntryMoney");
 		Tap ("OneOnOneScreen.ApplyBankNBS");
+		Tap ("OneOnOneScreen.Back");  // to the banks, then to the challenge's payment
+		Tap ("OneOnOneScreen.Back");
+		Assert.True (ooo.oooPanelTwo.activeSelf);
+		Tap ("OneOnOneScreen.PayEntryMoney");
+		Tap ("OneOnOneScreen.BorrowEntryMoney");
+		Tap ("OneOnOneScreen.ApplyBankNBS");
 		for (int i = 0; i < 3; i++)
 			Tap ("OneOnOneScreen.Plus500");
 		Tap ("OneOnOneScreen.SubmitLoanApplication");  // over Nana Brago's limit
@@ -285,6 +291,9 @@ public class CareerServicesJobsTests : GameTest
 		Assert.Equal (2, Advertisement.StandInShown.Count);
 		Assert.Equal (1, TheVault.instance.ItemNumber ());
 		Assert.Equal (coins + 500f, player.NetWorth ());
+		Random.InitState (1);
+		Tap ("TheVaultUI.TryOpenLockOne");  // one lock of the next round alone gives nothing
+		Assert.Equal (coins + 500f, player.NetWorth ());
 		Tap ("TheVaultUI.CloseVault");  // the hub's wallet shows what the vault gave
 		Assert.Equal ((coins + 500f).ToString (), InfoPanel.instance.goldCoinsText.text);
 		Assert.Empty (Host.Errors);
@@ -375,6 +384,7 @@ public class CareerServicesJobsTests : GameTest
 		ToHub ();
 		// A full score in the Sankofa Championship (C1), and Predator beaten.
 		career.overallChampScores [0] = 50;
+		SceneBuilder.Set (Achievements.Instance, "ach2Prize", 20);  // the second championship's prize
 		Achievements.Instance.UpdateCompAchievements ();
 		Assert.Equal (10, player.GoldBarWorth ());
 		GameController.instance.SetTakingOnPredator (true);

@@ -36,11 +36,10 @@ public class MenuShopJobsTests : GameTest
 		Assert.True (menu.UIElements.activeSelf);
 		Assert.True (File.Exists (Path.Combine (dataDir, "SL.dat")));  // saved as the menu came up
 
-		Tap ("MenuMain.ToQuickRaceMode");
-		Assert.True (menu.quickRace.activeSelf);
-		Assert.False (menu.UIElements.activeSelf);
-		Tap ("MenuMain.BackHandle");  // the back key steps back from an open window
-		Assert.False (menu.quickRace.activeSelf);
+		Tap ("MenuMain.ToShop");
+		Assert.True (menu.shop.activeSelf);
+		Tap ("MenuMain.BackHandle");  // the back key closes the shop over the menu
+		Assert.False (menu.shop.activeSelf);
 		Assert.True (menu.UIElements.activeSelf);
 
 		Tap ("MenuMain.ToSettings");
@@ -53,8 +52,14 @@ public class MenuShopJobsTests : GameTest
 		Assert.True (menu.shop.activeSelf);
 		Tap ("ShopController.Close");
 		Assert.False (menu.shop.activeSelf);
-
 		Tap ("MenuMain.ToUIElements");
+
+		Tap ("MenuMain.ToQuickRaceMode");
+		Assert.True (menu.quickRace.activeSelf);
+		Assert.False (menu.UIElements.activeSelf);
+		Tap ("MenuMain.BackHandle");  // the back key steps back from an open window
+		Assert.False (menu.quickRace.activeSelf);
+		Assert.True (menu.UIElements.activeSelf);
 		Assert.False (Host.QuitRequested);
 		Tap ("MenuMain.BackHandle");  // nothing open: back quits
 		Assert.True (Host.QuitRequested);
