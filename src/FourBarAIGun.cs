@@ -99,11 +99,10 @@ public class FourBarAIGun : MonoBehaviour
 
     void Update()
     {
-        // The timer only advances while a target is detected, so the cooldown does not run while
-        // idle.
+        // The timer runs whether or not a target is detected, so the effects below go off.
+        timer += Time.deltaTime;
         if (m_EnemyDetect.canFire == true)
         {
-            timer += Time.deltaTime;
             // Firing needs at least one round, the interval passed, and timeScale not 0, so
             // nothing fires while paused.
             if (m_CarAmmo.NoOfAmmo() > 0 && timer > timeBetweenBullets && Time.timeScale != 0)
@@ -232,8 +231,8 @@ public class FourBarAIGun : MonoBehaviour
             Debug.DrawLine(rayStartPoint.position, shotHit.point);
             IShootable shootableObject = shotHit.collider.GetComponent<IShootable>();
             PowerUps shieldEnabled = shotHit.collider.GetComponent<PowerUps>();
-            // Damage only goes to IShootable targets whose PowerUps shield is off.
-            if (shootableObject != null&&!shieldEnabled.isShield)
+            // Damage only goes to IShootable targets without an active PowerUps shield.
+            if (shootableObject != null && (shieldEnabled == null || !shieldEnabled.isShield))
                 shootableObject.TakeHit(hitDamage, shotHit.point);
 
             // Reads shotHit, so it must follow the raycast.

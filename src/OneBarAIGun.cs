@@ -94,10 +94,10 @@ public class OneBarAIGun : MonoBehaviour
 
     void Update()
     {
-        // The cooldown only counts while a target is detected.
+        // The timer runs whether or not a target is detected, so the effects below go off.
+        timer += Time.deltaTime;
         if (m_EnemyDetect.canFire == true)
         {
-            timer += Time.deltaTime;
             // Firing is held while the game is paused at timeScale 0.
             if (m_CarAmmo.NoOfAmmo() > 0 && timer > timeBetweenBullets && Time.timeScale != 0)
             {
@@ -188,7 +188,7 @@ public class OneBarAIGun : MonoBehaviour
             IShootable shootableObject = shotHit.collider.GetComponent<IShootable>();
             PowerUps shieldEnabled = shotHit.collider.GetComponent<PowerUps>();
             // Only IShootable targets without an active PowerUps shield take damage.
-            if (shootableObject != null && !shieldEnabled.isShield)
+            if (shootableObject != null && (shieldEnabled == null || !shieldEnabled.isShield))
                 shootableObject.TakeHit(hitDamage, shotHit.point);
 
             SetLineEndPosition();

@@ -96,10 +96,10 @@ public class ThreeBarAIGun : MonoBehaviour
 
     void Update()
     {
-        // The timer stands still while no target is detected.
+        // The timer runs whether or not a target is detected, so the effects below go off.
+        timer += Time.deltaTime;
         if (m_EnemyDetect.canFire == true)
         {
-            timer += Time.deltaTime;
             // Needs a round left, the interval exceeded, and the game not paused.
             if (m_CarAmmo.NoOfAmmo() > 0 && timer > timeBetweenBullets && Time.timeScale != 0)
             {
@@ -218,8 +218,8 @@ public class ThreeBarAIGun : MonoBehaviour
             Debug.DrawLine(rayStartPoint.position, shotHit.point);
             IShootable shootableObject = shotHit.collider.GetComponent<IShootable>();
             PowerUps shieldEnabled = shotHit.collider.GetComponent<PowerUps>();
-            // Only IShootable targets whose PowerUps shield is off take damage.
-            if (shootableObject != null && !shieldEnabled.isShield)
+            // Only IShootable targets without an active PowerUps shield take damage.
+            if (shootableObject != null && (shieldEnabled == null || !shieldEnabled.isShield))
                 shootableObject.TakeHit(hitDamage, shotHit.point);
 
             // Reads shotHit, so it must follow the raycast.

@@ -95,10 +95,10 @@ public class TwoBarAIGun : MonoBehaviour
 
     void Update()
     {
-        // The cooldown only advances while a target is detected.
+        // The timer runs whether or not a target is detected, so the effects below go off.
+        timer += Time.deltaTime;
         if (m_EnemyDetect.canFire == true)
         {
-            timer += Time.deltaTime;
             // Needs a round left, the interval exceeded, and timeScale not 0.
             if (m_CarAmmo.NoOfAmmo() > 0 && timer > timeBetweenBullets && Time.timeScale != 0)
             {
@@ -203,7 +203,7 @@ public class TwoBarAIGun : MonoBehaviour
             IShootable shootableObject = shotHit.collider.GetComponent<IShootable>();
             PowerUps shieldEnabled = shotHit.collider.GetComponent<PowerUps>();
             // Only IShootable targets without an active PowerUps shield take damage.
-            if (shootableObject != null && !shieldEnabled.isShield)
+            if (shootableObject != null && (shieldEnabled == null || !shieldEnabled.isShield))
                 shootableObject.TakeHit(hitDamage, shotHit.point);
 
             SetLineEndPosition();

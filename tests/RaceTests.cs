@@ -108,6 +108,42 @@ public class RaceTests : GameTest
 		Assert.Empty (Host.Errors);
 	}
 
+	// A turret of each bar count aimed at a rival's hit area on the Shootable layer, which has no
+	// PowerUps of its own: the hit lands, and when the rival drives off just after a shot, the flash
+	// and the tracers go out.
+	[Theory]
+	[InlineData (typeof (OneBarAIGun))]
+	[InlineData (typeof (TwoBarAIGun))]
+	[InlineData (typeof (ThreeBarAIGun))]
+	[InlineData (typeof (FourBarAIGun))]
+	public void AnAITurretHitsAHitAreaAndPutsOutItsFlashWhenTheTargetLeaves (Type gunType)
+	{
+		BuildRace (1);
+		var target = cars [2];
+		target.position = new Vector3 (300, 0, 300);
+		target.GetComponentInChildren<EnemyHealthAid> ().gameObject.layer = 8;
+		var b = new SceneBuilder ();
+		var turret = b.Obj ("Turret");
+		b.Add<CarAmmo> (turret).AddBullets (20);
+		turret.AddComponent<SphereCollider> ().radius = 25f;
+		turret.GetComponent<SphereCollider> ().isTrigger = true;
+		var gun = b.Add (b.Obj ("Gun", turret), gunType);
+		gun.gameObject.AddComponent<AudioSource> ();
+		foreach (var (field, value) in new[] { ("m_EnemyDetect", (object)b.Add<EnemyDetect> (turret)), ("noOfBarrels", 1f), ("FireRateC", 0.5f), ("RangeC", 40f) })
+			SceneBuilder.Set (gun, field, value);
+		b.Activate ();
+		turret.transform.position = new Vector3 (300, 0, 280);
+		var health = target.GetComponent<EnemyHealth> ();
+		for (int i = 0; i < 50 && health.currentHealth == health.startingHealth; i++)
+			Host.Step (0.02f);
+		Assert.True (health.currentHealth < health.startingHealth);
+
+		target.position = new Vector3 (300, 0, 400);
+		Host.Run (1f, 0.02f);
+		Assert.False (((Light)gunType.GetField ("m_Light1").GetValue (gun)).enabled);
+		Assert.Empty (Host.Errors);
+	}
+
 	[Fact]
 	public void ALaunchedMissileReachesItsTarget ()
 	{
