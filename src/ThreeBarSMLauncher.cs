@@ -127,10 +127,12 @@ public class ThreeBarSMLauncher : MonoBehaviour, IMissileLaunch {
 					// Only racers more than 2 units ahead on z qualify, so one 1.5 units ahead is
 					// skipped.
 					if( parentObject.transform.position.z < RacersInfo.Instance.racers[i].transform.position.z - 2.0f) {
+						// A nearer racer takes the flag over from the one found before it, so only
+						// the final pick stays flagged.
+						if (goTr != null)
+							goTr.GetComponent<IsTargetted>().isMissileTargetted = false;
 						goTr = RacersInfo.Instance.racers[i].transform;
 						previousDistance = currentDistace;
-						// Every racer that becomes the nearest so far is flagged, not only the
-						// final pick. Nothing here clears the flag.
 						RacersInfo.Instance.racers[i].GetComponent<IsTargetted>().isMissileTargetted = true;
 					}
 				} 

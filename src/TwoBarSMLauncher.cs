@@ -46,7 +46,7 @@ public class TwoBarSMLauncher : MonoBehaviour, IMissileLaunch {
 		}
 
         yield return Timing.WaitForSeconds (1.0f);
-        // Re-targeting here passes over racers flagged by the first call.
+        // Re-targeting here passes over the racer flagged by the first call.
         FindTarget();
         yield return Timing.WaitForSeconds(0.1f);
 
@@ -106,10 +106,12 @@ public class TwoBarSMLauncher : MonoBehaviour, IMissileLaunch {
 				if(currentDistace < previousDistance && !RacersInfo.Instance.racers[i].GetComponent<IsTargetted>().isMissileTargetted) {
 					// A racer must be more than 2 units ahead on z to qualify.
 					if( parentObject.transform.position.z < RacersInfo.Instance.racers[i].transform.position.z - 2.0f) {
+						// A nearer racer takes the flag over from the one found before it, so only
+						// the final pick stays flagged.
+						if (goTr != null)
+							goTr.GetComponent<IsTargetted>().isMissileTargetted = false;
 						goTr = RacersInfo.Instance.racers[i].transform;
 						previousDistance = currentDistace;
-						// Each nearer candidate found is flagged, and nothing here clears the
-						// flag.
 						RacersInfo.Instance.racers[i].GetComponent<IsTargetted>().isMissileTargetted = true;
 					}
 				} 

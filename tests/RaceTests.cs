@@ -144,6 +144,26 @@ public class RaceTests : GameTest
 		Assert.Empty (Host.Errors);
 	}
 
+	// A launcher's search meets the farther racer first (the player's car heads the racers' list):
+	// only the nearer one, which it aims at, is locked.
+	[Theory]
+	[InlineData (typeof (TwoBarSMLauncher))]
+	[InlineData (typeof (ThreeBarSMLauncher))]
+	public void ALauncherLocksOnlyTheRacerItAimsAt (Type launcherType)
+	{
+		BuildRace (1);
+		var shooter = cars [1];
+		cars [0].position = shooter.position + new Vector3 (0, 0, 40);
+		cars [2].position = shooter.position + new Vector3 (0, 0, 20);
+		var launcher = shooter.gameObject.AddComponent (launcherType);
+		SceneBuilder.Wire (launcher, null);
+		Host.Step (0.1f);
+		MovementEffects.Timing.RunCoroutine (((IMissileLaunch)launcher).LaunchMissile (1));
+		Assert.True (cars [2].GetComponent<IsTargetted> ().isMissileTargetted);
+		Assert.False (cars [0].GetComponent<IsTargetted> ().isMissileTargetted);
+		Assert.Empty (Host.Errors);
+	}
+
 	[Fact]
 	public void ALaunchedMissileReachesItsTarget ()
 	{
