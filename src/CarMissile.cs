@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Homing missile. It flies unguided until CarMissileDetector assigns a target, then steers toward
-/// it. It disables itself on any trigger contact or after 4 seconds.
+/// it. It flies on through a detector box (layer 12) and disables itself on any other trigger
+/// contact or after 4 seconds.
 /// </summary>
 public class CarMissile : MonoBehaviour {
 
@@ -89,6 +90,7 @@ public class CarMissile : MonoBehaviour {
         if (other.gameObject.layer == MissileDetector)
         {
             targetDetector.enabled = true;
+            return;
         }
         if (other.gameObject.layer == shootable)
             {
@@ -134,7 +136,7 @@ public class CarMissile : MonoBehaviour {
 				//turn off the missile
         }
 
-        // Any trigger contact, on any layer, stops the trail and disables the missile.
+        // Any other trigger contact stops the trail and disables the missile.
         smokeTrail.Stop();
         missileBody.SetActive(false);
         gameObject.SetActive(false);

@@ -174,6 +174,9 @@ public class RaceTests : GameTest
 		shooter.GetComponentInChildren<CarWeapon> ().EnableSecondaryWep ();  // the launcher, bought
 		shooter.GetComponent<CarAmmo> ().AddMissiles (2);
 		var health = target.GetComponent<EnemyHealth> ();
+		var box = new GameObject ("DetectorBox") { layer = 12 };  // on the missiles' way, the detector layer
+		box.transform.position = shooter.position + new Vector3 (0, 0, 10);
+		box.AddComponent<SphereCollider> ().isTrigger = true;
 
 		Host.Run (2.2f);
 		Assert.Equal (0, shooter.GetComponent<CarAmmo> ().NoOfSecAmmo ());
