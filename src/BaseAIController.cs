@@ -138,7 +138,7 @@ public class BaseAIController : MonoBehaviour
 				// at 60 fps, each frame covers about 3% of the remaining gap.
 				this.targetMoveVec = Vector3.Normalize(this.currentWaypointTransform.position - this.myTransform.position);
 				this.moveVec = Vector3.Lerp(this.moveVec, this.targetMoveVec, Time.deltaTime * this.pathSmoothing);
-				this.myTransform.Translate(this.moveVec * this.moveSpeed * Time.deltaTime);
+				this.myTransform.Translate(this.moveVec * this.moveSpeed * Time.deltaTime, Space.World);
 				this.MoveForward();
 				if (this.faceWaypoints)
 				{
@@ -222,7 +222,7 @@ public class BaseAIController : MonoBehaviour
 		this.targetAngle = Mathf.Atan2(this.relativeTarget.x, this.relativeTarget.z);
 		// Converts radians to degrees.
 		this.targetAngle *= 57.29578f;
-		this.targetAngle = Mathf.Clamp(this.targetAngle, -this.followTargetMaxTurnAngle - this.targetAngle, this.followTargetMaxTurnAngle);
+		this.targetAngle = Mathf.Clamp(this.targetAngle, -this.followTargetMaxTurnAngle, this.followTargetMaxTurnAngle);
 		this.myTransform.Rotate(0f, this.targetAngle * this.modelRotateSpeed * Time.deltaTime, 0f);
 	}
 	

@@ -273,7 +273,7 @@ namespace UnityEngine
         }
     }
 
-    public enum Space { Self = 1 }
+    public enum Space { World = 0, Self = 1 }
 
     // Scale is kept but left out of the math.
     public class Transform : Component, IEnumerable

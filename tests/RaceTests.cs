@@ -85,6 +85,25 @@ public class RaceTests : GameTest
 		Assert.Empty (Host.Errors);
 	}
 
+	// A computer car moving along its path by translation and facing its waypoints, with the waypoint
+	// 30 degrees to its left (the turn is at most 20): it turns left, and moves toward the waypoint.
+	[Fact]
+	public void AnAICarInTheTranslateStateTurnsAndMovesTowardItsWaypoint ()
+	{
+		BuildRace (1);
+		var car = cars [1];
+		var ai = car.GetComponent<BaseAIController> ();
+		ai.currentAIState = AIStates.AIState.translate_along_waypoint_path;
+		ai.faceWaypoints = true;
+		ai.SetAIControl (true);
+		Vector3 start = car.position, toWaypoint = ai.currentWaypointTransform.position - start;
+		car.rotation = Quaternion.LookRotation (toWaypoint) * Quaternion.Euler (0, 30, 0);
+		Host.Step (0.1f);
+		Assert.True (Vector3.Angle (car.forward, toWaypoint) < 10f);
+		Assert.True (Vector3.Angle (car.position - start, toWaypoint) < 5f);
+		Assert.Empty (Host.Errors);
+	}
+
 	[Fact]
 	public void AGunWithAmmoHitsACarInRangeAndWithoutAmmoDoesNotFire ()
 	{
