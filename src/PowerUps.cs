@@ -71,12 +71,7 @@ public class PowerUps : MonoBehaviour
 
     public void GainBullets()
     {
-        // Skipped while a neutral pickup that sets inUse is waiting or held, so primary ammo
-        // pickups are lost during that time.
-        if (inUse == true)
-        {
-            return;
-        }
+        // inUse is left as it is: it belongs to a neutral pickup that may be waiting or held.
         if (isPlayer)
         {
             RaceUI.Instance.SetNBullet();
@@ -90,8 +85,6 @@ public class PowerUps : MonoBehaviour
         {
             m_CarAmmo.SetBullets(m_CarAmmo.BulletCapacity());
         }
-
-        inUse = false;
     }
 
     public void GainMissiles()
@@ -193,7 +186,7 @@ public class PowerUps : MonoBehaviour
     IEnumerator<float> Neutral()
     {
         // Picks 0 to 5; index 5 falls to Salvolga. Only the bullet case leaves inUse clear during
-        // the 1.5 s delay, because GainBullets itself returns early when inUse is set.
+        // the 1.5 s delay.
         int objectIndex = Random.Range(0, 6);
 
         if (objectIndex == 0)

@@ -104,6 +104,25 @@ public class RaceTests : GameTest
 		Assert.Empty (Host.Errors);
 	}
 
+	// The player's car takes a shield from the neutral power-up and keeps it for later, then drives
+	// through the bullet power-up: the bullets come all the same.
+	[Fact]
+	public void BulletsArePickedUpWhileAShieldIsHeld ()
+	{
+		BuildRace (1);
+		var car = cars [0];
+		var ammo = car.GetComponent<CarAmmo> ();
+		UnityEngine.Random.InitState (5);  // the neutral power-up gives a shield
+		car.position = new Vector3 (-2, 0, 60);
+		Host.Run (2f);
+		Assert.True (RaceUI.Instance.useButton.gameObject.activeSelf);
+		int bullets = ammo.NoOfAmmo ();
+		car.position = new Vector3 (-2, 0, 30);
+		Host.Step (0.1f);
+		Assert.Equal (bullets + 200, ammo.NoOfAmmo ());
+		Assert.Empty (Host.Errors);
+	}
+
 	[Fact]
 	public void AGunWithAmmoHitsACarInRangeAndWithoutAmmoDoesNotFire ()
 	{
