@@ -21,8 +21,8 @@ public class Mechanic : MonoBehaviour
     bool fixInProgress = false;
 
     /// <summary>
-    /// Compared against both TimeMachine's timer and Time.realtimeSinceStartup. 600 is ten minutes
-    /// in seconds.
+    /// Compared against TimeMachine's timer, the time since the repair began. 600 is ten minutes in
+    /// seconds.
     /// </summary>
     public int fixTime = 600; // game time (10mins) after timer expires it triggers a call to the mechanic to fix the car
 
@@ -43,9 +43,8 @@ public class Mechanic : MonoBehaviour
 
     private void OnEnable()
     {
-        // This uses time since the application started, not since the repair began. Once the app
-        // has run 600 seconds, every enable clears the flags.
-        if(Time.realtimeSinceStartup >= fixTime)
+        // A repair whose time has run out clears the flags on enable; with none running GetTime is 0.
+        if(TimeMachine.m_Instance.GetTime() >= fixTime)
         {
             Fix();
         }

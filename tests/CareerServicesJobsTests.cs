@@ -359,6 +359,9 @@ public class CareerServicesJobsTests : GameTest
 		mechanic.p1R = true;  // another race's damage (set past play)
 		mechanic.SetFix (true);
 		GameController.instance.UpdateState ();
+		mechanic.gameObject.SetActive (false);  // switched off and on with the repair just begun, the game
+		mechanic.gameObject.SetActive (true);   // having run for over ten minutes
+		Assert.True (mechanic.p1R);
 		player.TakeFromNetWorth (player.NetWorth ());  // the race's prize spent
 		Tap ("Mechanic.PayFix");  // 500 coins it does not have
 		Assert.True (mechanic.p1R);
