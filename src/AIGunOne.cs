@@ -80,10 +80,11 @@ public class AIGunOne : MonoBehaviour
                 // One shot costs one bullet per barrel. noOfBarrels is truncated to an int.
                 m_CarAmmo.DeductBullets((int)noOfBarrels);
             }
-            if (timer >= stopEffects)
-            {
-                DisableEffects();
-            }
+        }
+        // The effects go off even when the weapon can no longer fire.
+        if (timer >= stopEffects)
+        {
+            DisableEffects();
         }
     }
 

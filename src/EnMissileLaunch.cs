@@ -19,6 +19,7 @@ public class EnMissileLaunch : MonoBehaviour
 
 	private bool				canLaunch; 
 	private float 				timer;
+	private int					immuneWindows;
 
 	private void Start()
 	{
@@ -80,10 +81,13 @@ public class EnMissileLaunch : MonoBehaviour
 
 	private IEnumerator<float> Immune()
 	{
+		immuneWindows++;
 		m_PowerUps.immune = true;
 
 		yield return Timing.WaitForSeconds(3);
 
-		m_PowerUps.immune = false;
+		// A later launch's window still running keeps the immunity on.
+		if (--immuneWindows == 0)
+			m_PowerUps.immune = false;
 	}
 }
