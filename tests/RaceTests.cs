@@ -85,6 +85,44 @@ public class RaceTests : GameTest
 		Assert.Empty (Host.Errors);
 	}
 
+	// A computer car moving along its path by translation and facing its waypoints, with the waypoint
+	// 30 degrees to its left (the turn is at most 20): it turns left, and moves toward the waypoint.
+	[Fact]
+	public void AnAICarInTheTranslateStateTurnsAndMovesTowardItsWaypoint ()
+	{
+		BuildRace (1);
+		var car = cars [1];
+		var ai = car.GetComponent<BaseAIController> ();
+		ai.currentAIState = AIStates.AIState.translate_along_waypoint_path;
+		ai.faceWaypoints = true;
+		ai.SetAIControl (true);
+		Vector3 start = car.position, toWaypoint = ai.currentWaypointTransform.position - start;
+		car.rotation = Quaternion.LookRotation (toWaypoint) * Quaternion.Euler (0, 30, 0);
+		Host.Step (0.1f);
+		Assert.True (Vector3.Angle (car.forward, toWaypoint) < 10f);
+		Assert.True (Vector3.Angle (car.position - start, toWaypoint) < 5f);
+		Assert.Empty (Host.Errors);
+	}
+
+	// The player's car takes a shield from the neutral power-up and keeps it for later, then drives
+	// through the bullet power-up: the bullets come all the same.
+	[Fact]
+	public void BulletsArePickedUpWhileAShieldIsHeld ()
+	{
+		BuildRace (1);
+		var car = cars [0];
+		var ammo = car.GetComponent<CarAmmo> ();
+		UnityEngine.Random.InitState (5);  // the neutral power-up gives a shield
+		car.position = new Vector3 (-2, 0, 60);
+		Host.Run (2f);
+		Assert.True (RaceUI.Instance.useButton.gameObject.activeSelf);
+		int bullets = ammo.NoOfAmmo ();
+		car.position = new Vector3 (-2, 0, 30);
+		Host.Step (0.1f);
+		Assert.Equal (bullets + 200, ammo.NoOfAmmo ());
+		Assert.Empty (Host.Errors);
+	}
+
 	[Fact]
 	public void AGunWithAmmoHitsACarInRangeAndWithoutAmmoDoesNotFire ()
 	{
@@ -108,6 +146,62 @@ public class RaceTests : GameTest
 		Assert.Empty (Host.Errors);
 	}
 
+	// A turret of each bar count aimed at a rival's hit area on the Shootable layer, which has no
+	// PowerUps of its own: the hit lands, and when the rival drives off just after a shot, the flash
+	// and the tracers go out.
+	[Theory]
+	[InlineData (typeof (OneBarAIGun))]
+	[InlineData (typeof (TwoBarAIGun))]
+	[InlineData (typeof (ThreeBarAIGun))]
+	[InlineData (typeof (FourBarAIGun))]
+	public void AnAITurretHitsAHitAreaAndPutsOutItsFlashWhenTheTargetLeaves (Type gunType)
+	{
+		BuildRace (1);
+		var target = cars [2];
+		target.position = new Vector3 (300, 0, 300);
+		target.GetComponentInChildren<EnemyHealthAid> ().gameObject.layer = 8;
+		var b = new SceneBuilder ();
+		var turret = b.Obj ("Turret");
+		b.Add<CarAmmo> (turret).AddBullets (20);
+		turret.AddComponent<SphereCollider> ().radius = 25f;
+		turret.GetComponent<SphereCollider> ().isTrigger = true;
+		var gun = b.Add (b.Obj ("Gun", turret), gunType);
+		gun.gameObject.AddComponent<AudioSource> ();
+		foreach (var (field, value) in new[] { ("m_EnemyDetect", (object)b.Add<EnemyDetect> (turret)), ("noOfBarrels", 1f), ("FireRateC", 0.5f), ("RangeC", 40f) })
+			SceneBuilder.Set (gun, field, value);
+		b.Activate ();
+		turret.transform.position = new Vector3 (300, 0, 280);
+		var health = target.GetComponent<EnemyHealth> ();
+		for (int i = 0; i < 50 && health.currentHealth == health.startingHealth; i++)
+			Host.Step (0.02f);
+		Assert.True (health.currentHealth < health.startingHealth);
+
+		target.position = new Vector3 (300, 0, 400);
+		Host.Run (1f, 0.02f);
+		Assert.False (((Light)gunType.GetField ("m_Light1").GetValue (gun)).enabled);
+		Assert.Empty (Host.Errors);
+	}
+
+	// A launcher's search meets the farther racer first (the player's car heads the racers' list):
+	// only the nearer one, which it aims at, is locked.
+	[Theory]
+	[InlineData (typeof (TwoBarSMLauncher))]
+	[InlineData (typeof (ThreeBarSMLauncher))]
+	public void ALauncherLocksOnlyTheRacerItAimsAt (Type launcherType)
+	{
+		BuildRace (1);
+		var shooter = cars [1];
+		cars [0].position = shooter.position + new Vector3 (0, 0, 40);
+		cars [2].position = shooter.position + new Vector3 (0, 0, 20);
+		var launcher = shooter.gameObject.AddComponent (launcherType);
+		SceneBuilder.Wire (launcher, null);
+		Host.Step (0.1f);
+		MovementEffects.Timing.RunCoroutine (((IMissileLaunch)launcher).LaunchMissile (1));
+		Assert.True (cars [2].GetComponent<IsTargetted> ().isMissileTargetted);
+		Assert.False (cars [0].GetComponent<IsTargetted> ().isMissileTargetted);
+		Assert.Empty (Host.Errors);
+	}
+
 	[Fact]
 	public void ALaunchedMissileReachesItsTarget ()
 	{
@@ -118,6 +212,9 @@ public class RaceTests : GameTest
 		shooter.GetComponentInChildren<CarWeapon> ().EnableSecondaryWep ();  // the launcher, bought
 		shooter.GetComponent<CarAmmo> ().AddMissiles (2);
 		var health = target.GetComponent<EnemyHealth> ();
+		var box = new GameObject ("DetectorBox") { layer = 12 };  // on the missiles' way, the detector layer
+		box.transform.position = shooter.position + new Vector3 (0, 0, 10);
+		box.AddComponent<SphereCollider> ().isTrigger = true;
 
 		Host.Run (2.2f);
 		Assert.Equal (0, shooter.GetComponent<CarAmmo> ().NoOfSecAmmo ());
