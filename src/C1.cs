@@ -216,25 +216,25 @@ public class C1 : ICareer
 
     private void OneOnOneCompMoney()
     {
-        float temp;
+        float entryMoney;
 
-        // The integer Random.Range excludes its max, so num is 0 to 5 and each amount has a 1 in 6
-        // chance. The mean is 2305 / 6 ≈ 384.17.
-        int num = Random.Range(0, 6);
+        // The integer Random.Range excludes its max, so rndCheck is 0 to 5 and each amount has a 1 in
+        // 6 chance. The mean is 2305 / 6 ≈ 384.17.
+        int rndCheck = Random.Range(0, 6);
 
-        if (num == 0)
-            temp = 300.0f;
-        else if (num == 1)
-            temp = 320.0f;
-        else if (num == 2)
-            temp = 350.0f;
-        else if (num == 3)
-            temp = 390.0f;
-        else if (num == 4)
-            temp = 420.0f;
+        if (rndCheck == 0)
+            entryMoney = 300.0f;
+        else if (rndCheck == 1)
+            entryMoney = 320.0f;
+        else if (rndCheck == 2)
+            entryMoney = 350.0f;
+        else if (rndCheck == 3)
+            entryMoney = 390.0f;
+        else if (rndCheck == 4)
+            entryMoney = 420.0f;
         else
-            temp = 525.0f;
+            entryMoney = 525.0f;
 
-        m_CManager.m_OneOnOneMoney = temp;
+        m_CManager.m_OneOnOneMoney = entryMoney;
     }
 }

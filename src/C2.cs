@@ -205,25 +205,25 @@ public class C2 : ICareer
 
     private void OneOnOneCompMoney()
     {
-        float temp;
+        float entryMoney;
 
         // The integer Random.Range excludes 6, so each of the six amounts has a 1 in 6 chance. The
         // mean is 3510 / 6 = 585.
-        int num = Random.Range(0, 6);
+        int rndCheck = Random.Range(0, 6);
 
-        if (num == 0)
-            temp = 500.0f;
-        else if (num == 1)
-            temp = 525.0f;
-        else if (num == 2)
-            temp = 570.0f;
-        else if (num == 3)
-            temp = 600.0f;
-        else if (num == 4)
-            temp = 615.0f;
+        if (rndCheck == 0)
+            entryMoney = 500.0f;
+        else if (rndCheck == 1)
+            entryMoney = 525.0f;
+        else if (rndCheck == 2)
+            entryMoney = 570.0f;
+        else if (rndCheck == 3)
+            entryMoney = 600.0f;
+        else if (rndCheck == 4)
+            entryMoney = 615.0f;
         else
-            temp = 700.0f;
+            entryMoney = 700.0f;
 
-        m_CManager.m_OneOnOneMoney = temp;
+        m_CManager.m_OneOnOneMoney = entryMoney;
     }
 }

@@ -204,25 +204,25 @@ public class C3 : ICareer
 
     private void OneOnOneCompMoney()
     {
-        float temp;
+        float entryMoney;
 
         // The integer Random.Range excludes 6, giving six equally likely amounts. The mean is 6920
         // / 6 ≈ 1153.33.
-        int num = Random.Range(0, 6);
+        int rndCheck = Random.Range(0, 6);
 
-        if (num == 0)
-            temp = 1000.0f;
-        else if (num == 1)
-            temp = 1050.0f;
-        else if (num == 2)
-            temp = 1100.0f;
-        else if (num == 3)
-            temp = 1150.0f;
-        else if (num == 4)
-            temp = 1220.0f;
+        if (rndCheck == 0)
+            entryMoney = 1000.0f;
+        else if (rndCheck == 1)
+            entryMoney = 1050.0f;
+        else if (rndCheck == 2)
+            entryMoney = 1100.0f;
+        else if (rndCheck == 3)
+            entryMoney = 1150.0f;
+        else if (rndCheck == 4)
+            entryMoney = 1220.0f;
         else
-            temp = 1400.0f;
+            entryMoney = 1400.0f;
 
-        m_CManager.m_OneOnOneMoney = temp;
+        m_CManager.m_OneOnOneMoney = entryMoney;
     }
 }

@@ -200,25 +200,25 @@ public class C4 : ICareer
 
     private void OneOnOneCompMoney()
     {
-        float temp;
+        float entryMoney;
 
         // The integer Random.Range excludes 6, giving six equally likely amounts. The mean is
         // 12400 / 6 ≈ 2066.67.
-        int num = Random.Range(0, 6);
+        int rndCheck = Random.Range(0, 6);
 
-        if (num == 0)
-            temp = 1800.0f;
-        else if (num == 1)
-            temp = 1900.0f;
-        else if (num == 2)
-            temp = 2000.0f;
-        else if (num == 3)
-            temp = 2100.0f;
-        else if (num == 4)
-            temp = 2200.0f;
+        if (rndCheck == 0)
+            entryMoney = 1800.0f;
+        else if (rndCheck == 1)
+            entryMoney = 1900.0f;
+        else if (rndCheck == 2)
+            entryMoney = 2000.0f;
+        else if (rndCheck == 3)
+            entryMoney = 2100.0f;
+        else if (rndCheck == 4)
+            entryMoney = 2200.0f;
         else
-            temp = 2400.0f;
+            entryMoney = 2400.0f;
 
-        m_CManager.m_OneOnOneMoney = temp;
+        m_CManager.m_OneOnOneMoney = entryMoney;
     }
 }

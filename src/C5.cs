@@ -201,27 +201,27 @@ public class C5 : ICareer
 
     private void OneOnOneCompMoney()
     {
-        float temp;
+        float entryMoney;
 
         // The integer Random.Range excludes 6, giving six equally likely amounts. The mean is
         // 18550 / 6 ≈ 3091.67.
-        int num = Random.Range(0, 6);
+        int rndCheck = Random.Range(0, 6);
 
-        if (num == 0)
-            temp = 2800.0f;
-        else if (num == 1)
-            temp = 2900.0f;
-        else if (num == 2)
-            temp = 3000.0f;
-        else if (num == 3)
-            temp = 3150.0f;
-        else if (num == 4)
+        if (rndCheck == 0)
+            entryMoney = 2800.0f;
+        else if (rndCheck == 1)
+            entryMoney = 2900.0f;
+        else if (rndCheck == 2)
+            entryMoney = 3000.0f;
+        else if (rndCheck == 3)
+            entryMoney = 3150.0f;
+        else if (rndCheck == 4)
         {   
-            temp = 3200.0f;
+            entryMoney = 3200.0f;
         }
         else
-            temp = 3500.0f;
+            entryMoney = 3500.0f;
 
-        m_CManager.m_OneOnOneMoney = temp;
+        m_CManager.m_OneOnOneMoney = entryMoney;
     }
 }

@@ -205,7 +205,7 @@ public class C6 : ICareer {
 	
 	private void OneOnOneCompMoney()
 	{
-		float m_OneOnOneCompMoney;
+		float entryMoney;
 		int rndCheck;
 		
 		// The integer upper bound is exclusive, so rndCheck is 0 to 5 and each of the six fees is
@@ -214,31 +214,31 @@ public class C6 : ICareer {
 		switch (rndCheck)
 		{
 			case 0:
-			m_OneOnOneCompMoney = 3800;
+			entryMoney = 3800;
 			break;
 			
 			case 1:
-			m_OneOnOneCompMoney = 3900;
+			entryMoney = 3900;
 			break;
 			
 			case 2:
-			m_OneOnOneCompMoney = 4000;
+			entryMoney = 4000;
 			break;
 			
 			case 3:
-			m_OneOnOneCompMoney = 4250;
+			entryMoney = 4250;
 			break;
 			
 			case 4:
-			m_OneOnOneCompMoney = 4300;
+			entryMoney = 4300;
 			break;
 			
 			case 5:
 			default:
-			m_OneOnOneCompMoney = 4500;
+			entryMoney = 4500;
 			break;
 		}
 		
-		m_CManager.m_OneOnOneMoney = m_OneOnOneCompMoney;
+		m_CManager.m_OneOnOneMoney = entryMoney;
 	}
 }
