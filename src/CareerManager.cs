@@ -684,27 +684,27 @@ public class CareerManager : MonoBehaviour {
 		}
 		else if (m_SR)
 		{
-			// scoutFee is the share the player keeps. With a cut of 0.15 and a prize of 875, 875 *
+			// playerShare is the share the player keeps. With a cut of 0.15 and a prize of 875, 875 *
 			// 0.85 = 743.75, which rounds to 744.
-			float scoutFee = 1.0f - GameController.instance.ScoutPercentageCut();
+			float playerShare = 1.0f - GameController.instance.ScoutPercentageCut();
 			float totalMoney = 0.0f;
 			switch (pos)
 			{
 			case 1:
 				totalMoney = m_SR1Money;
-				raceSponsorMoney = Mathf.Round(m_SR1Money * scoutFee);
+				raceSponsorMoney = Mathf.Round(m_SR1Money * playerShare);
 				// Only a sponsor win adds to the extra wins.
 				PlayerData.Instance.m_ExtraWinsPerChampionship++;
 				break;
 
 			case 2:
 				totalMoney = m_SR2Money;
-				raceSponsorMoney = Mathf.Round(m_SR2Money * scoutFee);
+				raceSponsorMoney = Mathf.Round(m_SR2Money * playerShare);
 				break;
 
 			case 3:
 				totalMoney = m_SR3Money;
-				raceSponsorMoney = Mathf.Round(m_SR3Money * scoutFee);
+				raceSponsorMoney = Mathf.Round(m_SR3Money * playerShare);
 				break;
 			}
 
@@ -733,7 +733,7 @@ public class CareerManager : MonoBehaviour {
 	IEnumerator<float> ChampRaceResults(int pos)
 	{
 		float totalMoney = 0.0f;
-		float scoutFee = 1.0f - GameController.instance.ScoutPercentageCut();
+		float playerShare = 1.0f - GameController.instance.ScoutPercentageCut();
 		recentRacePos = pos;
 
 		if (pos == 1)
@@ -777,7 +777,7 @@ public class CareerManager : MonoBehaviour {
 				RaceUI.Instance.pos1points.text = pointsEarned.ToString();
 				overallChampScores[i] = overallChampScores[i] + pointsEarned;
 				totalMoney = m_ChampRaceMoney1st;
-				raceChampMoney = Mathf.Round (m_ChampRaceMoney1st * scoutFee);
+				raceChampMoney = Mathf.Round (m_ChampRaceMoney1st * playerShare);
 			}
 			else if (champPositions[i] == 2)
 			{
@@ -792,7 +792,7 @@ public class CareerManager : MonoBehaviour {
 				RaceUI.Instance.pos2points.text = pointsEarned.ToString();
 				overallChampScores[i] = overallChampScores[i] + pointsEarned;
 				totalMoney = m_ChampRaceMoney2nd;
-				raceChampMoney = Mathf.Round (m_ChampRaceMoney2nd * scoutFee);
+				raceChampMoney = Mathf.Round (m_ChampRaceMoney2nd * playerShare);
 			}
 			else if (champPositions[i] == 3)
 			{
@@ -807,7 +807,7 @@ public class CareerManager : MonoBehaviour {
 				RaceUI.Instance.pos3points.text = pointsEarned.ToString();
 				overallChampScores[i] = overallChampScores[i] + pointsEarned;
 				totalMoney = m_ChampRaceMoney3rd;
-				raceChampMoney = Mathf.Round (m_ChampRaceMoney3rd * scoutFee);
+				raceChampMoney = Mathf.Round (m_ChampRaceMoney3rd * playerShare);
 			}
 			else if (champPositions[i] == 4)
 			{
@@ -822,7 +822,7 @@ public class CareerManager : MonoBehaviour {
 				RaceUI.Instance.pos4points.text = pointsEarned.ToString();
 				overallChampScores[i] = overallChampScores[i] + pointsEarned;
 				totalMoney = m_ChampRaceMoney4th;
-				raceChampMoney = Mathf.Round (m_ChampRaceMoney4th * scoutFee);
+				raceChampMoney = Mathf.Round (m_ChampRaceMoney4th * playerShare);
 			}
 		}
 		
@@ -853,7 +853,7 @@ public class CareerManager : MonoBehaviour {
 	IEnumerator<float> OneOnOneResults(int pos)
 	{
 		float totalRaceMoney = 0.0f;
-		float scoutFee = 1.0f - GameController.instance.ScoutPercentageCut();
+		float playerShare = 1.0f - GameController.instance.ScoutPercentageCut();
 
 		// Only a win pays: the entry money after the scout's cut, so 4000 with a 0.1 cut gives
 		// 3600. A loss pays nothing.
@@ -861,7 +861,7 @@ public class CareerManager : MonoBehaviour {
 		{
 			RaceUI.Instance.raceCompleteText.text = "Won";
 			totalRaceMoney = m_OneOnOneMoney;
-			raceOnOneMoney = Mathf.Round (m_OneOnOneMoney * scoutFee);
+			raceOnOneMoney = Mathf.Round (m_OneOnOneMoney * playerShare);
 		}
 		else if (pos == 2)
 		{
@@ -885,17 +885,17 @@ public class CareerManager : MonoBehaviour {
 	/// </summary>
 	public IEnumerator<float> ReqOneOnOneResults(int pos)
 	{
-		int tmpMoney;
+		int goldBarsWon;
 		
 		if (pos == 1)
 		{
 			RaceUI.Instance.raceCompleteText.text = "Won";
-			tmpMoney = GameController.instance.Req11Fee();
+			goldBarsWon = GameController.instance.Req11Fee();
 		}
 		else
 		{
 			RaceUI.Instance.raceCompleteText.text = "Lost";
-			tmpMoney = 0;
+			goldBarsWon = 0;
 		}
 		
 		RaceUI.Instance.raceCompletePanel.SetActive (true);
@@ -903,7 +903,7 @@ public class CareerManager : MonoBehaviour {
 		
 		RaceUI.Instance.qRPanelText.text = string.Empty;
 		RaceUI.Instance.quickRaceInfoPanel.SetActive (true);
-		PlayerData.Instance.AddToGoldBar(tmpMoney);
+		PlayerData.Instance.AddToGoldBar(goldBarsWon);
 		GameController.instance.CheckSuperOneOnOne(pos);
 	}
 
