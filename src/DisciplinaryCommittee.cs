@@ -317,78 +317,78 @@ public class DisciplinaryCommittee : MonoBehaviour {
 		{
 			SetScale();
 
-			// The int overload of Random.Range excludes the maximum, so num is 0 to 99. Band n
-			// charges when num < 10n, a 10n% chance. For example, offenseScale 25 falls in band 3,
+			// The int overload of Random.Range excludes the maximum, so roll is 0 to 99. Band n
+			// charges when roll < 10n, a 10n% chance. For example, offenseScale 25 falls in band 3,
 			// giving a 30% chance and scale 3.
-			int num = Random.Range(0, 100);
+			int roll = Random.Range(0, 100);
 			
 			// An offenseScale of 0 or below matches no band, so the player is never charged.
 			if(offenseScale > 0 && offenseScale < 11)
 			{
-				if(num < 10){
+				if(roll < 10){
 					charged = true;
 					scale = 1;
 				}
 			}
 			else if(offenseScale > 10 && offenseScale < 21)
 			{
-				if(num < 20){
+				if(roll < 20){
 					charged = true;
 					scale = 2;
 				}
 			}
 			else if(offenseScale > 20 && offenseScale < 31)
 			{
-				if(num < 30){
+				if(roll < 30){
 					charged = true;
 					scale = 3;
 				}
 			}
 			else if(offenseScale > 30 && offenseScale < 41)
 			{
-				if(num < 40){
+				if(roll < 40){
 					charged = true;
 					scale = 4;
 				}
 			}
 			else if(offenseScale > 40 && offenseScale < 51)
 			{
-				if(num < 50){
+				if(roll < 50){
 					charged = true;
 					scale = 5;
 				}
 			}
 			else if(offenseScale > 50 && offenseScale < 61)
 			{
-				if(num < 60){
+				if(roll < 60){
 					charged = true;
 					scale = 6;
 				}
 			}
 			else if(offenseScale > 50 && offenseScale < 61)
 			{
-				if(num < 60){
+				if(roll < 60){
 					charged = true;
 					scale = 7;
 				}
 			}
 			else if(offenseScale > 60 && offenseScale < 71)
 			{
-				if(num < 70){
+				if(roll < 70){
 					charged = true;
 					scale = 7;
 				}
 			}
 			else if(offenseScale > 70 && offenseScale < 81)
 			{
-				if(num < 80){
+				if(roll < 80){
 					charged = true;
 					scale = 8;
 				}
 			}
 			else if(offenseScale > 80 && offenseScale < 91)
 			{
-				if(num < 90){
+				if(roll < 90){
 					charged = true;
 					scale = 9;
 				}
