@@ -15,13 +15,9 @@ public class AchievementsUI : MonoBehaviour
     {
         CareerControl.instance.achievementOn = true;
 
-        bool achieved;
-
         for (int i = 0; i < infoTexts.Length; i++)
         {
-            achieved = SaveLoad.Instance.AchievementsCompleted(i);
-
-            if (achieved)
+            if (SaveLoad.Instance.AchievementsCompleted(i))
             {
                 infoTexts[i].text = "Completed";
             }

@@ -34,10 +34,9 @@ public class CareerUpdate : MonoBehaviour {
         // again.
         if (!GameController.instance.NotStartingGame()) {
             if (CareerManager.m_Instance.currentChampCompleted) {
-                int compNo = CareerManager.m_Instance.competitionNo;
                 // Each case advances only if its championship is completed. Any other number moves
                 // no state but still goes to sponsors.
-                switch (compNo) {
+                switch (CareerManager.m_Instance.competitionNo) {
                     case 1:
                         if (CareerManager.m_Instance.CompletedC1) {
                             CareerManager.m_Instance.SetState(CareerManager.m_Instance.m_C1);

@@ -1043,8 +1043,7 @@ public class DisciplinaryCommittee : MonoBehaviour {
 	{
 		// The int overload of Random.Range gives 2, 3 or 4, so the warning comes between races 2
 		// and 4.
-		int num = Random.Range(2, 5);
-		timeForIvestigation = num;
+		timeForIvestigation = Random.Range(2, 5);
 	}
 
 	void TellPlayerOfInvestigation()

@@ -300,8 +300,7 @@ public class Lawyers : MonoBehaviour
 
     public bool HasLawyer()
     {
-        bool hasLawyer = GameController.instance.HasLawyerF();
-        return hasLawyer;
+        return GameController.instance.HasLawyerF();
     }
 
     /// <summary>
@@ -309,8 +308,7 @@ public class Lawyers : MonoBehaviour
     /// </summary>
     public int CurrentLawyer()
     {
-        int lawyerChoice = GameController.instance.CurrentLawyerF();
-        return lawyerChoice;
+        return GameController.instance.CurrentLawyerF();
     }
 
     /// <summary>

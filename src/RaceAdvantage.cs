@@ -57,9 +57,7 @@ public class RaceAdvantage : MonoBehaviour
 
     void WhichAdvantage()
     {
-        int number = UnityEngine.Random.Range(1,5);
-
-        advantageNumber = number;
+        advantageNumber = UnityEngine.Random.Range(1,5);
     }
 
     public void UpdateState()

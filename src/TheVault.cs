@@ -269,9 +269,7 @@ public class TheVault : MonoBehaviour
 
     bool PlayerTakenLoan()
     {
-        bool takenLoan = Bank.m_Instance.TakenBankLoan();
-
-        return takenLoan;
+        return Bank.m_Instance.TakenBankLoan();
     }
 
     bool CorruptionIssues()
@@ -292,9 +290,7 @@ public class TheVault : MonoBehaviour
 
     bool BeenCharged()
     {
-        bool charged = DisciplinaryCommittee.m_Instance.BeenCharged();
-
-        return charged;
+        return DisciplinaryCommittee.m_Instance.BeenCharged();
     }
 
     void BankLoanNeeds()
