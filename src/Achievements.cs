@@ -159,14 +159,14 @@ public class Achievements : MonoBehaviour
 	{
 		// Achievements 6 and 7 are guarded by GameController flags rather than the saved flag. The
 		// prize is skipped while that flag stays set.
-		if (SaveLoad.Instance.AchievementsCompleted(6) && !GameController.instance.WarriorUpdatedF())
+		if (SaveLoad.Instance.AchievementsCompleted((int)EAchievements.Predator) && !GameController.instance.WarriorUpdatedF())
 		{
 			warrior = true;
 			GameController.instance.SetWarriorUpdated(true);
 			PlayerData.Instance.AddToGoldBar(ach7Prize);
 		}
 
-		if (SaveLoad.Instance.AchievementsCompleted(7) && !GameController.instance.ConquerorUpdatedF())
+		if (SaveLoad.Instance.AchievementsCompleted((int)EAchievements.Chaos) && !GameController.instance.ConquerorUpdatedF())
 		{
 			conqueror = true;
 			GameController.instance.SetConquerorUpdated(true);
