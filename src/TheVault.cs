@@ -295,9 +295,9 @@ public class TheVault : MonoBehaviour
 
     void BankLoanNeeds()
     {
-        int index = UnityEngine.Random.Range(0, 100);
+        int roll = UnityEngine.Random.Range(0, 100);
 
-        if (index <= 50)
+        if (roll <= 50)
         {
             int value = UnityEngine.Random.Range(0, 4);
 
@@ -326,9 +326,9 @@ public class TheVault : MonoBehaviour
 
     void CorruptionNeeds()
     {
-        int index = UnityEngine.Random.Range(0, 100);
+        int roll = UnityEngine.Random.Range(0, 100);
 
-        if (index < 40)
+        if (roll < 40)
         {
             int value = UnityEngine.Random.Range(0, 3);
 
@@ -356,9 +356,9 @@ public class TheVault : MonoBehaviour
 
     void ChargedNeeds()
     {
-        int index = UnityEngine.Random.Range(0, 100);
+        int roll = UnityEngine.Random.Range(0, 100);
 
-        if (index < 30)
+        if (roll < 30)
         {
             itemNo = 11;
         }
@@ -370,10 +370,10 @@ public class TheVault : MonoBehaviour
 
     void OverallNeeds()
     {
-        int index = UnityEngine.Random.Range(0, 100);
+        int roll = UnityEngine.Random.Range(0, 100);
         int value;
 
-        if (index > 90)
+        if (roll > 90)
         {
 
             value = UnityEngine.Random.Range(0, 3);
@@ -394,7 +394,7 @@ public class TheVault : MonoBehaviour
                     break;
             }
         }
-        else if (index > 80)
+        else if (roll > 80)
         {
             value = UnityEngine.Random.Range(0, 4);
 
