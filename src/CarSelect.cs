@@ -142,8 +142,6 @@ public class CarSelect : MonoBehaviour
 	{
 		DPWeaponDisplay weps = m_AllGameObjects[m_SelectionIndex].GetComponent<DPWeaponDisplay>();
 
-		bool x = weps.P2Active();
-
-		return x;
+		return weps.P2Active();
 	}
 }
