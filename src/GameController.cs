@@ -151,10 +151,10 @@ public class GameController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A cup race: the cars picked at car selection, a racers and b laps. After a restart only their
-	/// ids are left, and CarsHolder finds the cars again.
+	/// A cup race: the cars picked at car selection, and the numbers of racers and laps. After a
+	/// restart only the cars' ids are left, and CarsHolder finds the cars again.
 	/// </summary>
-	public void InitialiseChampCars(int a, int b)
+	public void InitialiseChampCars(int racers, int laps)
 	{
 		if (savedChampCars.Length == 0) {
 			savedChampCars = new GameObject[savedCarIds.Length];
@@ -168,26 +168,26 @@ public class GameController : MonoBehaviour
 			cars [i] = savedChampCars [i];
 		}
 
-		noOfRacers = a;
-		totalLaps = b;
+		noOfRacers = racers;
+		totalLaps = laps;
 	}
 
 	/// <summary>
-	/// CarsHolder.AddOneOnOneCars has filled cars; a racers and b laps.
+	/// CarsHolder.AddOneOnOneCars has filled cars; this sets the numbers of racers and laps.
 	/// </summary>
-	public void InitialiseOneOnOne(int a, int b)
+	public void InitialiseOneOnOne(int racers, int laps)
 	{
-		noOfRacers = a;
-		totalLaps = b;
+		noOfRacers = racers;
+		totalLaps = laps;
 	}
 
 	/// <summary>
-	/// CarsHolder.AddSponsorCars has filled cars; a racers and b laps.
+	/// CarsHolder.AddSponsorCars has filled cars; this sets the numbers of racers and laps.
 	/// </summary>
-	public void InitialiseSponsorRace(int a, int b)
+	public void InitialiseSponsorRace(int racers, int laps)
 	{
-		noOfRacers = a;
-		totalLaps = b;
+		noOfRacers = racers;
+		totalLaps = laps;
 	}
 
 	public void SetRepeat(bool value)
