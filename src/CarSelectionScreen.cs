@@ -331,13 +331,13 @@ public class CarSelectionScreen : MonoBehaviour
 	{
 		//Make sure user meets requirement to purchase certain cars
 		if (CarSelect.selectInstance.m_SelectionIndex == 14) {
-			if (!SaveLoad.Instance.AchievementsCompleted (6)) {
+			if (!SaveLoad.Instance.AchievementsCompleted ((int)EAchievements.Predator)) {
 				QuickRaceInfo.instance.infoText.text = "You need to defeat Predator in a one on one race in career mode before you will be able to buy it.";
 				QuickRaceInfo.instance.EnableInfoPanel (0);
 				return;
 			}
 		} else if (CarSelect.selectInstance.m_SelectionIndex == 15) {
-			if (!SaveLoad.Instance.AchievementsCompleted (7)) {
+			if (!SaveLoad.Instance.AchievementsCompleted ((int)EAchievements.Chaos)) {
 				QuickRaceInfo.instance.infoText.text = "You need to defeat Chaos in a one on one race in career mode before you will be able to buy it.";
 				QuickRaceInfo.instance.EnableInfoPanel (0);
 				return;

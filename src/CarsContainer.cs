@@ -109,7 +109,7 @@ public class CarsContainer : MonoBehaviour
 		{
 			// For grade 1 the pool widens with progress. Achievement 7 takes precedence over
 			// achievement 6.
-			if (SaveLoad.Instance.AchievementsCompleted(7))
+			if (SaveLoad.Instance.AchievementsCompleted((int)EAchievements.Chaos))
 			{
 				for (int i = 0; i < gradeACarsAll.Length; i++)
 				{
@@ -119,7 +119,7 @@ public class CarsContainer : MonoBehaviour
 					}
 				}
 			}
-			else if (SaveLoad.Instance.AchievementsCompleted(6))
+			else if (SaveLoad.Instance.AchievementsCompleted((int)EAchievements.Predator))
 			{
 				for (int i = 0; i < gradeACarsPredator.Length; i++)
 				{

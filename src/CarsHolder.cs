@@ -46,7 +46,7 @@ public class CarsHolder : MonoBehaviour
 
 		if (whatGrade == 1)
 		{
-			if (SaveLoad.Instance.AchievementsCompleted(7))
+			if (SaveLoad.Instance.AchievementsCompleted((int)EAchievements.Chaos))
 			{
 				for (int i = 0; i < gradeACarsAll.Length; i++)
 				{
@@ -56,7 +56,7 @@ public class CarsHolder : MonoBehaviour
 					}
 				}
 			}
-			else if (SaveLoad.Instance.AchievementsCompleted(6))
+			else if (SaveLoad.Instance.AchievementsCompleted((int)EAchievements.Predator))
 			{
 				for (int i = 0; i < gradeACarsPredator.Length; i++)
 				{
