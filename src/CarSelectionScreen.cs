@@ -970,7 +970,7 @@ public class CarSelectionScreen : MonoBehaviour
 			GameController.instance.SaveChampCars ();  
 
 			GameController.instance.SetCarChampCarInUse (carIndex);
-			StartCoroutine (SceneLoader.m_Instance.LoadSceneInBackGround (3));
+			StartCoroutine (SceneLoader.m_Instance.LoadSceneInBackGround ((int)SceneIndex.SOSScene));
 		}
 	}
 
@@ -987,7 +987,7 @@ public class CarSelectionScreen : MonoBehaviour
 		if (GameController.instance.whereFrom == 1) {
 			StartCoroutine (SceneLoader.m_Instance.LoadSceneInBackGround (1));
 		} else {
-			StartCoroutine (SceneLoader.m_Instance.LoadSceneInBackGround (3));
+			StartCoroutine (SceneLoader.m_Instance.LoadSceneInBackGround ((int)SceneIndex.SOSScene));
 		}
 	}
 

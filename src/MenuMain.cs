@@ -45,7 +45,7 @@ public class MenuMain : MonoBehaviour
 
 		GameController.instance.m_GameState = GameStates.GameState.Career;
 
-		StartCoroutine(SceneLoader.m_Instance.LoadSceneInBackGround(3));
+		StartCoroutine(SceneLoader.m_Instance.LoadSceneInBackGround((int)SceneIndex.SOSScene));
 		
 	}
 	public void ToSettings(){
