@@ -191,8 +191,8 @@ public class CarSelectionScreen : MonoBehaviour
 		} 
 		raceAdInfoPanel.SetActive (true);
 
-		foreach (GameObject var in adImages) {
-			var.SetActive (false);
+		foreach (GameObject adImage in adImages) {
+			adImage.SetActive (false);
 		}
 
 		adImages [no - 1].SetActive (true);
