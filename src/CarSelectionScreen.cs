@@ -191,8 +191,8 @@ public class CarSelectionScreen : MonoBehaviour
 		} 
 		raceAdInfoPanel.SetActive (true);
 
-		foreach (GameObject var in adImages) {
-			var.SetActive (false);
+		foreach (GameObject adImage in adImages) {
+			adImage.SetActive (false);
 		}
 
 		adImages [no - 1].SetActive (true);
@@ -331,13 +331,13 @@ public class CarSelectionScreen : MonoBehaviour
 	{
 		//Make sure user meets requirement to purchase certain cars
 		if (CarSelect.selectInstance.m_SelectionIndex == 14) {
-			if (!SaveLoad.Instance.AchievementsCompleted (6)) {
+			if (!SaveLoad.Instance.AchievementsCompleted ((int)EAchievements.Predator)) {
 				QuickRaceInfo.instance.infoText.text = "You need to defeat Predator in a one on one race in career mode before you will be able to buy it.";
 				QuickRaceInfo.instance.EnableInfoPanel (0);
 				return;
 			}
 		} else if (CarSelect.selectInstance.m_SelectionIndex == 15) {
-			if (!SaveLoad.Instance.AchievementsCompleted (7)) {
+			if (!SaveLoad.Instance.AchievementsCompleted ((int)EAchievements.Chaos)) {
 				QuickRaceInfo.instance.infoText.text = "You need to defeat Chaos in a one on one race in career mode before you will be able to buy it.";
 				QuickRaceInfo.instance.EnableInfoPanel (0);
 				return;
@@ -970,7 +970,7 @@ public class CarSelectionScreen : MonoBehaviour
 			GameController.instance.SaveChampCars ();  
 
 			GameController.instance.SetCarChampCarInUse (carIndex);
-			StartCoroutine (SceneLoader.m_Instance.LoadSceneInBackGround (3));
+			StartCoroutine (SceneLoader.m_Instance.LoadSceneInBackGround ((int)SceneIndex.SOSScene));
 		}
 	}
 
@@ -987,7 +987,7 @@ public class CarSelectionScreen : MonoBehaviour
 		if (GameController.instance.whereFrom == 1) {
 			StartCoroutine (SceneLoader.m_Instance.LoadSceneInBackGround (1));
 		} else {
-			StartCoroutine (SceneLoader.m_Instance.LoadSceneInBackGround (3));
+			StartCoroutine (SceneLoader.m_Instance.LoadSceneInBackGround ((int)SceneIndex.SOSScene));
 		}
 	}
 
