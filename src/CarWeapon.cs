@@ -118,9 +118,9 @@ public class CarWeapon : MonoBehaviour
 	{
 		if (!sanctioned && !allPrimDisabled)
 		{
-			int num = Random.Range(0,2);
+			int side = Random.Range(0,2);
 			
-			if ((num == 0) && !pL)
+			if ((side == 0) && !pL)
 			{
 				if (p1Active)
 				{
@@ -135,7 +135,7 @@ public class CarWeapon : MonoBehaviour
 				
 				pL = true;
 			}
-			else if ((num == 0) && pL)
+			else if ((side == 0) && pL)
 			{
 				if (!pR)
 				{
@@ -155,7 +155,7 @@ public class CarWeapon : MonoBehaviour
 				else
 					allPrimDisabled = true;
 			}
-			else if ((num == 1) && !pR)
+			else if ((side == 1) && !pR)
 			{
 				if (p1Active)
 				{
@@ -170,7 +170,7 @@ public class CarWeapon : MonoBehaviour
 				
 				pR = true;
 			}
-			else if ((num == 1) && pR)
+			else if ((side == 1) && pR)
 			{
 				if (!pL)
 				{
