@@ -336,24 +336,24 @@ public class CarSpecs : MonoBehaviour
 
 	/// <summary>
 	/// Upgrade price for top speed. Level 0 returns tsUpAmount unchanged, with no discount even
-	/// when val is true. Otherwise the price is tsUpAmount times 1.25 to the power of the level,
-	/// rounded. When val is true it is first multiplied by one minus ScoutPercentageCut. For
-	/// example, 1000 at level 3 gives 1953, or 977 with a cut of 0.5.
+	/// when withScoutCut is true. Otherwise the price is tsUpAmount times 1.25 to the power of the
+	/// level, rounded. When withScoutCut is true it is first multiplied by one minus
+	/// ScoutPercentageCut. For example, 1000 at level 3 gives 1953, or 977 with a cut of 0.5.
 	/// </summary>
-	public float TSAmount(bool val)
+	public float TSAmount(bool withScoutCut)
 	{
 		int 	idTS 				= CarsProp.instance.TS(id-1);
 		
-		float	halfPercentCut		= 1 - GameController.instance.ScoutPercentageCut();
+		float	scoutCutFactor		= 1 - GameController.instance.ScoutPercentageCut();
 		float 	power    			= Mathf.Pow(1.25f, (float)idTS);
 
 		if (idTS == 0)
 			return tsUpAmount;
 		else
 		{
-			if (val)
+			if (withScoutCut)
 			{
-				float amount 		= Mathf.Round(tsUpAmount * power * halfPercentCut);
+				float amount 		= Mathf.Round(tsUpAmount * power * scoutCutFactor);
 				return amount;
 			}
 			else
@@ -367,20 +367,20 @@ public class CarSpecs : MonoBehaviour
 	/// <summary>
 	/// Same pricing rule as TSAmount, applied to the acceleration level and tqUpAmount.
 	/// </summary>
-	public float TQAmount(bool val)
+	public float TQAmount(bool withScoutCut)
 	{
 		int 	idTQ 				= CarsProp.instance.AC(id-1);
 		
-		float	halfPercentCut		= 1 - GameController.instance.ScoutPercentageCut();
+		float	scoutCutFactor		= 1 - GameController.instance.ScoutPercentageCut();
 		float 	power    			= Mathf.Pow(1.25f, (float)idTQ);
 
 		if (idTQ == 0)
 			return tqUpAmount;
 		else
 		{
-			if (val)
+			if (withScoutCut)
 			{
-				float amount 		= Mathf.Round(tqUpAmount * power * halfPercentCut);
+				float amount 		= Mathf.Round(tqUpAmount * power * scoutCutFactor);
 				return amount;
 			}
 			else
@@ -394,20 +394,20 @@ public class CarSpecs : MonoBehaviour
 	/// <summary>
 	/// Same pricing rule as TSAmount, applied to the brake level and bkUpAmount.
 	/// </summary>
-	public float BKAmount(bool val)
+	public float BKAmount(bool withScoutCut)
 	{
 		int 	idBK 				= CarsProp.instance.BK(id-1);
 		
-		float	halfPercentCut		= 1 - GameController.instance.ScoutPercentageCut();
+		float	scoutCutFactor		= 1 - GameController.instance.ScoutPercentageCut();
 		float 	power    			= Mathf.Pow(1.25f, (float)idBK);
 
 		if (idBK == 0)
 			return bkUpAmount;
 		else
 		{
-			if (val)
+			if (withScoutCut)
 			{
-				float amount 		= Mathf.Round(bkUpAmount * power * halfPercentCut);
+				float amount 		= Mathf.Round(bkUpAmount * power * scoutCutFactor);
 				return amount;
 			}
 			else
@@ -421,20 +421,20 @@ public class CarSpecs : MonoBehaviour
 	/// <summary>
 	/// Same pricing rule as TSAmount, applied to the handling level and stUpAmount.
 	/// </summary>
-	public float STAmount(bool val)
+	public float STAmount(bool withScoutCut)
 	{
 		int 	idST 				= CarsProp.instance.HD(id-1);
 		
-		float	halfPercentCut		= 1 - GameController.instance.ScoutPercentageCut();
+		float	scoutCutFactor		= 1 - GameController.instance.ScoutPercentageCut();
 		float 	power    			= Mathf.Pow(1.25f, (float)idST);
 
 		if (idST == 0)
 			return stUpAmount;
 		else
 		{
-			if (val)
+			if (withScoutCut)
 			{
-				float amount 		= Mathf.Round(stUpAmount * power * halfPercentCut);
+				float amount 		= Mathf.Round(stUpAmount * power * scoutCutFactor);
 				return amount;
 			}
 			else

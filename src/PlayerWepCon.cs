@@ -210,7 +210,7 @@ public class PlayerWepCon : MonoBehaviour
     /// Upgrade cost grows by 1.25 to the power of the current level. A true argument applies the
     /// scout cut.
     /// </summary>
-    public float P1Amount(bool val)
+    public float P1Amount(bool withScoutCut)
     {
         int getP1D = CarsProp.instance.P1D(id-1);
         float percentage = 1.0f - GameController.instance.ScoutPercentageCut();
@@ -222,7 +222,7 @@ public class PlayerWepCon : MonoBehaviour
         }
         else
         {
-            if (val)
+            if (withScoutCut)
             {
                 // For example, base 100 at level 2 gives 100 * 1.5625 = 156.25. With a 0.2 cut
                 // that becomes 125; without it, it rounds to 156.
@@ -235,7 +235,7 @@ public class PlayerWepCon : MonoBehaviour
         }
     }
 
-    public float P1RAmount(bool val)
+    public float P1RAmount(bool withScoutCut)
     {
         int getP1R = CarsProp.instance.P1R(id - 1);
         float percentage = 1.0f - GameController.instance.ScoutPercentageCut();
@@ -246,7 +246,7 @@ public class PlayerWepCon : MonoBehaviour
         }
         else
         {
-            if (val)
+            if (withScoutCut)
             {
                 return Mathf.Round(p1RUpAmount * increasePercentage * percentage);
             }
@@ -257,7 +257,7 @@ public class PlayerWepCon : MonoBehaviour
         }
     }
 
-    public float P2Amount(bool val)
+    public float P2Amount(bool withScoutCut)
     {
         int getP2D = CarsProp.instance.P2D(id-1);
         float percentage = 1.0f - GameController.instance.ScoutPercentageCut();
@@ -268,7 +268,7 @@ public class PlayerWepCon : MonoBehaviour
         }
         else
         {
-            if (val)
+            if (withScoutCut)
             {
                 return Mathf.Round(p2UpAmount * increasePercentage * percentage);
             }
@@ -280,7 +280,7 @@ public class PlayerWepCon : MonoBehaviour
 
     }
 
-    public float P2RAmount(bool val)
+    public float P2RAmount(bool withScoutCut)
     {
         int getP2R = CarsProp.instance.P2R(id - 1);
         float percentage = 1.0f - GameController.instance.ScoutPercentageCut();
@@ -291,7 +291,7 @@ public class PlayerWepCon : MonoBehaviour
         }
         else
         {
-            if (val)
+            if (withScoutCut)
             {
                 return Mathf.Round(p2RUpAmount * increasePercentage * percentage);
             }
