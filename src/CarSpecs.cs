@@ -345,7 +345,7 @@ public class CarSpecs : MonoBehaviour
 		int 	idTS 				= CarsProp.instance.TS(id-1);
 		
 		float	scoutCutFactor		= 1 - GameController.instance.ScoutPercentageCut();
-		float 	power    			= Mathf.Pow(1.25f, (float)idTS);
+		float 	power    			= Mathf.Pow(1.25f, idTS);
 
 		if (idTS == 0)
 			return tsUpAmount;
@@ -372,7 +372,7 @@ public class CarSpecs : MonoBehaviour
 		int 	idTQ 				= CarsProp.instance.AC(id-1);
 		
 		float	scoutCutFactor		= 1 - GameController.instance.ScoutPercentageCut();
-		float 	power    			= Mathf.Pow(1.25f, (float)idTQ);
+		float 	power    			= Mathf.Pow(1.25f, idTQ);
 
 		if (idTQ == 0)
 			return tqUpAmount;
@@ -399,7 +399,7 @@ public class CarSpecs : MonoBehaviour
 		int 	idBK 				= CarsProp.instance.BK(id-1);
 		
 		float	scoutCutFactor		= 1 - GameController.instance.ScoutPercentageCut();
-		float 	power    			= Mathf.Pow(1.25f, (float)idBK);
+		float 	power    			= Mathf.Pow(1.25f, idBK);
 
 		if (idBK == 0)
 			return bkUpAmount;
@@ -426,7 +426,7 @@ public class CarSpecs : MonoBehaviour
 		int 	idST 				= CarsProp.instance.HD(id-1);
 		
 		float	scoutCutFactor		= 1 - GameController.instance.ScoutPercentageCut();
-		float 	power    			= Mathf.Pow(1.25f, (float)idST);
+		float 	power    			= Mathf.Pow(1.25f, idST);
 
 		if (idST == 0)
 			return stUpAmount;

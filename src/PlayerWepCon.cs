@@ -214,7 +214,7 @@ public class PlayerWepCon : MonoBehaviour
     {
         int getP1D = CarsProp.instance.P1D(id-1);
         float percentage = 1.0f - GameController.instance.ScoutPercentageCut();
-        float increasePercentage = Mathf.Pow(1.25f, (float) getP1D);
+        float increasePercentage = Mathf.Pow(1.25f, getP1D);
         // At level 0 the base amount comes back as-is: not rounded and not discounted.
         if (getP1D == 0)
         {
@@ -239,7 +239,7 @@ public class PlayerWepCon : MonoBehaviour
     {
         int getP1R = CarsProp.instance.P1R(id - 1);
         float percentage = 1.0f - GameController.instance.ScoutPercentageCut();
-        float increasePercentage = Mathf.Pow(1.25f, (float)getP1R);
+        float increasePercentage = Mathf.Pow(1.25f, getP1R);
         if (getP1R == 0)
         {
             return p1RUpAmount;
@@ -261,7 +261,7 @@ public class PlayerWepCon : MonoBehaviour
     {
         int getP2D = CarsProp.instance.P2D(id-1);
         float percentage = 1.0f - GameController.instance.ScoutPercentageCut();
-        float increasePercentage = Mathf.Pow(1.25f, (float)getP2D);
+        float increasePercentage = Mathf.Pow(1.25f, getP2D);
         if (getP2D == 0)
         {
             return p2UpAmount;
@@ -284,7 +284,7 @@ public class PlayerWepCon : MonoBehaviour
     {
         int getP2R = CarsProp.instance.P2R(id - 1);
         float percentage = 1.0f - GameController.instance.ScoutPercentageCut();
-        float increasePercentage = Mathf.Pow(1.25f, (float)getP2R);
+        float increasePercentage = Mathf.Pow(1.25f, getP2R);
         if (getP2R == 0)
         {
             return p2RUpAmount;

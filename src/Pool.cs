@@ -31,7 +31,7 @@ public class Pool : MonoBehaviour
 	{
 		for (int i = 0; i < missileOneAmount; i++)
 		{
-			GameObject missile = (GameObject)Instantiate(missileOne);
+			GameObject missile = Instantiate(missileOne);
 			missile.SetActive(false);
 			missileOnes.Add(missile);
 		}

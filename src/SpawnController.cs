@@ -33,7 +33,7 @@ public class SpawnController : MonoBehaviour
 
 		for (int i = 0; i < numberOfRacers; i++)
 		{
-			GameObject racer = (GameObject)Instantiate(playerPrefabs[i], positions[i], rotations[i], parent);
+			GameObject racer = Instantiate(playerPrefabs[i], positions[i], rotations[i], parent);
 			playerGameObjects.Add(racer);
 			playerTransforms.Add(racer.transform);
 		}
