@@ -115,8 +115,7 @@ public class CarSpecs : MonoBehaviour
 
 	public 	float MaximumSteerAngle()
 	{
-		float 	totalSAngle = maxSteerAngle;
-		return totalSAngle;
+		return maxSteerAngle;
 	}
 
 	/// <summary>
@@ -353,13 +352,11 @@ public class CarSpecs : MonoBehaviour
 		{
 			if (withScoutCut)
 			{
-				float amount 		= Mathf.Round(tsUpAmount * power * scoutCutFactor);
-				return amount;
+				return Mathf.Round(tsUpAmount * power * scoutCutFactor);
 			}
 			else
 			{
-				float amount 		= Mathf.Round(tsUpAmount * power);
-				return amount;
+				return Mathf.Round(tsUpAmount * power);
 			}
 		}
 	}
@@ -380,13 +377,11 @@ public class CarSpecs : MonoBehaviour
 		{
 			if (withScoutCut)
 			{
-				float amount 		= Mathf.Round(tqUpAmount * power * scoutCutFactor);
-				return amount;
+				return Mathf.Round(tqUpAmount * power * scoutCutFactor);
 			}
 			else
 			{
-				float amount 		= Mathf.Round(tqUpAmount * power);
-				return amount;
+				return Mathf.Round(tqUpAmount * power);
 			}
 		}
 	}
@@ -407,13 +402,11 @@ public class CarSpecs : MonoBehaviour
 		{
 			if (withScoutCut)
 			{
-				float amount 		= Mathf.Round(bkUpAmount * power * scoutCutFactor);
-				return amount;
+				return Mathf.Round(bkUpAmount * power * scoutCutFactor);
 			}
 			else
 			{
-				float amount 		= Mathf.Round(bkUpAmount * power);
-				return amount;
+				return Mathf.Round(bkUpAmount * power);
 			}
 		}
 	}
@@ -434,13 +427,11 @@ public class CarSpecs : MonoBehaviour
 		{
 			if (withScoutCut)
 			{
-				float amount 		= Mathf.Round(stUpAmount * power * scoutCutFactor);
-				return amount;
+				return Mathf.Round(stUpAmount * power * scoutCutFactor);
 			}
 			else
 			{
-				float amount 		= Mathf.Round(stUpAmount * power);
-				return amount;
+				return Mathf.Round(stUpAmount * power);
 			}
 		}
 	}

@@ -146,26 +146,22 @@ public class PlayerWepCon : MonoBehaviour
     {
         // Upgrade levels add to damage linearly. For example, base 10, increase 2 and level 3 give
         // 16.
-        float damage = p1Damage + (p1Increase * CarsProp.instance.P1D(id-1));
-        return damage;
+        return p1Damage + (p1Increase * CarsProp.instance.P1D(id-1));
     }
 
     public float P2Damage()
     {
-        float damage = p2Damage + (p2Increase * CarsProp.instance.P2D(id-1));
-        return damage;
+        return p2Damage + (p2Increase * CarsProp.instance.P2D(id-1));
     }
 
     public float P1Range()
     {
-        float range = p1Range + (p1RangeIncrease * CarsProp.instance.P1R(id-1));
-        return range;
+        return p1Range + (p1RangeIncrease * CarsProp.instance.P1R(id-1));
     }
 
     public float P2Range()
     {
-        float range = p2Range + (p2RangeIncrease * CarsProp.instance.P2R(id-1));
-        return range;
+        return p2Range + (p2RangeIncrease * CarsProp.instance.P2R(id-1));
     }
 
     /// <summary>

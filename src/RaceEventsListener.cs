@@ -112,8 +112,7 @@ public class RaceEventsListener : MonoBehaviour {
     void AddMissiles()
     {
         // Fills a missile count equal to the full capacity. It is not clamped here.
-        int noOfMissiles = m_CarAmmo.MissileCapacity();
-        m_CarAmmo.AddMissiles(noOfMissiles);
+        m_CarAmmo.AddMissiles(m_CarAmmo.MissileCapacity());
     }
 
     void ListenToAdvantages()

@@ -115,8 +115,7 @@ public class RaceGameController : MonoBehaviour
             CarControllerAid carControllerScript = car.GetComponent<CarControllerAid>();
             playerList.Add(carControllerScript);
 
-            BaseAIController tempAIControllerScript = carControllerScript.GetComponent<BaseAIController>();
-            tempAIControllerScript.SetWayController(currentWaypointCon);
+            carControllerScript.GetComponent<BaseAIController>().SetWayController(currentWaypointCon);
 
             carControllerScript.Init();
 
