@@ -221,7 +221,7 @@ public class BaseAIController : MonoBehaviour
 		this.relativeTarget = this.myTransform.InverseTransformPoint(aTarget.position);
 		this.targetAngle = Mathf.Atan2(this.relativeTarget.x, this.relativeTarget.z);
 		// Converts radians to degrees.
-		this.targetAngle *= 57.29578f;
+		this.targetAngle *= Mathf.Rad2Deg;
 		this.targetAngle = Mathf.Clamp(this.targetAngle, -this.followTargetMaxTurnAngle, this.followTargetMaxTurnAngle);
 		this.myTransform.Rotate(0f, this.targetAngle * this.modelRotateSpeed * Time.deltaTime, 0f);
 	}
