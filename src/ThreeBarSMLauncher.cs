@@ -15,8 +15,8 @@ public class ThreeBarSMLauncher : MonoBehaviour, IMissileLaunch {
 
 	private GameObject parentObject; // object holding this script
 	private Transform target; // game object with the least distance
-	private Transform goTr; // transform for storing target (temporary variable)
-	private float previousDistance; // Check for shortest distance to target
+	private Transform nearestRacer; // transform for storing target (temporary variable)
+	private float nearestDistance; // Check for shortest distance to target
 
     private void Start()
     {
@@ -116,30 +116,30 @@ public class ThreeBarSMLauncher : MonoBehaviour, IMissileLaunch {
 
     private void FindTarget() {
 		// Starting at Infinity lets the first eligible racer win.
-		previousDistance = Mathf.Infinity;
-		goTr = null;
+		nearestDistance = Mathf.Infinity;
+		nearestRacer = null;
 		for(int i = 0; i < RacersInfo.Instance.racers.Length; ++i) {
 			if (RacersInfo.Instance.racers[i] != parentObject) {
 				Vector3 diff = (RacersInfo.Instance.racers[i].transform.position - parentObject.transform.position);
 				// Squared distance ranks racers the same as true distance without a square root.
 				float currentDistace = diff.sqrMagnitude;
-				if(currentDistace < previousDistance && !RacersInfo.Instance.racers[i].GetComponent<IsTargetted>().isMissileTargetted) {
+				if(currentDistace < nearestDistance && !RacersInfo.Instance.racers[i].GetComponent<IsTargetted>().isMissileTargetted) {
 					// Only racers more than 2 units ahead on z qualify, so one 1.5 units ahead is
 					// skipped.
 					if( parentObject.transform.position.z < RacersInfo.Instance.racers[i].transform.position.z - 2.0f) {
 						// A nearer racer takes the flag over from the one found before it, so only
 						// the final pick stays flagged.
-						if (goTr != null)
-							goTr.GetComponent<IsTargetted>().isMissileTargetted = false;
-						goTr = RacersInfo.Instance.racers[i].transform;
-						previousDistance = currentDistace;
+						if (nearestRacer != null)
+							nearestRacer.GetComponent<IsTargetted>().isMissileTargetted = false;
+						nearestRacer = RacersInfo.Instance.racers[i].transform;
+						nearestDistance = currentDistace;
 						RacersInfo.Instance.racers[i].GetComponent<IsTargetted>().isMissileTargetted = true;
 					}
 				} 
 			}
 		}
 		// Stays null when no racer qualifies, and that null is handed to the missile as CarMissile.target.
-		target = goTr;
+		target = nearestRacer;
 	}
     
 }

@@ -13,8 +13,8 @@ public class TwoBarSMLauncher : MonoBehaviour, IMissileLaunch {
 
 	private GameObject parentObject; // object holding this script
 	private Transform target; // game object with the least distance
-	private Transform goTr; // transform for storing target (temporary variable)
-	private float previousDistance; // Check for shortest distance to target
+	private Transform nearestRacer; // transform for storing target (temporary variable)
+	private float nearestDistance; // Check for shortest distance to target
 	// Use this for initialization
 	private void Start () {
         // The root object stands for this racer in FindTarget, so Start must run before launching.
@@ -96,29 +96,29 @@ public class TwoBarSMLauncher : MonoBehaviour, IMissileLaunch {
 	}
 
 	private void FindTarget() {
-		previousDistance = Mathf.Infinity;
-		goTr = null;
+		nearestDistance = Mathf.Infinity;
+		nearestRacer = null;
 		for(int i = 0; i < RacersInfo.Instance.racers.Length; ++i) {
 			if (RacersInfo.Instance.racers[i] != parentObject) {
 				Vector3 diff = (RacersInfo.Instance.racers[i].transform.position - parentObject.transform.position);
 				// Squared distance keeps the same ordering without a square root.
 				float currentDistace = diff.sqrMagnitude;
-				if(currentDistace < previousDistance && !RacersInfo.Instance.racers[i].GetComponent<IsTargetted>().isMissileTargetted) {
+				if(currentDistace < nearestDistance && !RacersInfo.Instance.racers[i].GetComponent<IsTargetted>().isMissileTargetted) {
 					// A racer must be more than 2 units ahead on z to qualify.
 					if( parentObject.transform.position.z < RacersInfo.Instance.racers[i].transform.position.z - 2.0f) {
 						// A nearer racer takes the flag over from the one found before it, so only
 						// the final pick stays flagged.
-						if (goTr != null)
-							goTr.GetComponent<IsTargetted>().isMissileTargetted = false;
-						goTr = RacersInfo.Instance.racers[i].transform;
-						previousDistance = currentDistace;
+						if (nearestRacer != null)
+							nearestRacer.GetComponent<IsTargetted>().isMissileTargetted = false;
+						nearestRacer = RacersInfo.Instance.racers[i].transform;
+						nearestDistance = currentDistace;
 						RacersInfo.Instance.racers[i].GetComponent<IsTargetted>().isMissileTargetted = true;
 					}
 				} 
 			}
 		}
 		// Stays null when no racer qualifies.
-		target = goTr;
+		target = nearestRacer;
 	}
 
 }
