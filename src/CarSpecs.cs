@@ -115,8 +115,7 @@ public class CarSpecs : MonoBehaviour
 
 	public 	float MaximumSteerAngle()
 	{
-		float 	totalSAngle = maxSteerAngle;
-		return totalSAngle;
+		return maxSteerAngle;
 	}
 
 	/// <summary>
@@ -336,30 +335,28 @@ public class CarSpecs : MonoBehaviour
 
 	/// <summary>
 	/// Upgrade price for top speed. Level 0 returns tsUpAmount unchanged, with no discount even
-	/// when val is true. Otherwise the price is tsUpAmount times 1.25 to the power of the level,
-	/// rounded. When val is true it is first multiplied by one minus ScoutPercentageCut. For
-	/// example, 1000 at level 3 gives 1953, or 977 with a cut of 0.5.
+	/// when withScoutCut is true. Otherwise the price is tsUpAmount times 1.25 to the power of the
+	/// level, rounded. When withScoutCut is true it is first multiplied by one minus
+	/// ScoutPercentageCut. For example, 1000 at level 3 gives 1953, or 977 with a cut of 0.5.
 	/// </summary>
-	public float TSAmount(bool val)
+	public float TSAmount(bool withScoutCut)
 	{
 		int 	idTS 				= CarsProp.instance.TS(id-1);
 		
-		float	halfPercentCut		= 1 - GameController.instance.ScoutPercentageCut();
-		float 	power    			= Mathf.Pow(1.25f, (float)idTS);
+		float	scoutCutFactor		= 1 - GameController.instance.ScoutPercentageCut();
+		float 	power    			= Mathf.Pow(1.25f, idTS);
 
 		if (idTS == 0)
 			return tsUpAmount;
 		else
 		{
-			if (val)
+			if (withScoutCut)
 			{
-				float amount 		= Mathf.Round(tsUpAmount * power * halfPercentCut);
-				return amount;
+				return Mathf.Round(tsUpAmount * power * scoutCutFactor);
 			}
 			else
 			{
-				float amount 		= Mathf.Round(tsUpAmount * power);
-				return amount;
+				return Mathf.Round(tsUpAmount * power);
 			}
 		}
 	}
@@ -367,26 +364,24 @@ public class CarSpecs : MonoBehaviour
 	/// <summary>
 	/// Same pricing rule as TSAmount, applied to the acceleration level and tqUpAmount.
 	/// </summary>
-	public float TQAmount(bool val)
+	public float TQAmount(bool withScoutCut)
 	{
 		int 	idTQ 				= CarsProp.instance.AC(id-1);
 		
-		float	halfPercentCut		= 1 - GameController.instance.ScoutPercentageCut();
-		float 	power    			= Mathf.Pow(1.25f, (float)idTQ);
+		float	scoutCutFactor		= 1 - GameController.instance.ScoutPercentageCut();
+		float 	power    			= Mathf.Pow(1.25f, idTQ);
 
 		if (idTQ == 0)
 			return tqUpAmount;
 		else
 		{
-			if (val)
+			if (withScoutCut)
 			{
-				float amount 		= Mathf.Round(tqUpAmount * power * halfPercentCut);
-				return amount;
+				return Mathf.Round(tqUpAmount * power * scoutCutFactor);
 			}
 			else
 			{
-				float amount 		= Mathf.Round(tqUpAmount * power);
-				return amount;
+				return Mathf.Round(tqUpAmount * power);
 			}
 		}
 	}
@@ -394,26 +389,24 @@ public class CarSpecs : MonoBehaviour
 	/// <summary>
 	/// Same pricing rule as TSAmount, applied to the brake level and bkUpAmount.
 	/// </summary>
-	public float BKAmount(bool val)
+	public float BKAmount(bool withScoutCut)
 	{
 		int 	idBK 				= CarsProp.instance.BK(id-1);
 		
-		float	halfPercentCut		= 1 - GameController.instance.ScoutPercentageCut();
-		float 	power    			= Mathf.Pow(1.25f, (float)idBK);
+		float	scoutCutFactor		= 1 - GameController.instance.ScoutPercentageCut();
+		float 	power    			= Mathf.Pow(1.25f, idBK);
 
 		if (idBK == 0)
 			return bkUpAmount;
 		else
 		{
-			if (val)
+			if (withScoutCut)
 			{
-				float amount 		= Mathf.Round(bkUpAmount * power * halfPercentCut);
-				return amount;
+				return Mathf.Round(bkUpAmount * power * scoutCutFactor);
 			}
 			else
 			{
-				float amount 		= Mathf.Round(bkUpAmount * power);
-				return amount;
+				return Mathf.Round(bkUpAmount * power);
 			}
 		}
 	}
@@ -421,26 +414,24 @@ public class CarSpecs : MonoBehaviour
 	/// <summary>
 	/// Same pricing rule as TSAmount, applied to the handling level and stUpAmount.
 	/// </summary>
-	public float STAmount(bool val)
+	public float STAmount(bool withScoutCut)
 	{
 		int 	idST 				= CarsProp.instance.HD(id-1);
 		
-		float	halfPercentCut		= 1 - GameController.instance.ScoutPercentageCut();
-		float 	power    			= Mathf.Pow(1.25f, (float)idST);
+		float	scoutCutFactor		= 1 - GameController.instance.ScoutPercentageCut();
+		float 	power    			= Mathf.Pow(1.25f, idST);
 
 		if (idST == 0)
 			return stUpAmount;
 		else
 		{
-			if (val)
+			if (withScoutCut)
 			{
-				float amount 		= Mathf.Round(stUpAmount * power * halfPercentCut);
-				return amount;
+				return Mathf.Round(stUpAmount * power * scoutCutFactor);
 			}
 			else
 			{
-				float amount 		= Mathf.Round(stUpAmount * power);
-				return amount;
+				return Mathf.Round(stUpAmount * power);
 			}
 		}
 	}

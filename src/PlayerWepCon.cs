@@ -146,26 +146,22 @@ public class PlayerWepCon : MonoBehaviour
     {
         // Upgrade levels add to damage linearly. For example, base 10, increase 2 and level 3 give
         // 16.
-        float damage = p1Damage + (p1Increase * CarsProp.instance.P1D(id-1));
-        return damage;
+        return p1Damage + (p1Increase * CarsProp.instance.P1D(id-1));
     }
 
     public float P2Damage()
     {
-        float damage = p2Damage + (p2Increase * CarsProp.instance.P2D(id-1));
-        return damage;
+        return p2Damage + (p2Increase * CarsProp.instance.P2D(id-1));
     }
 
     public float P1Range()
     {
-        float range = p1Range + (p1RangeIncrease * CarsProp.instance.P1R(id-1));
-        return range;
+        return p1Range + (p1RangeIncrease * CarsProp.instance.P1R(id-1));
     }
 
     public float P2Range()
     {
-        float range = p2Range + (p2RangeIncrease * CarsProp.instance.P2R(id-1));
-        return range;
+        return p2Range + (p2RangeIncrease * CarsProp.instance.P2R(id-1));
     }
 
     /// <summary>
@@ -210,11 +206,11 @@ public class PlayerWepCon : MonoBehaviour
     /// Upgrade cost grows by 1.25 to the power of the current level. A true argument applies the
     /// scout cut.
     /// </summary>
-    public float P1Amount(bool val)
+    public float P1Amount(bool withScoutCut)
     {
         int getP1D = CarsProp.instance.P1D(id-1);
         float percentage = 1.0f - GameController.instance.ScoutPercentageCut();
-        float increasePercentage = Mathf.Pow(1.25f, (float) getP1D);
+        float increasePercentage = Mathf.Pow(1.25f, getP1D);
         // At level 0 the base amount comes back as-is: not rounded and not discounted.
         if (getP1D == 0)
         {
@@ -222,7 +218,7 @@ public class PlayerWepCon : MonoBehaviour
         }
         else
         {
-            if (val)
+            if (withScoutCut)
             {
                 // For example, base 100 at level 2 gives 100 * 1.5625 = 156.25. With a 0.2 cut
                 // that becomes 125; without it, it rounds to 156.
@@ -235,18 +231,18 @@ public class PlayerWepCon : MonoBehaviour
         }
     }
 
-    public float P1RAmount(bool val)
+    public float P1RAmount(bool withScoutCut)
     {
         int getP1R = CarsProp.instance.P1R(id - 1);
         float percentage = 1.0f - GameController.instance.ScoutPercentageCut();
-        float increasePercentage = Mathf.Pow(1.25f, (float)getP1R);
+        float increasePercentage = Mathf.Pow(1.25f, getP1R);
         if (getP1R == 0)
         {
             return p1RUpAmount;
         }
         else
         {
-            if (val)
+            if (withScoutCut)
             {
                 return Mathf.Round(p1RUpAmount * increasePercentage * percentage);
             }
@@ -257,18 +253,18 @@ public class PlayerWepCon : MonoBehaviour
         }
     }
 
-    public float P2Amount(bool val)
+    public float P2Amount(bool withScoutCut)
     {
         int getP2D = CarsProp.instance.P2D(id-1);
         float percentage = 1.0f - GameController.instance.ScoutPercentageCut();
-        float increasePercentage = Mathf.Pow(1.25f, (float)getP2D);
+        float increasePercentage = Mathf.Pow(1.25f, getP2D);
         if (getP2D == 0)
         {
             return p2UpAmount;
         }
         else
         {
-            if (val)
+            if (withScoutCut)
             {
                 return Mathf.Round(p2UpAmount * increasePercentage * percentage);
             }
@@ -280,18 +276,18 @@ public class PlayerWepCon : MonoBehaviour
 
     }
 
-    public float P2RAmount(bool val)
+    public float P2RAmount(bool withScoutCut)
     {
         int getP2R = CarsProp.instance.P2R(id - 1);
         float percentage = 1.0f - GameController.instance.ScoutPercentageCut();
-        float increasePercentage = Mathf.Pow(1.25f, (float)getP2R);
+        float increasePercentage = Mathf.Pow(1.25f, getP2R);
         if (getP2R == 0)
         {
             return p2RUpAmount;
         }
         else
         {
-            if (val)
+            if (withScoutCut)
             {
                 return Mathf.Round(p2RUpAmount * increasePercentage * percentage);
             }
